@@ -1,0 +1,18 @@
+using SollaVex.Business.ApplicationSettings;
+using SollaVex.Language.Localization;
+
+namespace SollaVex.Business.Helpers;
+
+public static class NetKindTypeExtensions
+{
+    public static string ToFriendlyString(this NetKindType net)
+    {
+        return net switch
+        {
+            NetKindType.TNC => "TN-C",
+            NetKindType.TNS => "TN-S",
+            NetKindType.TNCS => "TN-C-S",
+            _ => net.ToString()
+        };
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Left is 0, so it is the default value.
+/// </summary>
+public enum ProtColDocking
+{
+    Left = 0,
+    Fill,
+    Right
+}

@@ -1,0 +1,28 @@
+namespace SollaVex.Data.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.0-30225")]
+    public partial class Initial : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Initial));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201908302037475_Initial"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

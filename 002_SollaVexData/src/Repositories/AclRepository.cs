@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using System.Linq;
+using SollaVex.Business.Domain;
+using SollaVex.Business.Helpers;
+using SollaVex.Business.Repositories;
+using RefactorThis.GraphDiff;
+
+namespace SollaVex.Data.Repositories {
+  public class AclRepository : Repository<acl>, IAclRepository {
+    public ProtonContext ProtonContext => _context;
+
+    public AclRepository(ProtonContext context) : base(context) {
+    }
+
+    /// <summary>
+    /// Only entries flagged Update are written; a null argument does nothing.
+    /// </summary>
+    public void UpdateAclsRange(IEnumerable<acl> acls) {
+      var upds = acls
+          ?.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Update)
+          .ToList();
+
+      upds?.ForEach(e => {
+        // The second argument is true only for positive ids.
+        ProtonContext.UpdateGraph(e, e.id > 0);
+      });
+
+      // Flags are cleared only after every graph is updated.
+      upds?.ForEach(e => {
+        e.DirtyFlag = DirtyFlagType.NonDirty;
+      });
+    }
+  }
+}

@@ -1,0 +1,32 @@
+using Telerik.Windows.Data;
+using Telerik.Windows.Controls.GridView;
+using Prism.Commands;
+using Telerik.Windows;
+using Telerik.Windows.Controls;
+using SollaVex.Infrastructure.MVVM;
+using SollaVex.Infrastructure.IO;
+using SollaVex.Business.Core.Entities;
+using SollaVex.Business.ApplicationSettings;
+using SollaVex.Business.Domain;
+using SollaVex.Dialogs.Core;
+using SollaVex.Dialogs.Helpers;
+using SollaVex.Business.Core;
+using SollaVex.Language;
+using SollaVex.Dialogs.Views;
+using Telerik.Windows.Controls.GridView.GroupPanel;
+using System.Windows.Controls;
+
+namespace SollaVex.Dialogs.ViewModels
+{
+  /// <summary>
+  /// Tells which grid rows a fill operation acts on. The numeric values are explicit, so keep them
+  /// when reordering.
+  /// </summary>
+  internal enum FillPlaceType
+  {
+    SelectedRows = 0,
+    AllRows = 1,
+    AddRows = 2,
+  }
+
+}

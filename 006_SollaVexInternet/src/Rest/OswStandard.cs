@@ -1,0 +1,7 @@
+namespace SollaVex.Internet.Rest
+{
+    public class OswStandard
+    {
+        public string name { get; set; }
+    }
+}

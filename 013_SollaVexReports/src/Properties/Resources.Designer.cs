@@ -1,0 +1,56 @@
+#pragma warning disable 1591
+
+namespace SollaVex.Reports.Properties {
+    
+    
+    /// <summary>
+    ///   Klasa zasobu wymagająca silnego typu do wyszukiwania zlokalizowanych ciągów itp.
+    /// </summary>
+    // Ta klasa została automatycznie wygenerowana za pomocą klasy StronglyTypedResourceBuilder
+    // za pośrednictwem narzędzia takiego jak ResGen lub Visual Studio.
+    // Aby dodać lub usunąć element składowy, wyedytuj plik RESX, a następnie ponownie uruchom element ResGen
+    // z opcją /str lub ponownie utwórz projekt programu VS.
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "16.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class Resources {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal Resources() {
+        }
+        
+        /// <summary>
+        ///   Zwraca buforowane wystąpienie ResourceManager używane przez tę klasę.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("SollaVex.Reports.Properties.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        ///   Przesłania właściwość CurrentUICulture bieżącego wątku dla wszystkich
+        ///   przypadków przeszukiwania zasobów, z użyciem tej silnie typizowanej klasy zasobów.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+    }
+}
+
+#pragma warning restore 1591
