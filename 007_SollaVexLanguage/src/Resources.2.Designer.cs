@@ -85,6 +85,12 @@ namespace SollaVex.Language {
             }
         }
         
+        public static string string_htitaliaimport_filter {
+            get {
+                return ResourceManager.GetString("string_htitaliaimport_filter", resourceCulture);
+            }
+        }
+        
         public static string string_internet_download_notice {
             get {
                 return ResourceManager.GetString("string_internet_download_notice", resourceCulture);
@@ -622,6 +628,12 @@ namespace SollaVex.Language {
         public static string string_meters_type {
             get {
                 return ResourceManager.GetString("string_meters_type", resourceCulture);
+            }
+        }
+        
+        public static string string_metrelimport_filter {
+            get {
+                return ResourceManager.GetString("string_metrelimport_filter", resourceCulture);
             }
         }
         

@@ -748,6 +748,12 @@ namespace SollaVex.Language {
             }
         }
         
+        public static string string_options_meassettings_title_desc {
+            get {
+                return ResourceManager.GetString("string_options_meassettings_title_desc", resourceCulture);
+            }
+        }
+        
         public static string string_options_meassettings_title_desciption {
             get {
                 return ResourceManager.GetString("string_options_meassettings_title_desciption", resourceCulture);

@@ -1090,6 +1090,30 @@ namespace SollaVex.Language
 			}
 		}
 
+		public static string string_protonimport_filter
+		{
+			get
+			{
+				return ResourceManager.GetString("string_protonimport_filter", resourceCulture);
+			}
+		}
+
+		public static string string_protonmobileimport_filter
+		{
+			get
+			{
+				return ResourceManager.GetString("string_protonmobileimport_filter", resourceCulture);
+			}
+		}
+
+		public static string string_protonxmlimport_filter
+		{
+			get
+			{
+				return ResourceManager.GetString("string_protonxmlimport_filter", resourceCulture);
+			}
+		}
+
 		public static string string_prots_addgroup
 		{
 			get
@@ -1439,6 +1463,14 @@ namespace SollaVex.Language
 			get
 			{
 				return ResourceManager.GetString("string_prots_customer", resourceCulture);
+			}
+		}
+
+		public static string string_prots_date_protokol
+		{
+			get
+			{
+				return ResourceManager.GetString("string_prots_date_protokol", resourceCulture);
 			}
 		}
 

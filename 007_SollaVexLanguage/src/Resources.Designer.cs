@@ -196,6 +196,12 @@ namespace SollaVex.Language {
             }
         }
         
+        public static string string_alarmdialog_description {
+            get {
+                return ResourceManager.GetString("string_alarmdialog_description", resourceCulture);
+            }
+        }
+        
         public static string string_alarmlist_address_header {
             get {
                 return ResourceManager.GetString("string_alarmlist_address_header", resourceCulture);
@@ -256,6 +262,12 @@ namespace SollaVex.Language {
             }
         }
         
+        public static string string_alarmlist_select_sum {
+            get {
+                return ResourceManager.GetString("string_alarmlist_select_sum", resourceCulture);
+            }
+        }
+        
         public static string string_alarmlist_type {
             get {
                 return ResourceManager.GetString("string_alarmlist_type", resourceCulture);
@@ -313,6 +325,18 @@ namespace SollaVex.Language {
         public static string string_authentication_username {
             get {
                 return ResourceManager.GetString("string_authentication_username", resourceCulture);
+            }
+        }
+        
+        public static string string_binding_date {
+            get {
+                return ResourceManager.GetString("string_binding_date", resourceCulture);
+            }
+        }
+        
+        public static string string_calibrations_date_next {
+            get {
+                return ResourceManager.GetString("string_calibrations_date_next", resourceCulture);
             }
         }
         
@@ -880,6 +904,12 @@ namespace SollaVex.Language {
             }
         }
         
+        public static string string_common_type {
+            get {
+                return ResourceManager.GetString("string_common_type", resourceCulture);
+            }
+        }
+        
         public static string string_common_undelete {
             get {
                 return ResourceManager.GetString("string_common_undelete", resourceCulture);
@@ -1150,6 +1180,12 @@ namespace SollaVex.Language {
             }
         }
         
+        public static string string_csvimport_filter {
+            get {
+                return ResourceManager.GetString("string_csvimport_filter", resourceCulture);
+            }
+        }
+        
         public static string string_customers_address {
             get {
                 return ResourceManager.GetString("string_customers_address", resourceCulture);
@@ -1417,6 +1453,12 @@ namespace SollaVex.Language {
         public static string string_editor_title {
             get {
                 return ResourceManager.GetString("string_editor_title", resourceCulture);
+            }
+        }
+        
+        public static string string_fileimport_filter {
+            get {
+                return ResourceManager.GetString("string_fileimport_filter", resourceCulture);
             }
         }
         

@@ -1,0 +1,27 @@
+using SollaVex.Language;
+using Xunit;
+
+namespace SollaVex.Tests.Language
+{
+    public class LanguageTests
+    {
+        [Fact]
+        public void GetString_ReturnsTheTextOfAKnownKey()
+        {
+            Assert.Equal("Tak", LanguageClass.GetString("string_common_result_yes"));
+        }
+
+        [Fact]
+        public void GetMultiLangString_ReturnsBothLanguagesText()
+        {
+            Assert.Equal("Tak (Tak)", LanguageClass.GetMultiLangString("string_common_result_yes"));
+        }
+
+        [Fact]
+        public void MissingKey_GivesNullAndEmptyPair()
+        {
+            Assert.Null(LanguageClass.GetString("string_no_such_key"));
+            Assert.Equal(" ()", LanguageClass.GetMultiLangString("string_no_such_key"));
+        }
+    }
+}
