@@ -27,6 +27,8 @@ public interface IUnitOfWork : IDisposable
 
     IProtlistRepository Protlist { get; }
 
+    IObjectRepository Objectlist { get; }
+
     ICircuitGroupRepository CircuitsGroups { get; }
 
     IUserRepository Users { get; }

@@ -1,6 +1,5 @@
 using SollaVex.Business.Core;
 using SollaVex.Business.Helpers;
-using SollaVex.Business.Elsalix;
 using SollaVex.Language;
 using System;
 

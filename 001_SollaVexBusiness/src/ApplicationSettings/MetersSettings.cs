@@ -1,5 +1,3 @@
-using SollaVex.Business.Fluke;
-using SollaVex.Business.Elsalix;
 using SollaVex.Language;
 using System;
 

@@ -22,7 +22,7 @@ namespace SollaVex.Business.Domain
             set
             {
                 //an added entity may only be reset to unchanged
-                if (_dirtyFlag != DirtyFlagType.Added || value == DirtyFlagType.Unchanged)
+                if (_dirtyFlag != DirtyFlagType.Added || value == DirtyFlagType.Clear)
                     _dirtyFlag = value;
             }
         }

@@ -45,7 +45,7 @@ namespace SollaVex.Business.Domain
         /// </summary>
         public override void SetParentDirtyFlag(DirtyFlagType dirtyFlagType)
         {
-            if (dirtyFlagType != DirtyFlagType.Unchanged && this.prot != null)
+            if (dirtyFlagType != DirtyFlagType.Clear && this.prot != null)
             {
                 this.prot.DirtyFlag = DirtyFlagType.Modified;
             }

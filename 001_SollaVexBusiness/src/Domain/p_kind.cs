@@ -21,7 +21,7 @@ namespace SollaVex.Business.Domain
             // cannot hide that the row is new.
             set
             {
-                if (_dirtyFlag != DirtyFlagType.Added || value == DirtyFlagType.Unknown)
+                if (_dirtyFlag != DirtyFlagType.Added || value == DirtyFlagType.Clear)
                     _dirtyFlag = value;
             }
         }

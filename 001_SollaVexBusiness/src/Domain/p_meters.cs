@@ -22,7 +22,7 @@ namespace SollaVex.Business.Domain
             {
                 // Added sticks until it is reset with Unknown, so later edits do not turn a new
                 // row into an update.
-                if (_dirtyFlag != DirtyFlagType.Added || value == DirtyFlagType.Unknown)
+                if (_dirtyFlag != DirtyFlagType.Added || value == DirtyFlagType.Clear)
                     _dirtyFlag = value;
             }
         }
@@ -53,6 +53,13 @@ namespace SollaVex.Business.Domain
         [StringLength(255)]
         public string p_leg_doc { get; set; }
 
+        public Nullable<int> company_id { get; set; }
+        public Nullable<int> object_id { get; set; }
+        public Nullable<int> query_items_d { get; set; }
+        public Nullable<int> query_items_e { get; set; }
+        public Nullable<int> query_items_f { get; set; }
+        public Nullable<int> query_items_p { get; set; }
+
         public virtual meter meter { get; set; }
         public virtual prot prot { get; set; }
 
@@ -61,7 +68,7 @@ namespace SollaVex.Business.Domain
         /// </summary>
         public override void SetParentDirtyFlag(DirtyFlagType dirtyFlagType)
         {
-            if (dirtyFlagType != DirtyFlagType.Unknown && prot != null)
+            if (dirtyFlagType != DirtyFlagType.Clear && prot != null)
             {
                 prot.DirtyFlag = DirtyFlagType.Modified;
             }

@@ -44,7 +44,7 @@ namespace SollaVex.Business.Domain
         /// </summary>
         public override void SetParentDirtyFlag(DirtyFlagType dirtyFlagType)
         {
-            if (dirtyFlagType != DirtyFlagType.Unknown && prot != null)
+            if (dirtyFlagType != DirtyFlagType.Clear && prot != null)
             {
                 prot.DirtyFlag = DirtyFlagType.Modified;
             }

@@ -8,6 +8,7 @@ using SollaVex.Business.Helpers;
 
 namespace SollaVex.Business.Domain
 {
+    [Table("p_status")]
     public class p_status
     {
         #region Private fields
@@ -42,7 +43,7 @@ namespace SollaVex.Business.Domain
             {
                 // Once the flag is Added, only a reset to None is accepted here, so an added entry
                 // cannot be moved to another state through this setter.
-                if ((_dirtyFlag != DirtyFlagType.Added) || (value == DirtyFlagType.None))
+                if ((_dirtyFlag != DirtyFlagType.Added) || (value == DirtyFlagType.Clear))
                     _dirtyFlag = value;
             }
         }

@@ -8,6 +8,7 @@ namespace SollaVex.Business.Domain
     /// <summary>
     /// Report type lookup entry, with its own change flag.
     /// </summary>
+    [Table("p_type")]
     public class p_type
     {
         [NotMapped]
@@ -19,7 +20,7 @@ namespace SollaVex.Business.Domain
             set
             {
                 // Added can only be reset with Unknown.
-                if (_dirtyFlag != DirtyFlagType.Added || value == DirtyFlagType.Unknown)
+                if (_dirtyFlag != DirtyFlagType.Added || value == DirtyFlagType.Clear)
                     _dirtyFlag = value;
             }
         }
@@ -45,6 +46,8 @@ namespace SollaVex.Business.Domain
                 _description = value; 
             }
         }
+
+        public bool? active { get; set; }
 
         public virtual ICollection<prot> prots { get; set; }
     }

@@ -55,6 +55,11 @@ namespace SollaVex.Business.Domain
         [StringLength(255)]
         public string p_leg_stamp { get; set; }
 
+        public Nullable<int> query_items_d { get; set; }
+        public Nullable<int> query_items_e { get; set; }
+        public Nullable<int> query_items_f { get; set; }
+        public Nullable<int> query_items_p { get; set; }
+
         public virtual user user { get; set; }
         public virtual prot prot { get; set; }
 
@@ -63,7 +68,7 @@ namespace SollaVex.Business.Domain
         /// </summary>
         public override void SetParentDirtyFlag(DirtyFlagType dirtyFlagType)
         {
-            if (dirtyFlagType != DirtyFlagType.Unknown && prot != null)
+            if (dirtyFlagType != DirtyFlagType.Clear && prot != null)
             {
                 prot.DirtyFlag = DirtyFlagType.Modified;
             }

@@ -295,6 +295,16 @@ public class prot : INotifyPropertyChanged
 
     public int? noalarm { get; set; }
 
+    public DateTime? lastedit_date { get; set; }
+
+    public int? query_items_d { get; set; }
+
+    public int? query_items_e { get; set; }
+
+    public int? query_items_f { get; set; }
+
+    public int? query_items_p { get; set; }
+
     #endregion
 
     #endregion
@@ -302,6 +312,7 @@ public class prot : INotifyPropertyChanged
     #region Virtual Properties
 
     public virtual ObservableCollection<document> documents { get; set; }
+    [ForeignKey(nameof(object_id))]
     public virtual _object _object { get; set; }
 
     public virtual p_earth p_earth { get; set; }
@@ -314,6 +325,7 @@ public class prot : INotifyPropertyChanged
 
     public virtual ObservableCollection<p_meters> p_meters { get; set; }
 
+    [ForeignKey(nameof(net_id))]
     public virtual p_nets p_nets { get; set; }
 
     public virtual ObservableCollection<p_nextdates> p_nextdates { get; set; }
@@ -322,10 +334,12 @@ public class prot : INotifyPropertyChanged
 
     public virtual p_status p_status { get; set; }
     public virtual p_type p_type { get; set; }
+    [ForeignKey(nameof(meas_weather_id))]
     public virtual p_weather p_weather { get; set; }
 
     public virtual ObservableCollection<prot_struct> prot_struct { get; set; }
 
+    [ForeignKey(nameof(customer_id))]
     public virtual customer customer { get; set; }
 
     #endregion
@@ -370,6 +384,21 @@ public class prot : INotifyPropertyChanged
 
     private void SetNumberSort()
     {
+        var numberInYear = CalculateNumberInYear();
+        if (numberInYear.HasValue)
+            number_sort = numberInYear;
+    }
+
+    #endregion
+
+    #region Public Methods
+
+    /// <summary>
+    /// The year of print_date times 1000000 plus the first run of digits in number_text (1 when
+    /// there is none), so numbers sort by year, then by number; null without both fields.
+    /// </summary>
+    public int? CalculateNumberInYear()
+    {
         int nr_protokolu = 1;
         int rok = DateTime.Now.Year;
 
@@ -385,14 +414,12 @@ public class prot : INotifyPropertyChanged
                 try { rok = print_date.Value.Year; }
                 catch { rok = System.DateTime.Now.Year; }
 
-                number_sort = rok * 1000000 + nr_protokolu;
+                return rok * 1000000 + nr_protokolu;
             }
         }
+
+        return null;
     }
-
-    #endregion
-
-    #region Public Methods
 
     public void SetProtInProtStruct()
     {

@@ -15,6 +15,15 @@ namespace SollaVex.Business.Domain
     /// </summary>
     public class prot_struct : DomainBase
     {
+        /// <summary>
+        /// Node types the meter imports build: the root and the PV measurement table.
+        /// </summary>
+        public enum type_prot_struct
+        {
+            start = ProtDefinition.ProtKind.StructTypeRoot,
+            prot_ukz_pomiar_ciagly = ProtDefinition.ProtKind.ProtKindPV
+        }
+
         public prot_struct()
         {
             m_values = new ObservableCollection<m_values>();
@@ -332,7 +341,7 @@ namespace SollaVex.Business.Domain
         /// </summary>
         public override void SetParentDirtyFlag(DirtyFlagType dirtyFlagType)
         {
-            if (dirtyFlagType != DirtyFlagType.Unknown && prot != null)
+            if (dirtyFlagType != DirtyFlagType.Clear && prot != null)
             {
                 prot.DirtyFlag = DirtyFlagType.Modified;
             }

@@ -23,7 +23,7 @@ namespace SollaVex.Business.Domain
             {
                 // Once marked Added, only a reset to NoDirtyState changes it, so later edits never
                 // downgrade a new row to Modified.
-                if (_DirtyFlag != DirtyFlagType.Added || value == DirtyFlagType.NoDirtyState)
+                if (_DirtyFlag != DirtyFlagType.Added || value == DirtyFlagType.Clear)
                     _DirtyFlag = value;
             }
         }

@@ -22,7 +22,7 @@ namespace SollaVex.Business.Domain
             get { return _DirtyFlag; }
             set
             {
-                if (_DirtyFlag != DirtyFlagType.Added || value == DirtyFlagType.NoDirtyState)
+                if (_DirtyFlag != DirtyFlagType.Added || value == DirtyFlagType.Clear)
                     _DirtyFlag = value;
             }
         }

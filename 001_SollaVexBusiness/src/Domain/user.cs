@@ -34,7 +34,7 @@ public class user
         set
         {
             // An added entity keeps its flag until it is reset to None
-            if (_dirtyFlag != DirtyFlagType.Added || value == DirtyFlagType.None)
+            if (_dirtyFlag != DirtyFlagType.Added || value == DirtyFlagType.Clear)
                 _dirtyFlag = value;
         }
     }

@@ -149,7 +149,7 @@ namespace SollaVex.Business.Helpers
             }
             // Several kinds can add the same condition kind. Duplicates are harmless because each
             // line is written once and only checked with Contains.
-            if (types.Contains((int)ProtKind.ProtKindRIINSFOT))
+            if (types.Contains((int)ProtKind.ProtKindTNS))
             {
                 typeList.Add(ConditionType.VoltageIsoTest);
             }
@@ -157,11 +157,11 @@ namespace SollaVex.Business.Helpers
             {
                 typeList.Add(ConditionType.VoltageIsoTest);
             }
-            if (types.Contains((int)ProtKind.ProtKindRIINSIZO))
+            if (types.Contains((int)ProtKind.ProtKindTNC))
             {
                 typeList.Add(ConditionType.VoltageIsoTest);
             }
-            if (types.Contains((int)ProtKind.ProtKindRIRUPF))
+            if (types.Contains((int)ProtKind.ProtKindRIURZ))
             {
                 typeList.Add(ConditionType.VoltageIsoTest);
             }

@@ -111,3 +111,16 @@ internal enum CodeVersionType
 
     Code5Ekspert = 55
 }
+
+/// <summary>
+/// What a row's query_items_* fields mark it as: the report itself, one of its meters or one of
+/// its users.
+/// </summary>
+public enum QueryItemsType
+{
+    QIProt,
+
+    QIMeters,
+
+    QIUsers
+}

@@ -298,14 +298,23 @@ namespace SollaVex.Business.Helpers
                 return null;
             }
 
-            var di = new DriveInfo(drive_letter);
-
-            // A zero return means the call failed, for example because no disk is present, and
-            // null is returned.
-            var driveReady = GetVolumeInformation(drive_letter, volumelabel, (UInt32)volumelabel.Capacity, ref serialNum, ref serialNumNotUsed, ref volflags, fs, (UInt32)fs.Capacity);
-
-            if (driveReady == 0)
+            try
             {
+                var di = new DriveInfo(drive_letter);
+
+                // A zero return means the call failed, for example because no disk is present, and
+                // null is returned.
+                var driveReady = GetVolumeInformation(drive_letter, volumelabel, (UInt32)volumelabel.Capacity, ref serialNum, ref serialNumNotUsed, ref volflags, fs, (UInt32)fs.Capacity);
+
+                if (driveReady == 0)
+                {
+                    return null;
+                }
+            }
+            catch (Exception)
+            {
+                // No such drive, or no kernel32 (not Windows): this source is skipped like a
+                // failed call.
                 return null;
             }
             // The serial is formatted as 8 upper-case hex digits padded with zeros. For example,

@@ -1,5 +1,4 @@
 using SollaVex.Business.ApplicationSettings;
-using SollaVex.Language.Localization;
 using System;
 using System.Collections.Generic;
 

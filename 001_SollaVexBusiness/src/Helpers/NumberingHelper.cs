@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using SollaVex.Business.Domain;
-using SollaVex.Language.Localization;
 
 namespace SollaVex.Business.Helpers
 {

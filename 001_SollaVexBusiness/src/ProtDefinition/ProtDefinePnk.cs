@@ -1,5 +1,4 @@
 using SollaVex.Business.ApplicationSettings;
-using SollaVex.Business.Devices;
 using SollaVex.Business.ProtDefinition;
 using SollaVex.Language;
 using System.Linq;

@@ -1,0 +1,90 @@
+using System;
+using System.Linq;
+using SollaVex.Business.Domain;
+using SollaVex.Business.Helpers;
+using SollaVex.Language;
+using Xunit;
+
+namespace SollaVex.Tests.Business
+{
+    [Collection("Business statics")]
+    public class ConditionsTests
+    {
+        [Fact]
+        public void NodeInheritsConditionsFromParentAndReportUnlessItSetsItsOwn()
+        {
+            var node = Tree.Make(4, out var report);
+            var root = node.prot_struct_parent;
+            root.voltage_uo = 400;
+            node.earth_kr = 5;
+
+            Assert.Equal(2, node.GetNetId());
+            Assert.Equal(400, node.GetVoltageUo());
+            Assert.Equal(50, node.GetVoltageUl());
+            Assert.Equal(5, node.GetEarthKr());
+            Assert.Equal(2, root.GetEarthKr());
+            Assert.True(node.HaveCondition());
+            Assert.Equal("Rozdzielnia", node.GetFullPath());
+            Assert.Equal(new[] { root, node }, root.Flatten().ToArray());
+
+            node.SetIndyvidualCondition(clear: true);
+            Assert.False(node.HaveCondition());
+            Assert.Equal(2, node.GetEarthKr());
+        }
+
+        [Fact]
+        public void FlattenIsDepthFirstAndFullPathSkipsTheRoot()
+        {
+            var node = Tree.Make(4, out _);
+            var root = node.prot_struct_parent;
+            var deep = new prot_struct { id = 3, parent_node_id = 2, prot_struct_parent = node, description = "Obwód 1" };
+            var sibling = new prot_struct { id = 4, parent_node_id = 1, prot_struct_parent = root, description = "Piwnica" };
+            node.prot_struct_childs.Add(deep);
+            root.prot_struct_childs.Add(sibling);
+
+            Assert.Equal(new[] { root, node, deep, sibling }, root.Flatten().ToArray());
+            Assert.Equal("Rozdzielnia / Obwód 1", deep.GetFullPath());
+            Assert.Equal(2, deep.GetNetId());
+        }
+
+        [Fact]
+        public void GetStandardCondition_WritesTheLinesOfTheKindsInTheTree()
+        {
+            Tree.Make(4, out var report);
+            report.net_id = (int)NetKindType.TT;
+
+            var text = ConditonsHelper.GetStandardCondition(report);
+
+            Assert.Equal(string.Join("\n",
+                $"{Resources.string_conditions_net_system}: TT",
+                $"{Resources.string_conditions_voltage_uo} Uo=230[V]",
+                $"{Resources.string_conditions_zs_correction} wk=1",
+                $"{Resources.string_conditions_earthing_factor}: kr=2"), text);
+        }
+
+        [Fact]
+        public void GetStandardCondition_TnsInsulationAddsTestVoltage()
+        {
+            Tree.Make((int)SollaVex.Business.ProtDefinition.ProtKind.ProtKindTNS, out var report);
+            Assert.Equal($"{Resources.string_conditions_voltage_prob}: 500[V]", ConditonsHelper.GetStandardCondition(report));
+        }
+
+        [Theory]
+        [InlineData(null, true)]
+        [InlineData("Dodatkowe", false)]
+        public void GetStandardCondition_NoConditionTextOnlyWithoutAddedConditions(string added, bool noConditionText)
+        {
+            Tree.Make((int)SollaVex.Business.ProtDefinition.ProtKind.ProtKindTOOLS, out var report);
+            report.add_conditions = added;
+            Assert.Equal(noConditionText ? $"{Resources.string_conditions_no_condition}." : "", ConditonsHelper.GetStandardCondition(report));
+        }
+
+        [Fact]
+        public void GetStandardCondition_ThrowsWithoutAMeasurementRoot()
+        {
+            var report = new prot();
+            Assert.Throws<InvalidOperationException>(() => ConditonsHelper.GetStandardCondition(report));
+            Assert.Equal("", ConditonsHelper.GetStandardCondition(null));
+        }
+    }
+}
