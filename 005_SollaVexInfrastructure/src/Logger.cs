@@ -52,7 +52,7 @@ public static class Logger
 
         var roller = new RollingFileAppender();
         roller.AppendToFile = true;
-        roller.File = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\PriviRex\SollaVex\SollaVex.log";
+        roller.File = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PriviRex", "SollaVex", "SollaVex.log");
         roller.Layout = patternLayout;
         // Rolls by size: at 10MB the file is renamed and at most 5 backups are kept, about 60MB on
         // disk. StaticLogFileName keeps the active file under the same name.

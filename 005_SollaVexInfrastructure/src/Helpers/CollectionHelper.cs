@@ -44,7 +44,7 @@ namespace SollaVex.Infrastructure.Helpers
         /// than two. A failed cast, or an item that is not in the list, throws inside the try and
         /// is swallowed.
         /// </summary>
-        public static void MoveDownCommand<T>(object selected, ObservableCollection<T> collection)
+        public static void MoveDownCommand<T>(this object selected, ObservableCollection<T> collection)
         {
             if (selected == null)
             {
@@ -67,7 +67,7 @@ namespace SollaVex.Infrastructure.Helpers
             }
         }
 
-        public static bool CanExecuteMoveDownCommand<T>(object selected, ObservableCollection<T> collection)
+        public static bool CanExecuteMoveDownCommand<T>(this object selected, ObservableCollection<T> collection)
         {
             if (selected != null && collection?.Count > 1)
             {
@@ -82,7 +82,7 @@ namespace SollaVex.Infrastructure.Helpers
         /// selectedCollection's order and selected is ignored. The order matters: in [A,B,C],
         /// selecting B,C gives [B,C,A], but selecting C,B leaves the list unchanged.
         /// </summary>
-        public static void MoveUpCommand<T>(object selected, ObservableCollection<T> collection, ObservableCollection<T> selectedCollection = null)
+        public static void MoveUpCommand<T>(this object selected, ObservableCollection<T> collection, ObservableCollection<T> selectedCollection = null)
         {
             if (selected == null)
             {
@@ -122,7 +122,7 @@ namespace SollaVex.Infrastructure.Helpers
         /// <summary>
         /// Returns false for a null collection or for an item that is not found.
         /// </summary>
-        public static bool CanExecuteMoveUpCommand<T>(object selected, ObservableCollection<T> collection)
+        public static bool CanExecuteMoveUpCommand<T>(this object selected, ObservableCollection<T> collection)
         {
             return collection?.IndexOf((T)selected) > 0;
         }
@@ -132,7 +132,7 @@ namespace SollaVex.Infrastructure.Helpers
         /// index, or the new last item. If the list becomes empty, reading index 0 throws and the
         /// catch returns null.
         /// </summary>
-        public static object RemoveCommand<T>(object selected, ObservableCollection<T> collection)
+        public static object RemoveCommand<T>(this object selected, ObservableCollection<T> collection)
         {
             if (selected == null)
             {

@@ -1,5 +1,4 @@
 using log4net;
-using SollaVex.Business.Commands.Prot;
 using SollaVex.Infrastructure.Events;
 using System.Media;
 using Telerik.Windows.Controls;
@@ -11,7 +10,7 @@ namespace SollaVex.Infrastructure.Helpers
         /// <summary>
         /// Error alerts stay until the user closes them, show a close button and beep.
         /// </summary>
-        public static void ShowError(Prism.Events.IEventAggregator ea, string message, string title = null)
+        public static void ShowError(this Prism.Events.IEventAggregator ea, string message, string title = null)
         {
             ea.GetEvent<DesktopAlertEvent>().Publish(new DesktopAlertParameters()
             {
@@ -26,7 +25,7 @@ namespace SollaVex.Infrastructure.Helpers
         /// <summary>
         /// Info alerts close on their own, with no close button and no sound.
         /// </summary>
-        public static void ShowInfo(Prism.Events.IEventAggregator ea, string message, string title = null)
+        public static void ShowInfo(this Prism.Events.IEventAggregator ea, string message, string title = null)
         {
             ea.GetEvent<DesktopAlertEvent>().Publish(new DesktopAlertParameters()
             {

@@ -14,19 +14,19 @@ namespace SollaVex.Infrastructure.Helpers
         {
             yield return new
             {
-                Id = PrintFormatType.Classic,
+                Id = PrintFormatType.PrintFormatClassic,
                 Name = Resources.string_prots_printformat_classic,
                 Image = "pack://application:,,,/SollaVex;component/Resources/printformat_classic.png",
             };
             yield return new
             {
-                Id = PrintFormatType.Extended,
+                Id = PrintFormatType.PrintFormatExtended,
                 Name = Resources.string_prots_printformat_extended,
                 Image = "pack://application:,,,/SollaVex;component/Resources/printformat_extended.png",
             };
             yield return new
             {
-                Id = PrintFormatType.ResultOnly,
+                Id = PrintFormatType.PrintFormatResultOnly,
                 Name = Resources.string_prots_printformat_resultonly,
                 Image = "pack://application:,,,/SollaVex;component/Resources/printformat_resultonly.png",
             };

@@ -27,7 +27,7 @@ namespace SollaVex.Infrastructure.Localization
                 value += ".";
             }
 
-            return base.GetStringOverride(key);
+            return value;
         }
     }
 }

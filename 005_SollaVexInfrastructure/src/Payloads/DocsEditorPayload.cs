@@ -3,7 +3,7 @@ using SollaVex.Business.Helpers;
 namespace SollaVex.Infrastructure.Payloads
 {
     /// <summary>
-    /// Fields not set keep their defaults: null, false, and Center for PrintPlace.
+    /// Fields not set keep their defaults: null, false, and MiddlePage for PrintPlace.
     /// </summary>
     public class DocsEditorPayload
     {
@@ -16,6 +16,6 @@ namespace SollaVex.Infrastructure.Payloads
         public bool ShowPrintPlace;
         public bool Result;
 
-        public PrintPlaceType PrintPlace = PrintPlaceType.Center;
+        public PrintPlaceType PrintPlace = PrintPlaceType.MiddlePage;
     }
 }

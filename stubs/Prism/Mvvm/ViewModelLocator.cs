@@ -1,0 +1,37 @@
+// Stand-in for Prism's ViewModelLocator (Prism is not served here): AutoWireViewModel="True" sets
+// the view's DataContext to its view model, found by name (Foo.Views.Bar -> Foo.ViewModels.BarViewModel,
+// Foo.Views.BarView -> Foo.ViewModels.BarViewModel) and built by the application's container.
+using System;
+using System.Windows;
+using Prism.Ioc;
+
+namespace Prism.Mvvm
+{
+    public static class ViewModelLocator
+    {
+        public static readonly DependencyProperty AutoWireViewModelProperty = DependencyProperty.RegisterAttached(
+            "AutoWireViewModel", typeof(bool), typeof(ViewModelLocator), new PropertyMetadata(false, OnAutoWireViewModelChanged));
+
+        public static bool GetAutoWireViewModel(DependencyObject obj) => (bool)obj.GetValue(AutoWireViewModelProperty);
+
+        public static void SetAutoWireViewModel(DependencyObject obj, bool value) => obj.SetValue(AutoWireViewModelProperty, value);
+
+        private static void OnAutoWireViewModelChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            if (!(bool)e.NewValue || !(d is FrameworkElement view))
+                return;
+            var viewModelType = GetViewModelType(view.GetType());
+            if (viewModelType == null)
+                return;
+            var container = ContainerLocator.Container;
+            view.DataContext = container != null ? container.Resolve(viewModelType) : Activator.CreateInstance(viewModelType);
+        }
+
+        private static Type GetViewModelType(Type viewType)
+        {
+            var name = viewType.FullName.Replace(".Views.", ".ViewModels.");
+            name += name.EndsWith("View") ? "Model" : "ViewModel";
+            return viewType.Assembly.GetType(name);
+        }
+    }
+}
