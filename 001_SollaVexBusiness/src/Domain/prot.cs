@@ -325,7 +325,6 @@ public class prot : INotifyPropertyChanged
 
     public virtual ObservableCollection<p_meters> p_meters { get; set; }
 
-    [ForeignKey(nameof(net_id))]
     public virtual p_nets p_nets { get; set; }
 
     public virtual ObservableCollection<p_nextdates> p_nextdates { get; set; }
@@ -334,7 +333,6 @@ public class prot : INotifyPropertyChanged
 
     public virtual p_status p_status { get; set; }
     public virtual p_type p_type { get; set; }
-    [ForeignKey(nameof(meas_weather_id))]
     public virtual p_weather p_weather { get; set; }
 
     public virtual ObservableCollection<prot_struct> prot_struct { get; set; }

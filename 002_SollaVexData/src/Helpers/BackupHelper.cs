@@ -21,35 +21,35 @@ namespace SollaVex.Data.Helpers
             bool result = true;
             BackupSettings backupSettings = appSettings.Settings.ProgramSettings.BackupSettings;
 
-            // A disabled backup or NoBackup always wins over the period check.
-            if (!backupSettings.BackupPerforming || backupSettings.BackupPeriodType == BackupPeriodType.NoBackup)
+            // A disabled backup or None always wins over the period check.
+            if (!backupSettings.BackupPerforming || backupSettings.BackupPeriodType == BackupPeriodType.None)
             {
                 return false;
             }
 
             int requiredSpan = 0;
 
-            if(backupSettings.BackupPeriodType == BackupPeriodType.Daily)
+            if(backupSettings.BackupPeriodType == BackupPeriodType.EveryTime)
             {
                 requiredSpan = 0;
             }
-            else if (backupSettings.BackupPeriodType == BackupPeriodType.OnceADay)
+            else if (backupSettings.BackupPeriodType == BackupPeriodType.OnceaDay)
             {
-                // OnceADay needs at least one full day since the last backup, for example 23.5
+                // OnceaDay needs at least one full day since the last backup, for example 23.5
                 // hours elapsed gives 0.98 days and no backup.
                 requiredSpan = 1;
             }
-            else if (backupSettings.BackupPeriodType == BackupPeriodType.Weekly)
+            else if (backupSettings.BackupPeriodType == BackupPeriodType.OnceaWeek)
             {
                 requiredSpan = 7;
             }
-            else if (backupSettings.BackupPeriodType == BackupPeriodType.Monthly)
+            else if (backupSettings.BackupPeriodType == BackupPeriodType.OnceaMonth)
             {
-                // Monthly is a fixed 31 days, not a calendar month.
+                // OnceaMonth is a fixed 31 days, not a calendar month.
                 requiredSpan = 31;
             }
 
-            // The elapsed time is measured in local time against LastBackupBackupDate. With Daily
+            // The elapsed time is measured in local time against LastBackupBackupDate. With EveryTime
             // the span is 0, so any elapsed time passes and a backup is due on every check.
             if ((DateTime.Now - backupSettings.LastBackupBackupDate).TotalDays < requiredSpan)
             {
@@ -72,11 +72,11 @@ namespace SollaVex.Data.Helpers
 
             // A null connection falls through to the else branch, where protonConnection.Type
             // throws NullReferenceException instead of the message exception.
-            if (protonConnection?.Type == ProtonConnectionType.LocalDb)
+            if (protonConnection?.Type == ProtonConnectionType.MsSqlLocalDb)
             {
                 isSuccess = await CreateLocalDbBackup(protonConnection, appSettings);
             }
-            else if (protonConnection?.Type == ProtonConnectionType.MsSql)
+            else if (protonConnection?.Type == ProtonConnectionType.MsSqlServer)
             {
                 isSuccess = await CreateMsSqlBackup(protonConnection, appSettings);
             }
@@ -100,7 +100,7 @@ namespace SollaVex.Data.Helpers
             bool isSuccess;
 
             // Only LocalDb restore is handled; every other type, including MsSql, throws.
-            if (protonConnection?.Type == ProtonConnectionType.LocalDb)
+            if (protonConnection?.Type == ProtonConnectionType.MsSqlLocalDb)
             {
                 isSuccess = await RestoreLocalDbBackup(protonConnection, bakFileName);
             }

@@ -158,10 +158,10 @@ namespace SollaVex.Data.Helpers
                 {
                     try
                     {
-                        // Update all settings
+                        // Update all settings (a setting has no related entities to map)
                         values.ForEach(e =>
                         {
-                            protonContext.UpdateGraph(e, map => map.AssociatedCollection(u => u.setting_causes).AssociatedEntity(u => u.setting));
+                            protonContext.UpdateGraph(e);
                         });
                         protonContext.SaveChanges();
                         transaction.Commit();

@@ -17,7 +17,7 @@ namespace SollaVex.Data.Repositories {
     /// </summary>
     public void UpdateAclsRange(IEnumerable<acl> acls) {
       var upds = acls
-          ?.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Update)
+          ?.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Modified)
           .ToList();
 
       upds?.ForEach(e => {
@@ -27,7 +27,7 @@ namespace SollaVex.Data.Repositories {
 
       // Flags are cleared only after every graph is updated.
       upds?.ForEach(e => {
-        e.DirtyFlag = DirtyFlagType.NonDirty;
+        e.DirtyFlag = DirtyFlagType.Clear;
       });
     }
   }

@@ -27,6 +27,11 @@ namespace SollaVex.Data.Repositories
                 .ToListAsync();
         }
 
+        public void AddOrUpdateCircuitsGroups(circuts_groups group)
+        {
+            AddOrUpdate(group);
+        }
+
         /// <summary>
         /// Only marks the group and its circuits as deleted in the context.
         /// </summary>

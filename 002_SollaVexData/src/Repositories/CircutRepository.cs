@@ -23,8 +23,8 @@ namespace SollaVex.Data.Repositories
 
 		/// <summary>
 		/// Detaches tracked circuits that are not in the incoming set, then stages updates for
-		/// Updated items and inserts for New items, and finally resets every flag to Unchanged.
-		/// Items already flagged Unchanged are not staged.
+		/// Modified items and inserts for Added items, and finally resets every flag to Clear.
+		/// Items already flagged Clear are not staged.
 		/// </summary>
 		public void UpdateCircutsRange(IEnumerable<circut> circuts, bool autoFilter, int? kind)
 		{
@@ -65,12 +65,12 @@ namespace SollaVex.Data.Repositories
 				.ToArray();
 
 			circuts
-				.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Updated)
+				.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Modified)
 				.ToList()
 				.ForEach(e => ProtonContext.UpdateGraph(e, map => map.AssociatedEntity(x => x.kind)));
 
 			circuts
-				.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.New)
+				.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Added)
 				.ToList()
 				.ForEach(e => ProtonContext.circuts.Add(e));
 
@@ -78,7 +78,7 @@ namespace SollaVex.Data.Repositories
 			// with nothing to match.
 			foreach (var b in circuts.OrEmptyIfNull())
 			{
-				b.DirtyFlag = DirtyFlagType.Unchanged;
+				b.DirtyFlag = DirtyFlagType.Clear;
 			}
 		}
 

@@ -32,7 +32,7 @@ namespace SollaVex.Data.Repositories
 
         /// <summary>
         /// The passed set is the full desired state: stored notes whose id is missing from it are
-        /// marked deleted, DIRTY_UPDATE items are merged and NEW items are inserted. Nothing is
+        /// marked deleted, Modified items are merged and Added items are inserted. Nothing is
         /// written until SaveChanges.
         /// </summary>
         public void UpdateNotesRange(IEnumerable<note> entities)
@@ -42,7 +42,7 @@ namespace SollaVex.Data.Repositories
              .ToArray();
 
             // Update existing entity.
-            entities.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.DIRTY_UPDATE).ToList().ForEach(e =>
+            entities.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Modified).ToList().ForEach(e =>
             {
                 // The second argument is true only for ids above 0, marking the graph as an
                 // existing row.
@@ -50,7 +50,7 @@ namespace SollaVex.Data.Repositories
             });
 
             // Insert new entity.
-            List<note> notesAdd = entities.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.NEW).ToList();
+            List<note> notesAdd = entities.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Added).ToList();
             AddRange(notesAdd);
         }
 

@@ -15,6 +15,12 @@ namespace SollaVex.Data.Repositories {
     public OswnormRepository(ProtonContext context) : base(context) {
     }
 
+    public void UpdateOswnormRange(IEnumerable<osw_norms> norms) {
+      foreach (var norm in norms) {
+        AddOrUpdate(norm);
+      }
+    }
+
     /// <summary>
     /// Keeps only norms whose reference matches no stored norm; the stored table is reloaded for
     /// each candidate.

@@ -21,7 +21,7 @@ namespace SollaVex.Data.Repositories
             get { return _context; }
         }
 
-        public async Task<IEnumerable<ProtlistItem>> GetProtlistAsync(ProtDeletedType protDeletedType = ProtDeletedType.NONE, string numberFormat = "#/yyyy")
+        public async Task<IEnumerable<ProtlistItem>> GetProtlistAsync(ProtDeletedType protDeletedType = ProtDeletedType.Normal, string numberFormat = "#/yyyy")
         {
             IEnumerable<ProtlistItem> result = null;
 
@@ -31,15 +31,14 @@ namespace SollaVex.Data.Repositories
             try
             {
                 string commwhere = " WHERE p.deleted IS NULL OR p.deleted = 0";
-                // Each deleted level widens the filter: NONE shows active protocols, W_LIKWIDACJI
-                // adds those in liquidation, ZLIKWIDOWANE adds both in-liquidation and liquidated
-                // ones.
-                if (protDeletedType == ProtDeletedType.W_LIKWIDACJI)
+                // Each deleted level widens the filter: Normal shows active protocols, Archived
+                // adds the archived ones, Deleted adds both archived and deleted ones.
+                if (protDeletedType == ProtDeletedType.Archived)
                     commwhere += string.Format(" OR p.deleted = {0}", (int)protDeletedType);
-                if (protDeletedType == ProtDeletedType.ZLIKWIDOWANE)
+                if (protDeletedType == ProtDeletedType.Deleted)
                     commwhere += string.Format(" OR p.deleted = {0}  OR p.deleted = {1}",
-                      (int)ProtDeletedType.W_LIKWIDACJI,
-                      (int)ProtDeletedType.ZLIKWIDOWANE);
+                      (int)ProtDeletedType.Archived,
+                      (int)ProtDeletedType.Deleted);
 
                 // Column aliases must match ProtlistItem property names, since SqlQuery maps by
                 // name. print_date is cast to DATE so time of day is dropped.

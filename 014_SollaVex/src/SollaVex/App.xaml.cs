@@ -1,0 +1,77 @@
+using Prism.Ioc;
+using Prism.Unity;
+using SollaVex.Business.ApplicationSettings;
+using SollaVex.Business.Helpers;
+using SollaVex.Data;
+using SollaVex.Data.Authentication;
+using SollaVex.Data.Helpers;
+using SollaVex.Infrastructure.Async;
+using SollaVex.Infrastructure.Helpers;
+using SollaVex.Infrastructure.Localization;
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using System.Windows;
+using Telerik.Windows.Controls;
+
+namespace SollaVex
+{
+    /// <summary>
+    /// The program's start: Polish texts, the one AppSettings, the active database, then the shell
+    /// with its regions and everything registered in the container.
+    /// </summary>
+    public partial class App : PrismApplication
+    {
+        private AppSettings _appSettings;
+
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            Language.Resources.Culture = new CultureInfo("pl-PL");
+            LocalizationManager.Manager = new ProtonLocalizationManager();
+
+            _appSettings = new AppSettings();
+            OpenActiveConnection();
+
+            base.OnStartup(e);
+        }
+
+        protected override Window CreateShell()
+        {
+            return Container.Resolve<Shell>();
+        }
+
+        protected override void RegisterTypes(IContainerRegistry containerRegistry)
+        {
+            containerRegistry.RegisterInstance(_appSettings);
+        }
+
+        /// <summary>
+        /// Opens the database of the active connection once, so its schema and default data are in
+        /// place before the views use it, and sets the principal whose rights the views check. A failure is logged and shown; the program still starts.
+        /// </summary>
+        private void OpenActiveConnection()
+        {
+            var connection = ProtonConnectionHelper.GetActive(_appSettings.Settings?.LastConnections);
+            if (connection == null)
+            {
+                return;
+            }
+            try
+            {
+                using (var context = ProtonContextHelper.CreateProtonContext(connection))
+                {
+                    context.Database.Initialize(false);
+                    AsyncHelpers.RunSync(() => DataSeeder.SeedDefaultData(context));
+                    // No sign-in: the program runs for the database's administrator.
+                    Thread.CurrentPrincipal = new CustomPrincipal(context.users.FirstOrDefault(e => e.isadmin == 1), context.acls.ToList());
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+                MessageBox.Show(ex.Message, GlobalHelper.GetApplicationName(), MessageBoxButton.OK, MessageBoxImage.Error);
+            }
+        }
+    }
+}
