@@ -1,8 +1,7 @@
 // Stand-in for RefactorThis.GraphDiff, which can't be had here: UpdateGraph with the mappings the program passes.
 // It writes a detached entity onto its stored row (or adds it as a new row) in the DbContext, and points the
-// mapped associated entities and collections at the rows already stored under their keys.
+// mapped associated entities at the rows already stored under their keys.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Data.Entity.Core.Metadata.Edm;
@@ -23,22 +22,17 @@ namespace RefactorThis.GraphDiff
         /// <summary>The entity the member refers to is already stored: only the reference is saved, not its values.</summary>
         public static IUpdateConfiguration<T> AssociatedEntity<T, TAssociated>(this IUpdateConfiguration<T> config, Expression<Func<T, TAssociated>> expression)
             where TAssociated : class
-            => ((UpdateConfiguration<T>)config).Add(expression, false);
-
-        /// <summary>The entities of the collection are already stored: only the membership is saved, not their values.</summary>
-        public static IUpdateConfiguration<T> AssociatedCollection<T, TAssociated>(this IUpdateConfiguration<T> config, Expression<Func<T, ICollection<TAssociated>>> expression)
-            where TAssociated : class
-            => ((UpdateConfiguration<T>)config).Add(expression, true);
+            => ((UpdateConfiguration<T>)config).Add(expression);
     }
 
     internal sealed class UpdateConfiguration<T> : IUpdateConfiguration<T>
     {
-        public readonly List<(PropertyInfo Property, bool IsCollection)> Associations = new List<(PropertyInfo, bool)>();
+        public readonly List<PropertyInfo> Associations = new List<PropertyInfo>();
 
-        public UpdateConfiguration<T> Add(LambdaExpression expression, bool isCollection)
+        public UpdateConfiguration<T> Add(LambdaExpression expression)
         {
             var body = expression.Body is UnaryExpression convert ? convert.Operand : expression.Body;
-            Associations.Add(((PropertyInfo)((MemberExpression)body).Member, isCollection));
+            Associations.Add((PropertyInfo)((MemberExpression)body).Member);
             return this;
         }
     }
@@ -59,7 +53,6 @@ namespace RefactorThis.GraphDiff
 
         private static T Update<T>(DbContext context, T entity, UpdateConfiguration<T> config, bool isExisting) where T : class
         {
-            if (entity == null) throw new ArgumentNullException(nameof(entity));
             var set = context.Set<T>();
             var persisted = isExisting ? set.Find(KeyValues(context, entity)) : null;
             if (persisted == null)
@@ -70,35 +63,12 @@ namespace RefactorThis.GraphDiff
             // Scalar values and foreign key columns only: navigations the mapping doesn't name are left as stored.
             context.Entry(persisted).CurrentValues.SetValues(entity);
 
-            var navigations = EntityType(context, typeof(T)).NavigationProperties.Select(n => n.Name).ToList();
-            foreach (var (property, isCollection) in config.Associations)
+            foreach (var property in config.Associations)
             {
+                var reference = context.Entry(persisted).Reference(property.Name);
+                if (!reference.IsLoaded && context.Entry(persisted).State != EntityState.Added) reference.Load();
                 var value = property.GetValue(entity);
-                if (!navigations.Contains(property.Name))
-                {
-                    // A member the model doesn't map holds no relation to save: it is carried over as it is.
-                    property.SetValue(persisted, value);
-                }
-                else if (!isCollection)
-                {
-                    var reference = context.Entry(persisted).Reference(property.Name);
-                    if (!reference.IsLoaded && context.Entry(persisted).State != EntityState.Added) reference.Load();
-                    property.SetValue(persisted, value == null ? null : Stored(context, value));
-                }
-                else
-                {
-                    var entry = context.Entry(persisted).Collection(property.Name);
-                    if (!entry.IsLoaded && context.Entry(persisted).State != EntityState.Added) entry.Load();
-                    var elementType = property.PropertyType.GetGenericArguments()[0];
-                    var collectionType = typeof(ICollection<>).MakeGenericType(elementType);
-                    var stored = entry.CurrentValue ?? Activator.CreateInstance(typeof(List<>).MakeGenericType(elementType));
-                    var wanted = ((IEnumerable)value ?? new object[0]).Cast<object>().Select(v => Stored(context, v)).ToList();
-                    foreach (var old in ((IEnumerable)stored).Cast<object>().ToList())
-                        if (!wanted.Contains(old)) collectionType.GetMethod("Remove").Invoke(stored, new[] { old });
-                    foreach (var item in wanted)
-                        if (!(bool)collectionType.GetMethod("Contains").Invoke(stored, new[] { item })) collectionType.GetMethod("Add").Invoke(stored, new[] { item });
-                    entry.CurrentValue = stored;
-                }
+                property.SetValue(persisted, value == null ? null : Stored(context, value));
             }
             return persisted;
         }

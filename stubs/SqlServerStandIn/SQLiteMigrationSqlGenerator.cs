@@ -82,19 +82,12 @@ namespace SqlServerStandIn
             {
                 case PrimitiveTypeKind.Binary: return "blob";
                 case PrimitiveTypeKind.Boolean: return "bit";
-                case PrimitiveTypeKind.Byte: return "tinyint";
                 case PrimitiveTypeKind.DateTime: return "datetime";
-                case PrimitiveTypeKind.DateTimeOffset: return "datetimeoffset";
-                case PrimitiveTypeKind.Decimal: return $"decimal({column.Precision ?? 18},{column.Scale ?? 2})";
                 case PrimitiveTypeKind.Double: return "float";
-                case PrimitiveTypeKind.Guid: return "uniqueidentifier";
-                case PrimitiveTypeKind.Single: return "real";
-                case PrimitiveTypeKind.SByte:
                 case PrimitiveTypeKind.Int16: return "smallint";
                 case PrimitiveTypeKind.Int32: return "int";
                 case PrimitiveTypeKind.Int64: return "bigint";
                 case PrimitiveTypeKind.String: return column.MaxLength < int.MaxValue ? $"nvarchar({column.MaxLength})" : "nvarchar";
-                case PrimitiveTypeKind.Time: return "time";
                 default: throw new NotSupportedException($"The SQLite stand-in has no column type for {column.Type}.");
             }
         }
@@ -120,8 +113,6 @@ namespace SqlServerStandIn
                 case string s: return "'" + s.Replace("'", "''") + "'";
                 case byte[] bytes: return "X'" + BitConverter.ToString(bytes).Replace("-", "") + "'";
                 case bool b: return b ? "1" : "0";
-                case DateTime d: return "'" + d.ToString("yyyy-MM-dd HH:mm:ss.FFFFFFF", CultureInfo.InvariantCulture) + "'";
-                case Guid g: return "'" + g + "'";
                 default: return Convert.ToString(value, CultureInfo.InvariantCulture);
             }
         }

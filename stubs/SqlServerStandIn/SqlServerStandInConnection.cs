@@ -42,8 +42,8 @@ namespace SqlServerStandIn
             {
                 _connectionString = value ?? string.Empty;
                 var builder = new DbConnectionStringBuilder { ConnectionString = _connectionString };
-                _dataSource = Get(builder, "Data Source", "Server", "Address", "Addr", "Network Address") ?? string.Empty;
-                var attach = Get(builder, "AttachDbFilename", "Extended Properties", "Initial File Name");
+                _dataSource = Get(builder, "Data Source") ?? string.Empty;
+                var attach = Get(builder, "AttachDbFilename");
                 var catalog = Get(builder, "Initial Catalog", "Database");
                 // A LocalDB database attached by file is known by its file name, any other by its catalog.
                 _database = attach ?? catalog ?? "master";

@@ -11,7 +11,7 @@ namespace SqlServerStandIn
 {
     public sealed class TSqlCommandInterceptor : IDbCommandInterceptor
     {
-        private static readonly Regex Backup = new Regex(@"^\s*BACKUP\s+DATABASE\s+(\S+)\s+TO\s+DISK\s*=\s*(\S+)\s*;?\s*$", RegexOptions.IgnoreCase);
+        private static readonly Regex Backup = new Regex(@"^\s*BACKUP\s+DATABASE\s+(@\w+)\s+TO\s+DISK\s*=\s*(@\w+)\s*;?\s*$", RegexOptions.IgnoreCase);
         private static readonly Regex Version = new Regex(@"@@version", RegexOptions.IgnoreCase);
         private static readonly Regex CastAsDate = new Regex(@"CAST\(([^()]+)\s+AS\s+DATE\)", RegexOptions.IgnoreCase);
 
@@ -20,7 +20,7 @@ namespace SqlServerStandIn
             if (!(command.Connection is SqlServerStandInConnection connection)) return;
             var backup = Backup.Match(command.CommandText);
             if (!backup.Success) return;
-            BackupDatabase(connection, (string)Value(command, backup.Groups[1].Value), (string)Value(command, backup.Groups[2].Value));
+            BackupDatabase(connection, (string)command.Parameters[backup.Groups[1].Value].Value, (string)command.Parameters[backup.Groups[2].Value].Value);
             interceptionContext.Result = -1;
         }
 
@@ -53,17 +53,6 @@ namespace SqlServerStandIn
                 to.Open();
                 from.BackupDatabase(to, "main", "main", -1, null, 0);
             }
-        }
-
-        private static object Value(DbCommand command, string nameOrLiteral)
-        {
-            if (nameOrLiteral.StartsWith("@"))
-            {
-                var index = command.Parameters.IndexOf(nameOrLiteral);
-                if (index < 0) index = command.Parameters.IndexOf(nameOrLiteral.Substring(1));
-                return command.Parameters[index].Value;
-            }
-            return nameOrLiteral.Trim('\'', '[', ']', '"');
         }
     }
 }

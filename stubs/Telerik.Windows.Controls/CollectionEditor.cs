@@ -13,14 +13,11 @@ namespace Telerik.Windows.Controls
 
 namespace Telerik.Windows.Controls.Data
 {
-    /// <summary>Carries out the commands of the CollectionEditor it is made for.</summary>
+    /// <summary>The replaceable command provider of the CollectionEditor it is made for.</summary>
     public class CollectionEditorCommandProvider
     {
         public CollectionEditorCommandProvider(CollectionEditor owner)
         {
-            Owner = owner;
         }
-
-        public CollectionEditor Owner { get; }
     }
 }

@@ -17,11 +17,11 @@ namespace SollaVex.Business.Domain
         public DirtyFlagType DirtyFlag
         {
             get => _dirtyFlag;
-            // Once Added, the flag can only go to Unchanged; setting Modified or Deleted is
+            // Once Added, the flag can only go to Clear; setting Modified or Deleted is
             // ignored, so a new customer is never downgraded to an update.
             set
             {
-                //an added entity may only be reset to unchanged
+                //an added entity may only be reset to Clear
                 if (_dirtyFlag != DirtyFlagType.Added || value == DirtyFlagType.Clear)
                     _dirtyFlag = value;
             }

@@ -40,7 +40,7 @@ namespace SollaVex.Business.Domain
         public string link_validated { get; set; }
 
         /// <summary>
-        /// Any change other than Unchanged marks the owning prot Modified; nothing happens while
+        /// Any change other than Clear marks the owning prot Modified; nothing happens while
         /// prot is unset.
         /// </summary>
         public override void SetParentDirtyFlag(DirtyFlagType dirtyFlagType)

@@ -17,7 +17,7 @@ namespace SollaVex.Business.Domain
         public DirtyFlagType DirtyFlag
         {
             get { return _dirtyFlag; }
-            // Once marked Added, the flag can only be reset with Unknown, so a later Modified
+            // Once marked Added, the flag can only be reset with Clear, so a later Modified
             // cannot hide that the row is new.
             set
             {

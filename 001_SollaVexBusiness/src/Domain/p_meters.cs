@@ -20,7 +20,7 @@ namespace SollaVex.Business.Domain
             get { return _dirtyFlag; }
             set
             {
-                // Added sticks until it is reset with Unknown, so later edits do not turn a new
+                // Added sticks until it is reset with Clear, so later edits do not turn a new
                 // row into an update.
                 if (_dirtyFlag != DirtyFlagType.Added || value == DirtyFlagType.Clear)
                     _dirtyFlag = value;

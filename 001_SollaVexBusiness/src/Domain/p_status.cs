@@ -41,7 +41,7 @@ namespace SollaVex.Business.Domain
             }
             set
             {
-                // Once the flag is Added, only a reset to None is accepted here, so an added entry
+                // Once the flag is Added, only a reset to Clear is accepted here, so an added entry
                 // cannot be moved to another state through this setter.
                 if ((_dirtyFlag != DirtyFlagType.Added) || (value == DirtyFlagType.Clear))
                     _dirtyFlag = value;

@@ -19,7 +19,7 @@ namespace SollaVex.Business.Domain
             get { return _dirtyFlag; }
             set
             {
-                // Added can only be reset with Unknown.
+                // Added can only be reset with Clear.
                 if (_dirtyFlag != DirtyFlagType.Added || value == DirtyFlagType.Clear)
                     _dirtyFlag = value;
             }

@@ -21,7 +21,7 @@ namespace SollaVex.Business.Domain
             get { return _DirtyFlag; }
             set
             {
-                // Once marked Added, only a reset to NoDirtyState changes it, so later edits never
+                // Once marked Added, only a reset to Clear changes it, so later edits never
                 // downgrade a new row to Modified.
                 if (_DirtyFlag != DirtyFlagType.Added || value == DirtyFlagType.Clear)
                     _DirtyFlag = value;

@@ -33,7 +33,7 @@ public class user
         // it, so a new row is not treated as an update of an existing one.
         set
         {
-            // An added entity keeps its flag until it is reset to None
+            // An added entity keeps its flag until it is reset to Clear
             if (_dirtyFlag != DirtyFlagType.Added || value == DirtyFlagType.Clear)
                 _dirtyFlag = value;
         }

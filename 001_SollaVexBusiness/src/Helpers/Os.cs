@@ -11,21 +11,14 @@ namespace SollaVex.Business.Helpers
     {
         /// <summary>
         /// True on a Windows Server edition (Win32_OperatingSystem.ProductType other than 1,
-        /// workstation); false where WMI cannot answer.
+        /// workstation).
         /// </summary>
         public static bool IsWindowsServer()
         {
-            try
+            using (var searcher = new ManagementObjectSearcher("SELECT ProductType FROM Win32_OperatingSystem"))
             {
-                using (var searcher = new ManagementObjectSearcher("SELECT ProductType FROM Win32_OperatingSystem"))
-                {
-                    var os = searcher.Get().Cast<ManagementObject>().FirstOrDefault();
-                    return os != null && Convert.ToUInt32(os["ProductType"]) != 1;
-                }
-            }
-            catch (Exception)
-            {
-                return false;
+                var os = searcher.Get().Cast<ManagementObject>().FirstOrDefault();
+                return os != null && Convert.ToUInt32(os["ProductType"]) != 1;
             }
         }
     }

@@ -5,6 +5,6 @@ namespace SollaVex.Business.Helpers
     /// </summary>
     public enum ProtStructType
     {
-        TypeMeasurement = 1000
+        TypeMeasurement = ProtDefinition.ProtKind.StructTypeRoot
     }
 }

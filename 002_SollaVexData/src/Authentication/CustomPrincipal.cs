@@ -12,23 +12,22 @@ namespace SollaVex.Data.Authentication
     /// </summary>
     public class CustomPrincipal : IPrincipal
     {
+        private readonly user _user;
         private readonly List<acl> _acls;
 
         public CustomPrincipal(user user, IEnumerable<acl> acls)
         {
-            User = user;
+            _user = user;
             _acls = acls?.ToList() ?? new List<acl>();
             Identity = new GenericIdentity(user?.lastname ?? string.Empty);
         }
-
-        public user User { get; }
 
         public IIdentity Identity { get; }
 
         /// <summary>
         /// The administrator (isadmin 1) has the Admin level; any other user the Worker level.
         /// </summary>
-        public AccessLevelType AccessLevel => User?.isadmin == 1 ? AccessLevelType.Admin : AccessLevelType.Worker;
+        private AccessLevelType AccessLevel => _user?.isadmin == 1 ? AccessLevelType.Admin : AccessLevelType.Worker;
 
         public bool IsInRole(string role) => role == AccessLevel.ToString();
 

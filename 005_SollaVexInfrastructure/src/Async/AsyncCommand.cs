@@ -8,52 +8,16 @@ namespace SollaVex.Infrastructure.Async
     /// A command whose work is a Task. While the work runs the command cannot execute, so a second
     /// ExecuteAsync (or click) meanwhile does nothing. Run from a binding, a failure is logged.
     /// </summary>
-    public class AsyncCommand : ICommand
+    public class AsyncCommand : AsyncCommand<object>
     {
-        private readonly Func<Task> _execute;
-        private readonly Func<bool> _canExecute;
-        private bool _isExecuting;
-
         public AsyncCommand(Func<Task> execute, Func<bool> canExecute = null)
+            : base(_ => execute(), canExecute == null ? null : _ => canExecute())
         {
-            _execute = execute;
-            _canExecute = canExecute;
         }
 
-        public event EventHandler CanExecuteChanged;
+        public bool CanExecute() => CanExecute(null);
 
-        public bool CanExecute()
-        {
-            return !_isExecuting && (_canExecute?.Invoke() ?? true);
-        }
-
-        public async Task ExecuteAsync()
-        {
-            if (!CanExecute())
-            {
-                return;
-            }
-            try
-            {
-                _isExecuting = true;
-                RaiseCanExecuteChanged();
-                await _execute();
-            }
-            finally
-            {
-                _isExecuting = false;
-                RaiseCanExecuteChanged();
-            }
-        }
-
-        public void RaiseCanExecuteChanged()
-        {
-            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        bool ICommand.CanExecute(object parameter) => CanExecute();
-
-        void ICommand.Execute(object parameter) => ExecuteAsync().FireAndForgetSafeAsync();
+        public Task ExecuteAsync() => ExecuteAsync(null);
     }
 
     /// <summary>

@@ -25,7 +25,7 @@ namespace SollaVex.Infrastructure.Helpers
         /// <summary>
         /// Info alerts close on their own, with no close button and no sound.
         /// </summary>
-        public static void ShowInfo(this Prism.Events.IEventAggregator ea, string message, string title = null)
+        public static void ShowInfo(Prism.Events.IEventAggregator ea, string message, string title = null)
         {
             ea.GetEvent<DesktopAlertEvent>().Publish(new DesktopAlertParameters()
             {

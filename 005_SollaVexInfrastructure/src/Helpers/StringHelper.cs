@@ -15,7 +15,7 @@ namespace SollaVex.Infrastructure.Helpers
             }
 
             var start = value.Length;
-            while (start > 0 && char.IsDigit(value[start - 1]) && value[start - 1] <= '9')
+            while (start > 0 && value[start - 1] >= '0' && value[start - 1] <= '9')
             {
                 start--;
             }
@@ -32,17 +32,11 @@ namespace SollaVex.Infrastructure.Helpers
                 digits[i] = '0';
                 i--;
             }
-            var number = new string(digits);
             if (i >= 0)
             {
                 digits[i]++;
-                number = new string(digits);
             }
-            else
-            {
-                number = "1" + number;
-            }
-            return value.Substring(0, start) + number;
+            return value.Substring(0, start) + (i < 0 ? "1" : "") + new string(digits);
         }
     }
 }

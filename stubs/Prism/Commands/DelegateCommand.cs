@@ -14,7 +14,7 @@ namespace Prism.Commands
 
         public event EventHandler CanExecuteChanged;
 
-        public void RaiseCanExecuteChanged()
+        private void RaiseCanExecuteChanged()
         {
             var handler = CanExecuteChanged;
             if (handler == null)
@@ -67,13 +67,11 @@ namespace Prism.Commands
 
         public DelegateCommand(Action executeMethod, Func<bool> canExecuteMethod)
         {
-            _executeMethod = executeMethod ?? throw new ArgumentNullException(nameof(executeMethod));
-            _canExecuteMethod = canExecuteMethod ?? throw new ArgumentNullException(nameof(canExecuteMethod));
+            _executeMethod = executeMethod;
+            _canExecuteMethod = canExecuteMethod;
         }
 
         public void Execute() => _executeMethod();
-
-        public bool CanExecute() => _canExecuteMethod();
 
         public DelegateCommand ObservesProperty<T>(Expression<Func<T>> propertyExpression)
         {
@@ -81,7 +79,7 @@ namespace Prism.Commands
             return this;
         }
 
-        protected override bool CanExecuteCore(object parameter) => CanExecute();
+        protected override bool CanExecuteCore(object parameter) => _canExecuteMethod();
 
         protected override void ExecuteCore(object parameter) => Execute();
     }
@@ -97,13 +95,11 @@ namespace Prism.Commands
 
         public DelegateCommand(Action<T> executeMethod, Func<T, bool> canExecuteMethod)
         {
-            _executeMethod = executeMethod ?? throw new ArgumentNullException(nameof(executeMethod));
-            _canExecuteMethod = canExecuteMethod ?? throw new ArgumentNullException(nameof(canExecuteMethod));
+            _executeMethod = executeMethod;
+            _canExecuteMethod = canExecuteMethod;
         }
 
         public void Execute(T parameter) => _executeMethod(parameter);
-
-        public bool CanExecute(T parameter) => _canExecuteMethod(parameter);
 
         public DelegateCommand<T> ObservesProperty<TP>(Expression<Func<TP>> propertyExpression)
         {
@@ -111,7 +107,7 @@ namespace Prism.Commands
             return this;
         }
 
-        protected override bool CanExecuteCore(object parameter) => CanExecute(Cast(parameter));
+        protected override bool CanExecuteCore(object parameter) => _canExecuteMethod(Cast(parameter));
 
         protected override void ExecuteCore(object parameter) => Execute(Cast(parameter));
 

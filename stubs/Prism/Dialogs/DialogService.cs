@@ -3,26 +3,15 @@
 using System;
 using System.Windows;
 using System.Windows.Data;
-using Prism.Ioc;
 using Prism.Mvvm;
 
 namespace Prism.Services.Dialogs
 {
     public class DialogService : IDialogService
     {
-        private readonly IContainerProvider _containerProvider;
-
-        public DialogService(IContainerProvider containerProvider)
-        {
-            _containerProvider = containerProvider;
-        }
-
         public void ShowDialog(string name, IDialogParameters parameters, Action<IDialogResult> callback)
         {
-            if (!(_containerProvider.Resolve(typeof(object), name) is FrameworkElement view))
-                throw new InvalidOperationException($"No dialog view is registered under the name '{name}'.");
-            if (view.DataContext == null)
-                ViewModelLocator.SetAutoWireViewModel(view, true);
+            var view = ViewModelLocator.ResolveView(name);
             if (!(view.DataContext is IDialogAware viewModel))
                 throw new InvalidOperationException($"The view model of dialog '{name}' does not implement IDialogAware.");
 

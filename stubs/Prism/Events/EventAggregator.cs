@@ -41,8 +41,6 @@ namespace Prism.Events
 
         public void Subscribe(Action<TPayload> action)
         {
-            if (action == null)
-                throw new ArgumentNullException(nameof(action));
             lock (_subscriptions)
                 _subscriptions.Add(new Subscription(action));
         }

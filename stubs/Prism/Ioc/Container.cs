@@ -20,14 +20,10 @@ namespace Prism.Ioc
         IContainerRegistry Register(Type from, Type to, string name);
     }
 
-    public interface IContainerExtension : IContainerProvider, IContainerRegistry
-    {
-    }
-
-    /// <summary>The application's container, for the parts of the stand-in that XAML creates (view model wiring).</summary>
+    /// <summary>The application's container, for the parts of the stand-in that resolve views and view models.</summary>
     public static class ContainerLocator
     {
-        public static IContainerExtension Container { get; set; }
+        public static IContainerProvider Container { get; set; }
     }
 
     public static class ContainerExtensions
@@ -40,12 +36,8 @@ namespace Prism.Ioc
         public static IContainerRegistry RegisterSingleton<TFrom, TTo>(this IContainerRegistry registry) where TTo : TFrom =>
             registry.RegisterSingleton(typeof(TFrom), typeof(TTo));
 
-        /// <summary>Registers a view under its class name (or the given name) as a navigation target.</summary>
-        public static IContainerRegistry RegisterForNavigation<TView>(this IContainerRegistry registry, string name = null) =>
-            registry.Register(typeof(object), typeof(TView), name ?? typeof(TView).Name);
-
-        /// <summary>Registers a dialog view under its class name (or the given name) for IDialogService.ShowDialog.</summary>
-        public static IContainerRegistry RegisterDialog<TView>(this IContainerRegistry registry, string name = null) =>
-            registry.Register(typeof(object), typeof(TView), name ?? typeof(TView).Name);
+        /// <summary>Registers a view under its class name as a navigation target.</summary>
+        public static IContainerRegistry RegisterForNavigation<TView>(this IContainerRegistry registry) =>
+            registry.Register(typeof(object), typeof(TView), typeof(TView).Name);
     }
 }

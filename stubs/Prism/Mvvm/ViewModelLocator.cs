@@ -23,8 +23,17 @@ namespace Prism.Mvvm
             var viewModelType = GetViewModelType(view.GetType());
             if (viewModelType == null)
                 return;
-            var container = ContainerLocator.Container;
-            view.DataContext = container != null ? container.Resolve(viewModelType) : Activator.CreateInstance(viewModelType);
+            view.DataContext = ContainerLocator.Container.Resolve(viewModelType);
+        }
+
+        /// <summary>The view registered under the name, its view model wired when it has none.</summary>
+        internal static FrameworkElement ResolveView(string name)
+        {
+            if (!(ContainerLocator.Container.Resolve(typeof(object), name) is FrameworkElement view))
+                throw new InvalidOperationException($"No view is registered under the name '{name}'.");
+            if (view.DataContext == null)
+                SetAutoWireViewModel(view, true);
+            return view;
         }
 
         private static Type GetViewModelType(Type viewType)

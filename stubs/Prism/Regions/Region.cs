@@ -1,12 +1,10 @@
 // Stand-in for Prism's regions (Prism is not served here): a named ContentControl that shows one
 // active view out of the views navigated to, with the navigation protocol of INavigationAware,
 // IConfirmNavigationRequest and IRegionMemberLifetime.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Prism.Ioc;
 using Prism.Mvvm;
 
 namespace Prism.Regions
@@ -35,9 +33,6 @@ namespace Prism.Regions
 
         public string Name { get; }
 
-        /// <summary>The region manager the region is registered with.</summary>
-        internal IRegionManager Manager { get; set; }
-
         public IEnumerable<object> ActiveViews => _host.Content == null ? Enumerable.Empty<object>() : new[] { _host.Content };
 
         public void Remove(object view)
@@ -63,11 +58,7 @@ namespace Prism.Regions
                 && Participants<INavigationAware>(v).All(p => p.IsNavigationTarget(context)));
             if (target == null)
             {
-                if (!(ContainerLocator.Container.Resolve(typeof(object), source) is FrameworkElement element))
-                    throw new InvalidOperationException($"No view is registered for navigation under the name '{source}'.");
-                if (element.DataContext == null)
-                    ViewModelLocator.SetAutoWireViewModel(element, true);
-                target = element;
+                target = ViewModelLocator.ResolveView(source);
                 _views.Add(target);
             }
 

@@ -2,7 +2,6 @@
 // creates a region for each ContentControl given a RegionName, registering it with the region
 // manager set on it or on its nearest ancestor.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -11,11 +10,9 @@ using System.Windows.Media;
 
 namespace Prism.Regions
 {
-    public interface IRegionCollection : IEnumerable<IRegion>
+    public interface IRegionCollection
     {
         IRegion this[string regionName] { get; }
-
-        void Add(IRegion region);
 
         bool Remove(string regionName);
     }
@@ -23,8 +20,6 @@ namespace Prism.Regions
     public interface IRegionManager
     {
         IRegionCollection Regions { get; }
-
-        void RequestNavigate(string regionName, string source);
 
         void RequestNavigate(string regionName, string source, NavigationParameters navigationParameters);
     }
@@ -62,15 +57,13 @@ namespace Prism.Regions
 
         public static void SetRegionManager(DependencyObject element, IRegionManager value) => element.SetValue(RegionManagerProperty, value);
 
-        public void RequestNavigate(string regionName, string source) => RequestNavigate(regionName, source, null);
-
         public void RequestNavigate(string regionName, string source, NavigationParameters navigationParameters)
         {
             Regions[regionName].RequestNavigate(source, navigationParameters);
         }
 
         /// <summary>Registers the regions of named hosts that can now reach a region manager.</summary>
-        public static void UpdateRegions()
+        private static void UpdateRegions()
         {
             foreach (var reference in PendingHosts.ToList())
             {
@@ -86,8 +79,6 @@ namespace Prism.Regions
             if (!(d is ContentControl host) || string.IsNullOrEmpty(e.NewValue as string))
                 return;
             host.SetValue(HostedRegionProperty, new Region((string)e.NewValue, host));
-            host.Loaded += (s, a) => TryRegister(host);
-            host.Unloaded += (s, a) => Unregister(host);
             if (!TryRegister(host))
                 PendingHosts.Add(new WeakReference(host));
         }
@@ -96,26 +87,11 @@ namespace Prism.Regions
 
         private static bool TryRegister(ContentControl host)
         {
-            var manager = FindRegionManager(host);
-            var region = (Region)host.GetValue(HostedRegionProperty);
-            if (manager == null || region == null)
+            if (!(FindRegionManager(host) is RegionManager manager))
                 return false;
-            var regions = RegionsOf(manager);
-            if (!regions.Contains(region))
-                regions.Add(region);
-            region.Manager = manager;
+            manager._regions.Add((Region)host.GetValue(HostedRegionProperty));
             return true;
         }
-
-        /// <summary>Takes the region of an unloaded host out of the manager it was registered with.</summary>
-        private static void Unregister(ContentControl host)
-        {
-            var region = (Region)host.GetValue(HostedRegionProperty);
-            if (region?.Manager != null && RegionsOf(region.Manager).Contains(region))
-                RegionsOf(region.Manager).Remove(region.Name);
-        }
-
-        private static IRegionCollection RegionsOf(IRegionManager manager) => (manager as RegionManager)?._regions ?? manager.Regions;
 
         private static IRegionManager FindRegionManager(DependencyObject element)
         {
@@ -142,10 +118,6 @@ namespace Prism.Regions
             public void Add(IRegion region) => _byName[region.Name] = region;
 
             public bool Remove(string regionName) => _byName.Remove(regionName);
-
-            public IEnumerator<IRegion> GetEnumerator() => _byName.Values.GetEnumerator();
-
-            IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
         }
     }
 }

@@ -7,34 +7,34 @@ using Unity.Lifetime;
 
 namespace Prism.Unity
 {
-    public class UnityContainerExtension : IContainerExtension
+    public class UnityContainerExtension : IContainerProvider, IContainerRegistry
     {
+        private readonly IUnityContainer _container;
+
         public UnityContainerExtension(IUnityContainer container)
         {
-            Instance = container;
+            _container = container;
         }
 
-        public IUnityContainer Instance { get; }
+        public object Resolve(Type type) => _container.Resolve(type, null);
 
-        public object Resolve(Type type) => Instance.Resolve(type, null);
-
-        public object Resolve(Type type, string name) => Instance.Resolve(type, name);
+        public object Resolve(Type type, string name) => _container.Resolve(type, name);
 
         public IContainerRegistry RegisterInstance(Type type, object instance)
         {
-            Instance.RegisterInstance(type, null, instance, new ContainerControlledLifetimeManager());
+            _container.RegisterInstance(type, null, instance, new ContainerControlledLifetimeManager());
             return this;
         }
 
         public IContainerRegistry RegisterSingleton(Type from, Type to)
         {
-            Instance.RegisterType(from, to, null, new ContainerControlledLifetimeManager());
+            _container.RegisterType(from, to, null, new ContainerControlledLifetimeManager());
             return this;
         }
 
         public IContainerRegistry Register(Type from, Type to, string name)
         {
-            Instance.RegisterType(from, to, name, new TransientLifetimeManager());
+            _container.RegisterType(from, to, name, new TransientLifetimeManager());
             return this;
         }
     }

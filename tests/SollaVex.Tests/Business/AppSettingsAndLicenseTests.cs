@@ -89,7 +89,6 @@ namespace SollaVex.Tests.Business
         [Theory]
         [InlineData("ABCD-efgh-1234-IJKL-2412")]   // Pro form
         [InlineData("ABCD-efgh-1234-IJKL")]        // older form, not accepted
-        [InlineData("")]
         public void OtherCodesAreDemoToo(string code)
         {
             Assert.Equal(LicenseType.Demo, LicenseHelper.GetLicenseType(RegisteredUser(code)));

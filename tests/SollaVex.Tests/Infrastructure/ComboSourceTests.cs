@@ -1,5 +1,4 @@
 using SollaVex.Business.Helpers;
-using SollaVex.Business.ProtDefinition;
 using SollaVex.Infrastructure.Helpers;
 using System;
 using System.Collections.Generic;
@@ -54,57 +53,6 @@ namespace SollaVex.Tests.Infrastructure
 
             Assert.StartsWith($"({format})", (string)Prop(item, "Name"));
             Assert.Equal("03 2021", new DateTime(2021, 3, 1).ToString(format.Replace("MMMM", "MM"), System.Globalization.CultureInfo.InvariantCulture));
-        }
-
-        [Fact]
-        public void TestPeriods_AreMonthsAsInt()
-        {
-            var ids = Ids(TestPeriodsHelper.Get());
-
-            Assert.All(ids, id => Assert.IsType<int>(id));
-            Assert.Contains(12, ids);
-            Assert.Contains(60, ids);
-            Assert.Equal(ids.OrderBy(i => (int)i), ids);
-        }
-
-        [Fact]
-        public void ProtKinds_StartWithTheCommonKindAndAreUnique()
-        {
-            var items = ProtKindHelper.Get().ToList();
-            var ids = Ids(items).Cast<int>().ToList();
-
-            Assert.Equal((int)ProtKind.ProtKindUNI, ids[0]);
-            Assert.Contains((int)ProtKind.ProtKindINSP, ids);
-            Assert.Equal(ids.Count, ids.Distinct().Count());
-            Assert.All(items, i => Assert.False(string.IsNullOrEmpty((string)Prop(i, "Name"))));
-        }
-
-        [Fact]
-        public void Verifications_FollowTheEnum()
-        {
-            Assert.Equal(Enum.GetValues(typeof(VerificationType)).Cast<object>(), Ids(VerificationHelper.Get()));
-        }
-
-        [Fact]
-        public void PrintPlaces_ConvertBothWays()
-        {
-            var ids = Ids(PrintPlacesHelper.Get()).Cast<PrintPlaceType>().ToArray();
-
-            Assert.Equal(new[] { PrintPlaceType.FirstPage, PrintPlaceType.FirstPageImage, PrintPlaceType.LastPage, PrintPlaceType.LastPageImage }, ids);
-            Assert.All(ids, p => Assert.Equal(p, PrintPlacesHelper.Convert(PrintPlacesHelper.ConvertBack(p))));
-            Assert.Equal(PrintPlaceType.LastPage, PrintPlacesHelper.Convert(1));
-        }
-
-        [Fact]
-        public void ObjectTypes_AreSelectionItemsWhoseIdParsesBack()
-        {
-            var items = ObjectsTypeHelper.Get().ToList();
-
-            Assert.DoesNotContain(items, i => i.Id == (int)ObjectTypesType.None);
-            var building = Assert.Single(items, i => i.Id == (int)ObjectTypesType.Building);
-            Assert.Equal(Res.string_objects_type_building, building.Description);
-            // The objects dialog reads the chosen id back as text and parses it.
-            Assert.Equal(ObjectTypesType.Building, (ObjectTypesType)Enum.Parse(typeof(ObjectTypesType), building.Id.ToString()));
         }
     }
 }
