@@ -12,6 +12,7 @@ using Xunit;
 
 namespace SollaVex.Tests.Data
 {
+    [Collection(DataDb.Collection)]
     public class BackupInfoAuthTests
     {
         private static AppSettings Settings(ProtonConnection connection = null, string backupFolder = null)

@@ -11,6 +11,7 @@ using Xunit;
 
 namespace SollaVex.Tests.Data
 {
+    [Collection(DataDb.Collection)]
     public class ContextAndSeedTests
     {
         [Fact]

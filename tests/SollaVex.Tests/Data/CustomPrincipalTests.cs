@@ -7,6 +7,7 @@ using Xunit;
 
 namespace SollaVex.Tests.Data
 {
+    [Collection(DataDb.Collection)]
     public class CustomPrincipalTests
     {
         [Fact]

@@ -4,15 +4,29 @@ using System.Threading.Tasks;
 using SollaVex.Business.Core;
 using SollaVex.Data;
 using SollaVex.Data.Helpers;
+using Xunit;
 
 namespace SollaVex.Tests.Data
 {
+    [CollectionDefinition(DataDb.Collection)]
+    public class DatabaseCollection
+    {
+    }
+
+
     /// <summary>
     /// The databases of the data tests: files of the SQL Server stand-in in one temporary folder, a
     /// new database for each test.
     /// </summary>
     internal static class DataDb
     {
+        /// <summary>
+        /// Entity Framework's first use of several new databases at once, on parallel threads, is not
+        /// reliable on the stand-in under Mono (a migration now and then misses its tables), so the
+        /// database tests run one at a time, as the program opens its one database.
+        /// </summary>
+        public const string Collection = "Database";
+
         public static readonly string Folder = Path.Combine(Path.GetTempPath(), "sollavex-data-" + Guid.NewGuid().ToString("N"));
 
         static DataDb()

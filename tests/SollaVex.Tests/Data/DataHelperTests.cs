@@ -9,6 +9,7 @@ using Xunit;
 
 namespace SollaVex.Tests.Data
 {
+    [Collection(DataDb.Collection)]
     public class DataHelperTests
     {
         /// <summary>A report of the seeded customer with a measurement tree, people, meters, dates and a document.</summary>

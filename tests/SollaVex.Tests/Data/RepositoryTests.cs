@@ -75,6 +75,7 @@ namespace SollaVex.Tests.Data
         }
     }
 
+    [Collection(DataDb.Collection)]
     public class RepositoryTests
     {
         [Fact]
