@@ -21,9 +21,10 @@ namespace SollaVex.Tests.Data
     internal static class DataDb
     {
         /// <summary>
-        /// Entity Framework's first use of several new databases at once, on parallel threads, is not
-        /// reliable on the stand-in under Mono (a migration now and then misses its tables), so the
-        /// database tests run one at a time, as the program opens its one database.
+        /// Entity Framework 6 shares one migration model differ (not thread-safe) per migrations
+        /// configuration, and ProtonContext's initializer shares one configuration, so first-time
+        /// migrations of several databases at once corrupt each other: the database tests run one at
+        /// a time, as the program opens its one database.
         /// </summary>
         public const string Collection = "Database";
 
