@@ -5,7 +5,7 @@ using Telerik.Windows.Controls.Data;
 
 namespace Telerik.Windows.Controls
 {
-    public class CollectionEditor : Control
+    public partial class CollectionEditor : Control
     {
         public CollectionEditorCommandProvider CommandProvider { get; set; }
     }

@@ -11,7 +11,7 @@ namespace SollaVex.Business.Helpers
             var types = new List<object>();
             foreach (var r in (MeterManufacturerType[])Enum.GetValues(typeof(MeterManufacturerType)))
             {
-                types.Add(new { Value = ((int)r), Text = r.ToString() });
+                types.Add(new { Id = ((int)r), Text = r.ToString() });
             }
 
             return types;

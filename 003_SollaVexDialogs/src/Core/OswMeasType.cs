@@ -24,7 +24,7 @@ namespace SollaVex.Dialogs.Core
       this.UGRL_calculated = 0;
       this.Lum_calculated = 0;
 
-      CorrectionCause = OswCorrectionCauseType.UserDefined;
+      CorrectionCause = OswCorrectionCauseType.None;
       CorrectionLevel = 0;
 
       LicDate = 0;
@@ -141,7 +141,7 @@ namespace SollaVex.Dialogs.Core
       
       // Slots 13 and 14 are shared. For these two Ids they hold the correction cause and level,
       // for every other Id the Emaxmin pair. Id must therefore be set before saving or reading.
-      if (Id == OswMeasTypesType.MiejsceOgolne || Id == OswMeasTypesType.MiejsceObszarZadania)
+      if (Id == OswMeasTypesType.MiejscePracyOgolne || Id == OswMeasTypesType.MiejscePracyObszarZadania)
       { 
         mvalue.value13 = (int)CorrectionCause;
         mvalue.value14 = CorrectionLevel;
@@ -192,7 +192,7 @@ namespace SollaVex.Dialogs.Core
       Lum_calculated   = mvalue.value11.GetValueOrDefault();
       Lum              = mvalue.value12.GetValueOrDefault();
       
-      if (Id == OswMeasTypesType.MiejsceOgolne || Id == OswMeasTypesType.MiejsceObszarZadania)
+      if (Id == OswMeasTypesType.MiejscePracyOgolne || Id == OswMeasTypesType.MiejscePracyObszarZadania)
       { 
         // The stored double is truncated to int before the enum cast, e.g. 2.0 becomes 2.
         CorrectionCause   = (OswCorrectionCauseType)(int)mvalue.value13.GetValueOrDefault();

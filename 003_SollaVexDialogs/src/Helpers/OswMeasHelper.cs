@@ -24,7 +24,7 @@ namespace SollaVex.Dialogs.Helpers
       // setting defaults in step when changing one.
       OswMeasType mt1 = new OswMeasType()
       {
-        Id = OswMeasTypesType.MiejsceOgolne,
+        Id = OswMeasTypesType.MiejscePracyOgolne,
         RefStandard_visible = true,
         Uy_visible = true,
         Em_visible = true,
@@ -50,7 +50,7 @@ namespace SollaVex.Dialogs.Helpers
       // only the area name.
       OswMeasType mt2 = new OswMeasType()
       {
-        Id = OswMeasTypesType.MiejsceObszarZadania,
+        Id = OswMeasTypesType.MiejscePracyObszarZadania,
         RefStandard_visible = true,
         Uy_visible = true,
         Em_visible = true,
@@ -72,7 +72,7 @@ namespace SollaVex.Dialogs.Helpers
 
       OswMeasType mt3 = new OswMeasType()
       {
-        Id = OswMeasTypesType.MiejsceObszarOtoczenia,
+        Id = OswMeasTypesType.MiejscePracyObszarOtoczenia,
         RefStandard_visible = true,
         Uy_visible = true,
         Em_visible = true,
@@ -95,7 +95,7 @@ namespace SollaVex.Dialogs.Helpers
       // Same pattern as the previous work-place entries. Only the Id and the area texts change.
       OswMeasType mt4 = new OswMeasType()
       {
-        Id = OswMeasTypesType.MiejsceObszarTla,
+        Id = OswMeasTypesType.MiejscePracyObszarTla,
         RefStandard_visible = true,
         Uy_visible = true,
         Em_visible = true,

@@ -394,7 +394,7 @@ namespace SollaVex.Dialogs.ViewModels
         {
             // The new row takes the kind of the selected circuit, or 1 when nothing is selected.
             // Kind 1 is also accepted when GetDataAsync matches the startup circuit.
-            _circuits.Add(new circut { description = Resources.string_common_noname, kind_id = (_selectedCircuit?.kind_id ?? 1), DirtyFlag = DirtyFlagType.Inserted | DirtyFlagType.Updated });
+            _circuits.Add(new circut { description = Resources.string_common_noname, kind_id = (_selectedCircuit?.kind_id ?? 1), DirtyFlag = DirtyFlagType.Added | DirtyFlagType.Modified });
             _selectedCircuit = _circuits.Last();
             IsDirty = true;
 

@@ -1,11 +1,7 @@
-using Telerik.Windows.Data;
 using Telerik.Windows.Controls.GridView;
 using Prism.Commands;
 using Telerik.Windows;
 using Telerik.Windows.Controls;
-using SollaVex.Infrastructure.MVVM;
-using SollaVex.Infrastructure.IO;
-using SollaVex.Business.Core.Entities;
 using SollaVex.Business.ApplicationSettings;
 using SollaVex.Business.Domain;
 using SollaVex.Dialogs.Core;
@@ -13,7 +9,6 @@ using SollaVex.Dialogs.Helpers;
 using SollaVex.Business.Core;
 using SollaVex.Language;
 using SollaVex.Dialogs.Views;
-using Telerik.Windows.Controls.GridView.GroupPanel;
 using System.Windows.Controls;
 
 namespace SollaVex.Dialogs.ViewModels

@@ -73,7 +73,7 @@ namespace SollaVex.Dialogs.ViewModels
 
             CustomPrincipal principal = Thread.CurrentPrincipal as CustomPrincipal;
             // Without a CustomPrincipal on the thread, editing stays off.
-            _canStandardsEdit = principal?.CanDoIt(AccessActionType.DictionariesEdit) ?? false;
+            _canStandardsEdit = principal?.CanDoIt(AccessActionType.StandardsEdit) ?? false;
 
             LoadAsyncCommand.ExecuteAsync().GetAwaiter();
         }
@@ -250,13 +250,13 @@ namespace SollaVex.Dialogs.ViewModels
                     // as changes.
                     foreach (var lightStandard in _lightStandards)
                     {
-                        lightStandard.DirtyFlag = DirtyFlagType.NoChange;
+                        lightStandard.DirtyFlag = DirtyFlagType.Clear;
                         foreach (var lightGroup in lightStandard.osw_groups)
                         {
-                            lightGroup.DirtyFlag = DirtyFlagType.NoChange;
+                            lightGroup.DirtyFlag = DirtyFlagType.Clear;
                             foreach (var lightValue in lightGroup.osw_values)
                             {
-                                lightValue.DirtyFlag = DirtyFlagType.NoChange;
+                                lightValue.DirtyFlag = DirtyFlagType.Clear;
                             }
                         }
                     }
@@ -346,7 +346,7 @@ namespace SollaVex.Dialogs.ViewModels
                             // ToArray forces the lazy Select to run. The state assignment inside
                             // it is what marks each standard as Deleted.
                             deletedLightStandards.Select(e => context.Entry(e).State = EntityState.Deleted).ToArray();
-                            _lightStandards.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.IsDirty).ToList().ForEach(e => context.osw_norms.Add(e));
+                            _lightStandards.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Modified).ToList().ForEach(e => context.osw_norms.Add(e));
                             _lightStandards.Where(e_upd => context.osw_norms.ToList().All(e => e.id != e_upd.id)).ToList().ForEach(e => context.osw_norms.Add(e));
 
                             context.SaveChanges();
@@ -427,7 +427,7 @@ namespace SollaVex.Dialogs.ViewModels
 
             // The default name uses the list count plus one. For example, with 3 standards the new
             // one is named "Norma 4". Names can repeat after a deletion.
-            var lightStandard = new osw_norms { description = $"{"Norma"} {_lightStandards?.Count + 1}", DirtyFlag = DirtyFlagType.IsNew };
+            var lightStandard = new osw_norms { description = $"{"Norma"} {_lightStandards?.Count + 1}", DirtyFlag = DirtyFlagType.Added };
             _lightStandards?.Add(lightStandard);
             _selectedLightStandard = lightStandard;
 
@@ -483,7 +483,7 @@ namespace SollaVex.Dialogs.ViewModels
             _selectedLightStandard.osw_groups?.Add(lightGroup);
             _selectedLightGroup = lightGroup;
 
-            lightGroup.DirtyFlag = DirtyFlagType.IsNew;
+            lightGroup.DirtyFlag = DirtyFlagType.Added;
 
             _isDirty = true;
 
@@ -538,7 +538,7 @@ namespace SollaVex.Dialogs.ViewModels
             _selectedLightGroup.osw_values.Add(lightValue);
             _selectedLightValue = lightValue;
 
-            lightValue.DirtyFlag = DirtyFlagType.IsNew;
+            lightValue.DirtyFlag = DirtyFlagType.Added;
 
             _isDirty = true;
 
@@ -561,18 +561,18 @@ namespace SollaVex.Dialogs.ViewModels
             {
                 foreach (var lightGroup in lightStandart.osw_groups)
                 {
-                    if (lightGroup.DirtyFlag != DirtyFlagType.NoChange)
+                    if (lightGroup.DirtyFlag != DirtyFlagType.Clear)
                     {
-                        lightStandart.DirtyFlag = DirtyFlagType.IsDirty;
+                        lightStandart.DirtyFlag = DirtyFlagType.Modified;
                         _isDirty = true;
                     }
                     else
                     {
                         foreach (var lightValue in lightGroup.osw_values)
                         {
-                            if (lightValue.DirtyFlag != DirtyFlagType.NoChange)
+                            if (lightValue.DirtyFlag != DirtyFlagType.Clear)
                             {
-                                lightStandart.DirtyFlag = DirtyFlagType.IsDirty;
+                                lightStandart.DirtyFlag = DirtyFlagType.Modified;
                                 _isDirty = true;
                             }
                         }
@@ -590,13 +590,13 @@ namespace SollaVex.Dialogs.ViewModels
         {
             foreach (var lightStandart in _lightStandards)
             {
-                lightStandart.DirtyFlag = DirtyFlagType.NoChange;
+                lightStandart.DirtyFlag = DirtyFlagType.Clear;
                 foreach (var lightGroup in lightStandart.osw_groups)
                 {
-                    lightGroup.DirtyFlag = DirtyFlagType.NoChange;
+                    lightGroup.DirtyFlag = DirtyFlagType.Clear;
                     foreach (var lightValue in lightGroup.osw_values)
                     {
-                        lightValue.DirtyFlag = DirtyFlagType.NoChange;
+                        lightValue.DirtyFlag = DirtyFlagType.Clear;
                     }
                 }
             }

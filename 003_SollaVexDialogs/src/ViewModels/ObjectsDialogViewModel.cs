@@ -222,7 +222,7 @@ namespace SollaVex.Dialogs.ViewModels
             {
                 var newCustomer = new customer
                 {
-                    DirtyFlag = DirtyFlagType.Inserted
+                    DirtyFlag = DirtyFlagType.Added
                 };
 
                 newCustomer.id_txt = GetNewCustomerReference();
@@ -290,7 +290,7 @@ namespace SollaVex.Dialogs.ViewModels
                         if (customer == null)
                             return;
 
-                        customer.DirtyFlag = DirtyFlagType.Updated;
+                        customer.DirtyFlag = DirtyFlagType.Modified;
                         ObjectHelper.CopyProperties(customer, _selectedCustomer);
 
                         IsDirty = true;
@@ -364,13 +364,13 @@ namespace SollaVex.Dialogs.ViewModels
                         if (item == null)
                             return;
 
-                        item.DirtyFlag = DirtyFlagType.Updated;
+                        item.DirtyFlag = DirtyFlagType.Modified;
 
                         // procházisme seznam objektů a provedeme update
                         var index = _objects.IndexOf(_selectedObject);
                         _selectedCustomer.objects.Remove(_selectedObject);
                         _selectedCustomer.objects.Add(item);
-                        _selectedCustomer.DirtyFlag = DirtyFlagType.Updated;
+                        _selectedCustomer.DirtyFlag = DirtyFlagType.Modified;
 
                         IsDirty = true;
 
@@ -510,7 +510,7 @@ namespace SollaVex.Dialogs.ViewModels
                     // The object is removed from both lists, and the customer is flagged Updated.
                     _selectedCustomer?.objects?.Remove(_selectedObject);
                     _objects?.Remove(_selectedObject);
-                    _selectedCustomer.DirtyFlag = DirtyFlagType.Updated;
+                    _selectedCustomer.DirtyFlag = DirtyFlagType.Modified;
                     _isDirty = true;
                     RaisePropertyChanged(nameof(Objects));
                     RaisePropertyChanged(nameof(IsDirty));
@@ -755,7 +755,7 @@ namespace SollaVex.Dialogs.ViewModels
                     }
                     catch (Exception)
                     {
-                        result = ObjectTypesType.Power;
+                        result = ObjectTypesType.Building;
                     }
                 }
             });
@@ -773,7 +773,7 @@ namespace SollaVex.Dialogs.ViewModels
         {
             var result = new _object
             {
-                DirtyFlag = DirtyFlagType.Inserted,
+                DirtyFlag = DirtyFlagType.Added,
                 type = (int)objectType,
                 test_date = DateTime.Now
             };
@@ -782,24 +782,24 @@ namespace SollaVex.Dialogs.ViewModels
 
             switch (objectType)
             {
-                case ObjectTypesType.Power:
+                case ObjectTypesType.Building:
                     result.test_interval = 60;
                     result.test_nextdate = DateTime.Now.AddMonths(result.test_interval ?? 12);
                     result.voltage = "230/400V";
                     result.address = customer.address;
                     break;
 
-                case ObjectTypesType.Lifts:
+                case ObjectTypesType.Portable:
                     result.test_interval = 12;
                     result.test_nextdate = DateTime.Now.AddMonths(result.test_interval ?? 12);
                     break;
 
-                case ObjectTypesType.Lightning:
+                case ObjectTypesType.Trafo:
                     result.test_interval = 12;
                     result.test_nextdate = DateTime.Now.AddMonths(result.test_interval ?? 12);
                     break;
 
-                case ObjectTypesType.TechEquipments:
+                case ObjectTypesType.Machine:
                     result.test_interval = 12;
                     result.test_nextdate = DateTime.Now.AddMonths(result.test_interval ?? 12);
                     break;
@@ -838,17 +838,17 @@ namespace SollaVex.Dialogs.ViewModels
                             customersNoUpdated.Select(e => context.Entry(e).State = EntityState.Deleted).ToArray();
 
                             // spravne nove customer a objekty
-                            foreach (var customer in _customers.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Inserted).ToList())
+                            foreach (var customer in _customers.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Added).ToList())
                             {
                                 context.Set<customer>().Add(customer);
-                                customer.objects.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Inserted).ToList().ForEach(e => context.Set<_object>().Add(e));
+                                customer.objects.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Added).ToList().ForEach(e => context.Set<_object>().Add(e));
                             }
 
                             // spravne stavajici customer
-                            _customers.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Updated).ToList().ForEach(
+                            _customers.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Modified).ToList().ForEach(
                                 e =>
                                 {
-                                    e.objects.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Inserted).ToList().ForEach(o => context.Set<_object>().Add(o));
+                                    e.objects.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Added).ToList().ForEach(o => context.Set<_object>().Add(o));
                                 });
 
                             // SaveChanges runs inside the explicit transaction, and the dirty
@@ -860,9 +860,9 @@ namespace SollaVex.Dialogs.ViewModels
 
                             foreach (var customer in _customers)
                             {
-                                customer.DirtyFlag = DirtyFlagType.NotDirty;
+                                customer.DirtyFlag = DirtyFlagType.Clear;
                                 foreach (var obj in customer.objects ?? new List<_object>())
-                                    obj.DirtyFlag = DirtyFlagType.NotDirty;
+                                    obj.DirtyFlag = DirtyFlagType.Clear;
                             }
 
                             result = true;

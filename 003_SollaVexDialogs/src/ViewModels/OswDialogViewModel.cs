@@ -102,12 +102,12 @@ namespace SollaVex.Dialogs.ViewModels
             {
                 // FillEwColumn has to be set before the type is stored. For these types, Em is
                 // copied into value2 of every new point.
-                if (value?.Id == OswMeasTypesType.EscapeRoute ||
-                    value?.Id == OswMeasTypesType.OpenArea ||
-                    value?.Id == OswMeasTypesType.HighRiskTask ||
-                    value?.Id == OswMeasTypesType.SafetyEquipment ||
-                    value?.Id == OswMeasTypesType.ProtBatt ||
-                    value?.Id == OswMeasTypesType.Switch)
+                if (value?.Id == OswMeasTypesType.AwaryjneEwakuacyjneDrogaSrodek ||
+                    value?.Id == OswMeasTypesType.AwaryjneEwakuacyjneStrefaOtwarta ||
+                    value?.Id == OswMeasTypesType.AwaryjneEwakuacyjneStrefaWysokiegoRyzyka ||
+                    value?.Id == OswMeasTypesType.AwaryjneEwakuacyjneOswietlenieUrzadzenPPOZ ||
+                    value?.Id == OswMeasTypesType.AwaryjneEwakuacyjneDrogaPas ||
+                    value?.Id == OswMeasTypesType.AwaryjneZapasowe)
                 {
                     FillEwColumn = true;
                 }
@@ -248,7 +248,7 @@ namespace SollaVex.Dialogs.ViewModels
 
                     // LT and CP append the correction cause to the description unless the
                     // correction level is Vs.
-                    if (_selectedMeasType.Id == OswMeasTypesType.LT || _selectedMeasType.Id == OswMeasTypesType.CP)
+                    if (_selectedMeasType.Id == OswMeasTypesType.MiejscePracyObszarZadania || _selectedMeasType.Id == OswMeasTypesType.MiejscePracyOgolne)
                     {
                         if (_selectedMeasType.CorrectionLevel != CorrectionCauseType.Vs)
                         {
@@ -259,11 +259,11 @@ namespace SollaVex.Dialogs.ViewModels
 
                     // For LT, HT and CAtHT, Uy is fixed here and overrides the uniformity taken
                     // from the chosen standard.
-                    if (_selectedMeasType.Id == OswMeasTypesType.LT)
+                    if (_selectedMeasType.Id == OswMeasTypesType.MiejscePracyObszarZadania)
                     {
                         _selectedMeasType.Uy = 0.7;
                     }
-                    else if (_selectedMeasType.Id == OswMeasTypesType.HT)
+                    else if (_selectedMeasType.Id == OswMeasTypesType.MiejscePracyObszarOtoczenia)
                     {
                         _selectedMeasType.Uy = 0.4;
 
@@ -291,7 +291,7 @@ namespace SollaVex.Dialogs.ViewModels
                             _selectedMeasType.Em = _selectedMeasType.Em;
                         }
                     }
-                    else if (_selectedMeasType.Id == OswMeasTypesType.CAtHT)
+                    else if (_selectedMeasType.Id == OswMeasTypesType.MiejscePracyObszarTla)
                     {
                         _selectedMeasType.Uy = 0.1;
                         double ewTmp = _selectedMeasType.Em.GetValueOrDefault();
@@ -407,7 +407,7 @@ namespace SollaVex.Dialogs.ViewModels
                     {
                         // With no circuit chosen, selection defaults to a region entry labelled as
                         // an area.
-                        _selectedCircuit = new circut() { kind_id = (int)MeasureBlockType.Region, description = Language.Resources.string_osw_dialog_area };
+                        _selectedCircuit = new circut() { kind_id = (int)Business.ProtDefinition.ProtKind.ProtKindOSW, description = Language.Resources.string_osw_dialog_area };
                     }
 
                     result = true;
@@ -432,7 +432,7 @@ namespace SollaVex.Dialogs.ViewModels
             _selectedMValue = new m_values();
             _selectedMValue.circuit = _selectedCircuit.description;
             _selectedMValue.isgroup = (int)MeasureGroup.Yes;
-            _selectedMValue.type_id = (int)MeasureBlockType.Osw;
+            _selectedMValue.type_id = (int)Business.ProtDefinition.ProtKind.ProtKindOSW;
             _selectedMValue.ref1 = (int)_selectedMeasType.Id;
 
             _selectedMeasType.SaveToMvalue(_selectedMValue);

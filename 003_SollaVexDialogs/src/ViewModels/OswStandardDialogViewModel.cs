@@ -151,7 +151,7 @@ namespace SollaVex.Dialogs.ViewModels
 				// and E_GV types.
 				if (_selectedLightStandard?.reference?.Contains("PN-EN 12464-1:2022") ?? false)
 				{
-					return _oswMeasType?.Id == OswMeasTypesType.E_V || _oswMeasType?.Id == OswMeasTypesType.E_GV;
+					return _oswMeasType?.Id == OswMeasTypesType.MiejscePracyObszarZadania || _oswMeasType?.Id == OswMeasTypesType.MiejscePracyOgolne;
 				}
 
 				return false;
@@ -233,7 +233,7 @@ namespace SollaVex.Dialogs.ViewModels
 				// The correction is reset to Standard first, so a missing or zero-level correction
 				// leaves no earlier correction on the measurement type.
 				_oswMeasType.CorrectionLevel = 0;
-				_oswMeasType.CorrectionCause = OswCorrectionCauseType.Standard;
+				_oswMeasType.CorrectionCause = OswCorrectionCauseType.None;
 
 				if (_corrections.SelectedCorrection != null)
 				{

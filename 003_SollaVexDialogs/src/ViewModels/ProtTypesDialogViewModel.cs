@@ -112,7 +112,7 @@ namespace SollaVex.Dialogs.ViewModels
             };
 
             // Marks the entry for the insert step on save rather than the update step.
-            type.DirtyFlag = DirtyFlagType.New;
+            type.DirtyFlag = DirtyFlagType.Added;
 
             _protTypes.Add(type);
 
@@ -135,7 +135,7 @@ namespace SollaVex.Dialogs.ViewModels
         /// </summary>
         private void ExecuteItemEditedCommand(object item)
         {
-            (item as p_type).DirtyFlag = DirtyFlagType.Dirty;
+            (item as p_type).DirtyFlag = DirtyFlagType.Modified;
         }
 
         private DelegateCommand _deleteTypeCommand;
@@ -285,13 +285,13 @@ namespace SollaVex.Dialogs.ViewModels
 
                         // updates
                         _protTypes
-                            .Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Dirty)
+                            .Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Modified)
                             .ToList()
                             .ForEach(e => context.UpdateGraph(e, e.id > 0));
 
                         // additions
                         _protTypes
-                            .Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.New)
+                            .Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Added)
                             .ToList()
                             .ForEach(m => context.Set<p_type>().Add(m));
 
@@ -307,7 +307,7 @@ namespace SollaVex.Dialogs.ViewModels
                         {
                             // Flags reset only after a successful commit, so a retry after a
                             // failed save sends the same changes again.
-                            p_type.DirtyFlag = DirtyFlagType.Original;
+                            p_type.DirtyFlag = DirtyFlagType.Clear;
                         }
 
                         IsDirty = false;

@@ -340,7 +340,7 @@ namespace SollaVex.Dialogs.ViewModels
 
             var principal = Thread.CurrentPrincipal as CustomPrincipal;
             // Without a CustomPrincipal, or without the add right, editing stays disabled.
-            _canEdit = (principal?.CanDoIt(AccessActionType.ProtectionAdd)).GetValueOrDefault();
+            _canEdit = (principal?.CanDoIt(AccessActionType.ProtectionsEdit)).GetValueOrDefault();
             RaisePropertyChanged(nameof(CanEdit));
 
             var p = parameters.GetValue<protection>("selectedItem");
@@ -430,7 +430,7 @@ namespace SollaVex.Dialogs.ViewModels
         {
             try
             {
-                var protection = new protection() { DirtyFlag = DirtyFlagType.New };
+                var protection = new protection() { DirtyFlag = DirtyFlagType.Added };
 
                 if (_protectionType != 1)
                 {
@@ -636,7 +636,7 @@ namespace SollaVex.Dialogs.ViewModels
             ObjectHelper.CopyProperties(protection, newProtection);
             
             newProtection.description = $"{newProtection.description} - kopia";
-            newProtection.DirtyFlag = DirtyFlagType.New;            
+            newProtection.DirtyFlag = DirtyFlagType.Added;            
             newProtection.id = newProtId--;
 
             foreach (var ia in newProtection.protections_ia)
@@ -644,7 +644,7 @@ namespace SollaVex.Dialogs.ViewModels
                 ia.protection_id = newProtection.id;
                 ia.id = newIaId--;
                 ia.protection = newProtection;
-                ia.DirtyFlag = DirtyFlagType.New;
+                ia.DirtyFlag = DirtyFlagType.Added;
             }
             
             protections.Insert(currIndex + 1, newProtection);
@@ -948,13 +948,13 @@ namespace SollaVex.Dialogs.ViewModels
                             // are not looked up.
                             var y = protections.Select(e => context.Entry(e).State = EntityState.Deleted).ToArray();
                             
-                            foreach (var protection in _protectionsOvercurrent.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.New).ToList())
+                            foreach (var protection in _protectionsOvercurrent.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Added).ToList())
                             {
                                 context.protections.Add(protection);
-                                protection.protections_ia.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.New).ToList().ForEach(e => context.protections_ia.Add(e));
+                                protection.protections_ia.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Added).ToList().ForEach(e => context.protections_ia.Add(e));
                             }
 
-                            foreach (var protection in _protectionsRcd.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.New).ToList())
+                            foreach (var protection in _protectionsRcd.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Added).ToList())
                             {
                                 context.protections.Add(protection);
                             }
@@ -971,16 +971,16 @@ namespace SollaVex.Dialogs.ViewModels
                             // update the same items again.
                             foreach (var protection in _protectionsOvercurrent)
                             {
-                                protection.DirtyFlag = DirtyFlagType.None;
+                                protection.DirtyFlag = DirtyFlagType.Clear;
                                 foreach (var protectionIa in protection.protections_ia)
                                 {
-                                    protection.DirtyFlag = DirtyFlagType.None;
+                                    protection.DirtyFlag = DirtyFlagType.Clear;
                                 }
                             }
 
                             foreach (var protection in _protectionsRcd)
                             {
-                                protection.DirtyFlag = DirtyFlagType.None;
+                                protection.DirtyFlag = DirtyFlagType.Clear;
                             }
 
                             IsDirty = false;

@@ -187,7 +187,7 @@ namespace SollaVex.Dialogs.ViewModels
             _addingToProt = parameters.GetValue<bool>("addingToProt");
 
             // Has UI update access?
-            _canEdit = (Thread.CurrentPrincipal as CustomPrincipal)?.CanDoIt(AccessActionType.DCanEditTemplates) ?? false;
+            _canEdit = (Thread.CurrentPrincipal as CustomPrincipal)?.CanDoIt(AccessActionType.TemplatesEdit) ?? false;
 
             RaisePropertyChanged("ShowToolsBar");
             RaisePropertyChanged("CanEdit");
@@ -219,7 +219,7 @@ namespace SollaVex.Dialogs.ViewModels
             _selectedNoteIsEdited = true;
             // The note is marked Update and the dialog dirty before the editor returns, so
             // cancelling the editor still leaves changes to save.
-            _selectedNote.DirtyFlag = DirtyFlagType.Update;
+            _selectedNote.DirtyFlag = DirtyFlagType.Modified;
             IsDirty = true;
 
             RaisePropertyChanged("SelectedNoteIsEdited");
@@ -379,7 +379,7 @@ namespace SollaVex.Dialogs.ViewModels
         {
             note n = new note();
 
-            n.DirtyFlag = DirtyFlagType.New;
+            n.DirtyFlag = DirtyFlagType.Added;
             IsDirty = true;
             
             n.firstline = Resources.string_common_noname;
@@ -618,7 +618,7 @@ namespace SollaVex.Dialogs.ViewModels
             for (int i = 0; i < _notes?.Count; i++)
             {
                 _notes[i].sort = i;
-                _notes[i].DirtyFlag = DirtyFlagType.Update;
+                _notes[i].DirtyFlag = DirtyFlagType.Modified;
             }
 
             IsDirty = true;

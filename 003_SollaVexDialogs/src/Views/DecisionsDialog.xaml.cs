@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Telerik.Windows.Controls.FileDialogs;
 using Telerik.Windows.Controls;
 using SollaVex.Business;
 using SollaVex.Data;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Controls;
-using Telerik.Windows.Controls.Input;
 
 namespace SollaVex.Dialogs.Views
 {

@@ -55,7 +55,7 @@ namespace SollaVex.Dialogs.Views
             // the type name as its parameter, so the entries follow the enum's declaration order.
             foreach (ObjectTypesType type in Enum.GetValues(typeof(ObjectTypesType)))
             {
-                if (type != ObjectTypesType.Unknown)
+                if (type != ObjectTypesType.None)
                 {
                     item.Items.Add(new RadMenuItem { Header = type.GetDescription(), Command = viewModel.ObjectEditCommand, CommandParameter = type.ToString() });
                 }

@@ -26,6 +26,7 @@ namespace SollaVex.Dialogs.Views
 
             _eventAggregator = eventAggregator;
             _vm = vm;
+            DataContext = vm;
         }
 
         /// <summary>

@@ -36,8 +36,15 @@ namespace Prism.Mvvm
             return view;
         }
 
+        /// <summary>View models registered for views whose names don't lead to them.</summary>
+        private static readonly System.Collections.Generic.Dictionary<Type, Type> Registered = new System.Collections.Generic.Dictionary<Type, Type>();
+
+        internal static void Register(Type viewType, Type viewModelType) => Registered[viewType] = viewModelType;
+
         private static Type GetViewModelType(Type viewType)
         {
+            if (Registered.TryGetValue(viewType, out var registered))
+                return registered;
             var name = viewType.FullName.Replace(".Views.", ".ViewModels.");
             name += name.EndsWith("View") ? "Model" : "ViewModel";
             return viewType.Assembly.GetType(name);
