@@ -220,7 +220,9 @@ namespace SollaVex.Dialogs.ViewModels
         /// <summary>
         /// Spisak svih dostupnih vrsta strujnih krugova za obradu
         /// </summary>
-        private IEnumerable<object> _protKinds = ProtKindHelper.Get();
+        private IEnumerable<object> _protKinds = Enum.GetValues(typeof(Business.ProtDefinition.ProtKind)).Cast<int>()
+            .Where(k => k < (int)Business.ProtDefinition.ProtKind.StructTypeRoot)
+            .Select(k => new { Id = k, Name = Business.ProtDefinition.ProtKindLang.GetDescription(k) }).ToList();
         public IEnumerable<object> ProtKinds
         {
             get => _protKinds;

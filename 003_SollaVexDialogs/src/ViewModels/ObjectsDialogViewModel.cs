@@ -290,7 +290,7 @@ namespace SollaVex.Dialogs.ViewModels
                         if (customer == null)
                             return;
 
-                        customer.DirtyFlag = DirtyFlagType.Modified;
+                        customer.DirtyFlag = _selectedCustomer.DirtyFlag == DirtyFlagType.Added ? DirtyFlagType.Added : DirtyFlagType.Modified;
                         ObjectHelper.CopyProperties(customer, _selectedCustomer);
 
                         IsDirty = true;
@@ -364,13 +364,13 @@ namespace SollaVex.Dialogs.ViewModels
                         if (item == null)
                             return;
 
-                        item.DirtyFlag = DirtyFlagType.Modified;
+                        item.DirtyFlag = _selectedObject.DirtyFlag == DirtyFlagType.Added ? DirtyFlagType.Added : DirtyFlagType.Modified;
 
                         // procházisme seznam objektů a provedeme update
                         var index = _objects.IndexOf(_selectedObject);
                         _selectedCustomer.objects.Remove(_selectedObject);
                         _selectedCustomer.objects.Add(item);
-                        _selectedCustomer.DirtyFlag = DirtyFlagType.Modified;
+                        if (_selectedCustomer.DirtyFlag != DirtyFlagType.Added) _selectedCustomer.DirtyFlag = DirtyFlagType.Modified;
 
                         IsDirty = true;
 
@@ -460,6 +460,7 @@ namespace SollaVex.Dialogs.ViewModels
                 // An id of -1 keeps the copy from matching a saved row when the selection is
                 // restored, so it is found by id_txt.
                 item.id = -1;
+                item.DirtyFlag = DirtyFlagType.Added;
                 item.customer_id = _selectedCustomer.id;
                 _selectedCustomer.objects.Add(item);
                 _lastSelectedObjectId = -1;
@@ -510,7 +511,7 @@ namespace SollaVex.Dialogs.ViewModels
                     // The object is removed from both lists, and the customer is flagged Updated.
                     _selectedCustomer?.objects?.Remove(_selectedObject);
                     _objects?.Remove(_selectedObject);
-                    _selectedCustomer.DirtyFlag = DirtyFlagType.Modified;
+                    if (_selectedCustomer.DirtyFlag != DirtyFlagType.Added) _selectedCustomer.DirtyFlag = DirtyFlagType.Modified;
                     _isDirty = true;
                     RaisePropertyChanged(nameof(Objects));
                     RaisePropertyChanged(nameof(IsDirty));
@@ -620,6 +621,9 @@ namespace SollaVex.Dialogs.ViewModels
                     // reach this context. SaveDataAsync works in a fresh context and relies on the
                     // DirtyFlag values instead. Include fills each customer's objects list, which
                     // GetObjectsData and GetNewObjectReference read.
+                    // Plain entities: the edit dialogs copy every property, which on a proxy would
+                    // lazy-load through this context after it is disposed.
+                    context.Configuration.ProxyCreationEnabled = false;
                     var customers = await context.customers.Include(c => c.objects).AsNoTracking().ToListAsync();
                     // The field is set directly and raises no notification;
                     // ExecuteLoadAsyncCommand raises Customers once loading is done.
@@ -848,7 +852,11 @@ namespace SollaVex.Dialogs.ViewModels
                             _customers.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Modified).ToList().ForEach(
                                 e =>
                                 {
-                                    e.objects.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Added).ToList().ForEach(o => context.Set<_object>().Add(o));
+                                    // A new object copied from a stored one refers to the loaded customer, which Add would insert again.
+                                    e.objects.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Added).ToList().ForEach(o => { o.customer = null; context.Set<_object>().Add(o); });
+                                    context.Entry(context.customers.Find(e.id)).CurrentValues.SetValues(e);
+                                    e.objects.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Modified).ToList().ForEach(o => context.Entry(context.objects.Find(o.id)).CurrentValues.SetValues(o));
+                                    context.objects.Where(o => o.customer_id == e.id).ToList().Where(o => e.objects.All(e_upd => e_upd.id != o.id)).ToList().ForEach(o => context.Entry(o).State = EntityState.Deleted);
                                 });
 
                             // SaveChanges runs inside the explicit transaction, and the dirty

@@ -33,7 +33,8 @@ namespace SollaVex.Dialogs.ViewModels
 
         private bool _isBusy;
         private string _busyText = Language.Resources.string_common_busy;
-        private IEnumerable<object> _verifications = VerificationHelper.Get();
+        private IEnumerable<object> _verifications = Enum.GetValues(typeof(VerificationType)).Cast<VerificationType>()
+            .Select(v => new { Id = v, Name = v.GetDescription() }).ToList();
         private ObservableCollection<circut> _circuits;
         private circut _selectedCircuit;
         private OswMeasType _selectedMeasType;
