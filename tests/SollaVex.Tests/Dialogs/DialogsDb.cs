@@ -1,8 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using Prism.Services.Dialogs;
 using SollaVex.Business.ApplicationSettings;
 using SollaVex.Business.Core;
+using SollaVex.Data.Authentication;
+using SollaVex.Data.Helpers;
+using SollaVex.Infrastructure.Async;
 
 namespace SollaVex.Tests.Dialogs
 {
@@ -14,6 +20,39 @@ namespace SollaVex.Tests.Dialogs
             // The objects dialog names its icon by a pack URI, a scheme WPF's start registers.
             if (!UriParser.IsKnownScheme("pack"))
                 UriParser.Register(new GenericUriParser(GenericUriParserOptions.GenericAuthority), "pack", -1);
+        }
+
+        /// <summary>Waits for the load a dialog starts without awaiting it.</summary>
+        public static async Task Loaded(AsyncCommand load)
+        {
+            while (!load.CanExecute(null))
+                await Task.Delay(20);
+        }
+
+        /// <summary>Runs as the seeded user of the given name, as the start sets the principal.</summary>
+        public static IDisposable RunAs(ProtonConnection connection, string lastname)
+        {
+            var previous = Thread.CurrentPrincipal;
+            using (var context = connection.CreateProtonContext())
+                Thread.CurrentPrincipal = new CustomPrincipal(context.users.Single(e => e.lastname == lastname), context.acls.ToList());
+            return new Restore(() => Thread.CurrentPrincipal = previous);
+        }
+
+        private class Restore : IDisposable
+        {
+            private readonly Action _restore;
+
+            public Restore(Action restore) => _restore = restore;
+
+            public void Dispose() => _restore();
+        }
+
+        public static DialogParameters Parameters(params (string Key, object Value)[] values)
+        {
+            var parameters = new DialogParameters();
+            foreach (var (key, value) in values)
+                parameters.Add(key, value);
+            return parameters;
         }
 
         public static AppSettings Settings(ProtonConnection connection)

@@ -1,0 +1,143 @@
+using System.Data.Entity;
+using System.Linq;
+using System.Threading.Tasks;
+using Prism.Events;
+using Prism.Services.Dialogs;
+using SollaVex.Business.Domain;
+using SollaVex.Business.Helpers;
+using SollaVex.Data.Helpers;
+using SollaVex.Dialogs.ViewModels;
+using SollaVex.Tests.Data;
+using Xunit;
+
+namespace SollaVex.Tests.Dialogs
+{
+    [Collection(DataDb.Collection)]
+    public class DictionaryDialogsTests
+    {
+        [Fact]
+        public async Task ProtStatuses_SaveIsTheManagersRight_AndStoresTheEditedNames()
+        {
+            var connection = await DataDb.Seeded();
+            using (DialogsDb.RunAs(connection, "Adam Przykładowy"))
+            {
+                var worker = new ProtStatusesDialogViewModel(DialogsDb.Settings(connection), new EventAggregator());
+                Assert.False(worker.SaveAsyncCommand.CanExecute(null));
+            }
+            using (DialogsDb.RunAs(connection, "Admin"))
+            {
+                var vm = new ProtStatusesDialogViewModel(DialogsDb.Settings(connection), new EventAggregator());
+                IDialogResult closed = null;
+                vm.RequestClose += r => closed = r;
+                vm.OnDialogOpened(new DialogParameters());
+                await DialogsDb.Loaded(vm.LoadAsyncCommand);
+                vm.ProtStatuses.Last().description = "Zatwierdzony";
+                vm.SelectedProtStatus = vm.ProtStatuses.Last();
+                await vm.SaveAsyncCommand.ExecuteAsync();
+
+                Assert.Equal("Zatwierdzony", closed.Parameters.GetValue<p_status>("selectedItem").description);
+            }
+            using (var context = connection.CreateProtonContext())
+                Assert.Equal("Zatwierdzony", (await context.p_status.FindAsync(3)).description);
+        }
+
+        [Fact]
+        public async Task ProtTypes_AddEditDelete_AndSave_ButTheBuiltInTypesStay()
+        {
+            var connection = await DataDb.Seeded();
+            var vm = new ProtTypesDialogViewModel(DialogsDb.Settings(connection), new EventAggregator());
+            vm.RequestClose += r => { };
+            vm.OnDialogOpened(new DialogParameters());
+            await DialogsDb.Loaded(vm.LoadAsyncCommand);
+
+            vm.SelectedProtType = vm.ProtTypes.First();
+            Assert.False(((System.Windows.Input.ICommand)vm.DeleteTypeCommand).CanExecute(null));
+            vm.ProtTypes.First().description = "Okresowy";
+            vm.ItemEditedCommand.Execute(vm.ProtTypes.First());
+            vm.AddTypeCommand.Execute();
+            vm.AddTypeCommand.Execute();
+            vm.SelectedProtType.description = "Odbiorczy";
+            await vm.SaveAsyncCommand.ExecuteAsync();
+
+            vm.OnDialogOpened(new DialogParameters());
+            await DialogsDb.Loaded(vm.LoadAsyncCommand);
+            vm.SelectedProtType = vm.ProtTypes.Single(e => e.description == SollaVex.Language.Resources.string_common_noname);
+            Assert.True(((System.Windows.Input.ICommand)vm.DeleteTypeCommand).CanExecute(null));
+            vm.DeleteTypeCommand.Execute();
+            await vm.SaveAsyncCommand.ExecuteAsync();
+
+            using (var context = connection.CreateProtonContext())
+            {
+                var stored = await context.p_type.OrderBy(e => e.id).ToListAsync();
+                Assert.Equal(4, stored.Count);
+                Assert.Equal("Okresowy", stored[0].description);
+                Assert.Equal("Odbiorczy", stored[3].description);
+            }
+        }
+
+        [Fact]
+        public async Task LightStandards_AStandardWithAGroupAndAValue_IsStored()
+        {
+            var connection = await DataDb.Seeded();
+            using (DialogsDb.RunAs(connection, "Admin"))
+            {
+                var vm = new LightStandardsDialogViewModel(DialogsDb.Settings(connection), new EventAggregator());
+                vm.RequestClose += r => { };
+                await DialogsDb.Loaded(vm.LoadAsyncCommand);
+                vm.StandardAddCommand.Execute();
+                vm.GroupAddCommand.Execute();
+                vm.ValueAddCommand.Execute();
+                vm.SelectedLightValue.value_E = 500;
+                await vm.SaveAsyncCommand.ExecuteAsync();
+            }
+            using (var context = connection.CreateProtonContext())
+            {
+                var norm = await context.osw_norms.Include("osw_groups.osw_values").SingleAsync(e => e.description.StartsWith("Norma"));
+                Assert.Equal(500, norm.osw_groups.Single().osw_values.Single().value_E);
+            }
+        }
+
+        [Fact]
+        public async Task UsersMetersAndNotePhrases_AddDeleteSave_AndPickForAProtocol()
+        {
+            var connection = await DataDb.Seeded();
+            var settings = DialogsDb.Settings(connection);
+
+            var users = new UsersDialogViewModel(settings, new EventAggregator());
+            IDialogResult picked = null;
+            users.RequestClose += r => picked = r;
+            users.OnDialogOpened(DialogsDb.Parameters(("addingToProt", true)));
+            await DialogsDb.Loaded(users.LoadAsyncCommand);
+            users.SelectedItem = users.Items.Single(e => e.lastname == "Adam Przykładowy");
+            users.DeleteCommand.Execute();
+            users.AddCommand.Execute();
+            users.SelectedItem.lastname = "Nowak";
+            await users.SaveAsyncCommand.ExecuteAsync();
+            Assert.Equal("Nowak", picked.Parameters.GetValue<user>("selectedItem").lastname);
+
+            var meters = new MetersDialogViewModel(settings, new EventAggregator());
+            meters.OnDialogOpened(new DialogParameters());
+            await DialogsDb.Loaded(meters.LoadAsyncCommand);
+            meters.AddCommand.Execute();
+            meters.SelectedItem.description = "MPI-530";
+            meters.SelectedItem.notactive = 1;
+            await meters.SaveAsyncCommand.ExecuteAsync();
+
+            var notes = new DecisionsDialogViewModel(settings, new EventAggregator());
+            notes.OnDialogOpened(DialogsDb.Parameters(("decisionKind", (int)DecisionKind.NOTES)));
+            await DialogsDb.Loaded(notes.LoadAsyncCommand);
+            Assert.Empty(notes.Items);
+            notes.AddCommand.Execute();
+            notes.SelectedItem.description = "Brak uwag";
+            await notes.SaveAsyncCommand.ExecuteAsync();
+
+            using (var context = connection.CreateProtonContext())
+            {
+                Assert.Equal(new[] { "Admin", "Nowak" }, context.users.Select(e => e.lastname).OrderBy(e => e).ToArray());
+                Assert.Equal(1, context.meters.Single(e => e.description == "MPI-530").notactive);
+                Assert.Equal("Brak uwag", context.decisions.Single(e => e.kind_id == (int)DecisionKind.NOTES).description);
+                Assert.Equal(3, context.decisions.Count(e => e.kind_id == 0));
+            }
+        }
+    }
+}
