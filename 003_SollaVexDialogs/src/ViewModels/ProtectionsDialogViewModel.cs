@@ -503,7 +503,8 @@ namespace SollaVex.Dialogs.ViewModels
                             return;
                         }
 
-                        protection.DirtyFlag = DirtyFlagType.Modified;
+                        if (protection.DirtyFlag != DirtyFlagType.Added)
+                            protection.DirtyFlag = DirtyFlagType.Modified;
 
                         // On OK, the edited copy replaces the selected item at the same index and
                         // becomes the selection.
@@ -908,6 +909,30 @@ namespace SollaVex.Dialogs.ViewModels
             return result;
         }
 
+        /// <summary>
+        /// The stored protection (tracked since the deletes above) takes the edited values, and its
+        /// Ia table the edited rows: new ones added, removed ones deleted.
+        /// </summary>
+        private static void UpdateStored(ProtonContext context, protection edited)
+        {
+            context.Entry(context.protections.Find(edited.id)).CurrentValues.SetValues(edited);
+            var rows = edited.protections_ia ?? new List<protections_ia>();
+            context.protections_ia.Where(e => e.protection_id == edited.id).ToList()
+                .Where(e => rows.All(r => r.id != e.id)).ToList().ForEach(e => context.Entry(e).State = EntityState.Deleted);
+            foreach (var row in rows)
+            {
+                if (row.DirtyFlag == DirtyFlagType.Added)
+                {
+                    row.protection = null;
+                    context.protections_ia.Add(row);
+                }
+                else
+                {
+                    context.Entry(context.protections_ia.Find(row.id)).CurrentValues.SetValues(row);
+                }
+            }
+        }
+
         private async Task<bool> SaveDataAsync()
         {
             var result = false;
@@ -959,8 +984,8 @@ namespace SollaVex.Dialogs.ViewModels
                                 context.protections.Add(protection);
                             }
 
-                            _protectionsOvercurrent.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Modified).ToList().ForEach(e_upd => context.Entry(e_upd).State = EntityState.Modified);
-                            _protectionsRcd.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Modified).ToList().ForEach(e_upd => context.Entry(e_upd).State = EntityState.Modified);
+                            _protectionsOvercurrent.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Modified).ToList().ForEach(e_upd => UpdateStored(context, e_upd));
+                            _protectionsRcd.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Modified).ToList().ForEach(e_upd => UpdateStored(context, e_upd));
 
                             // SaveChanges and Commit run inside one transaction, so any failure
                             // rolls back all deletes, inserts and updates together.
