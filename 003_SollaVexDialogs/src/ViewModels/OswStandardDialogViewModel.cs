@@ -264,9 +264,6 @@ namespace SollaVex.Dialogs.ViewModels
 		{
 			_oswMeasType = parameters.GetValue<OswMeasType>("oswMeasType");
 
-			// Not awaited, so the selection and correction below are set while loading runs.
-			LoadAsyncCommand.ExecuteAsync();
-
 			SelectedValue = parameters.GetValue<OswValue>("selectedOswValue");
 			if (_oswMeasType != null)
 			{
@@ -277,6 +274,9 @@ namespace SollaVex.Dialogs.ViewModels
 					Corrections.SelectedCorrection.Level = _oswMeasType.CorrectionLevel;
 				}
 			}
+
+			// Not awaited; it starts from the value selected above, which it looks up in the standards.
+			LoadAsyncCommand.ExecuteAsync();
 		}
 
 		public bool CanCloseDialog()

@@ -1,4 +1,8 @@
+using System.Collections.ObjectModel;
+using System.Linq;
 using System.Windows.Controls;
+using SollaVex.Business.Domain;
+using SollaVex.Dialogs.ViewModels;
 
 namespace SollaVex.Dialogs.Views
 {
@@ -7,6 +11,13 @@ namespace SollaVex.Dialogs.Views
         public CircuitsDialog()
         {
             InitializeComponent();
+        }
+
+        /// <summary>The rows marked in the grid are the ones the delete command removes.</summary>
+        private void CircuitsGridView_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (DataContext is CircuitsDialogViewModel vm)
+                vm.SelectedCircuits = new ObservableCollection<circut>(((DataGrid)sender).SelectedItems.OfType<circut>());
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Windows.Controls;
+using System.Windows.Input;
 
 namespace SollaVex.Dialogs.Views
 {
@@ -7,6 +8,9 @@ namespace SollaVex.Dialogs.Views
         public DocsEditor()
         {
             InitializeComponent();
+
+            // The templates dialog shows the wait cursor until the editor is in place.
+            Loaded += (sender, e) => Mouse.OverrideCursor = null;
         }
     }
 }

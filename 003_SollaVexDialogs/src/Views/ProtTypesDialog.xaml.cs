@@ -1,4 +1,5 @@
 using System.Windows.Controls;
+using SollaVex.Dialogs.ViewModels;
 
 namespace SollaVex.Dialogs.Views
 {
@@ -7,6 +8,12 @@ namespace SollaVex.Dialogs.Views
         public ProtTypesDialog()
         {
             InitializeComponent();
+        }
+
+        /// <summary>A row edited in the grid is marked for saving.</summary>
+        private void TypesGridView_RowEditEnding(object sender, DataGridRowEditEndingEventArgs e)
+        {
+            (DataContext as ProtTypesDialogViewModel)?.ItemEditedCommand.Execute(e.Row.Item);
         }
     }
 }
