@@ -76,11 +76,13 @@ namespace SollaVex.Tests.Dialogs
             callback(Answers[name](parameters));
         }
 
-        public static IDialogResult Ok(params (string Key, object Value)[] values)
+        /// <summary>The dialog opened with the caller's parameters, then what the user does in it; its answer.</summary>
+        public static IDialogResult Through<T>(T dialog, IDialogParameters parameters, Action<T> user) where T : IDialogAware
         {
-            var result = new DialogResult(ButtonResult.OK);
-            foreach (var (key, value) in values)
-                result.Parameters.Add(key, value);
+            IDialogResult result = null;
+            dialog.RequestClose += r => result = r;
+            dialog.OnDialogOpened(parameters);
+            user(dialog);
             return result;
         }
     }

@@ -43,14 +43,12 @@ namespace SollaVex.Tests.Dialogs
                 standard.SaveCommand.Execute();
                 return result;
             }).GetAwaiter().GetResult();
-            dialogs.Answers["OswCalcDialog"] = p =>
+            dialogs.Answers["OswCalcDialog"] = p => AnsweringDialogService.Through(new OswCalcDialogViewModel(), p, calc =>
             {
-                IDialogResult result = null;
-                var calc = new OswCalcDialogViewModel { Length = 10, Width = 5 };
-                calc.RequestClose += r => result = r;
+                calc.Length = 10;
+                calc.Width = 5;
                 calc.SaveCommand.Execute();
-                return result;
-            };
+            });
             var vm = new OswDialogViewModel(settings, new EventAggregator(), dialogs);
             IDialogResult closed = null;
             vm.RequestClose += r => closed = r;

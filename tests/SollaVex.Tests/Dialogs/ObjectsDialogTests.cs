@@ -20,9 +20,22 @@ namespace SollaVex.Tests.Dialogs
         {
             var connection = await DataDb.Seeded();
             var dialogs = new AnsweringDialogService();
-            dialogs.Answers["CustomerEditDialog"] = p => { var c = p.GetValue<customer>("customer"); c.firm = "Nowa firma"; return AnsweringDialogService.Ok(("customer", c)); };
-            dialogs.Answers["SelectDialog"] = p => AnsweringDialogService.Ok(("selectedItemId", ((int)ObjectTypesType.Machine).ToString()));
-            dialogs.Answers["ObjectEditDialog"] = p => { var o = p.GetValue<_object>("object"); o.description ??= "Hala"; return AnsweringDialogService.Ok(("object", o)); };
+            dialogs.Answers["CustomerEditDialog"] = p => AnsweringDialogService.Through(new CustomerEditDialogViewModel(), p, d =>
+            {
+                d.Customer.firm = "Nowa firma";
+                d.SaveCommand.Execute();
+            });
+            dialogs.Answers["SelectDialog"] = p => AnsweringDialogService.Through(new SelectDialogViewModel(), p, d =>
+            {
+                Assert.Equal(ObjectTypesType.Building.GetDescription(), d.SelectedItem.Description);
+                d.SelectedItem = d.Items.Single(e => e.Id == (int)ObjectTypesType.Machine);
+                d.SaveCommand.Execute(null);
+            });
+            dialogs.Answers["ObjectEditDialog"] = p => AnsweringDialogService.Through(new ObjectEditDialogViewModel(), p, d =>
+            {
+                d.Object.description ??= "Hala";
+                d.SaveCommand.Execute();
+            });
             var vm = new ObjectsDialogViewModel(DialogsDb.Settings(connection), dialogs, new EventAggregator()) { AddingToProt = true };
             IDialogResult closed = null;
             vm.RequestClose += r => closed = r;
@@ -52,7 +65,11 @@ namespace SollaVex.Tests.Dialogs
         {
             var connection = await DataDb.Seeded();
             var dialogs = new AnsweringDialogService();
-            dialogs.Answers["ObjectEditDialog"] = p => { var o = p.GetValue<_object>("object"); o.description = "Zmieniony"; return AnsweringDialogService.Ok(("object", o)); };
+            dialogs.Answers["ObjectEditDialog"] = p => AnsweringDialogService.Through(new ObjectEditDialogViewModel(), p, d =>
+            {
+                d.Object.description = "Zmieniony";
+                d.SaveCommand.Execute();
+            });
             var vm = new ObjectsDialogViewModel(DialogsDb.Settings(connection), dialogs, new EventAggregator());
 
             await vm.LoadAsyncCommand.ExecuteAsync();

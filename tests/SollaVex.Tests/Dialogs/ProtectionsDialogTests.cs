@@ -18,20 +18,15 @@ namespace SollaVex.Tests.Dialogs
         private static AnsweringDialogService Editor(string name, double current, double ia)
         {
             var dialogs = new AnsweringDialogService();
-            dialogs.Answers["ProtectionEditDialog"] = p =>
+            dialogs.Answers["ProtectionEditDialog"] = p => AnsweringDialogService.Through(new ProtectionEditDialogViewModel(), p, editor =>
             {
-                IDialogResult result = null;
-                var editor = new ProtectionEditDialogViewModel();
-                editor.RequestClose += r => result = r;
-                editor.OnDialogOpened(p);
                 if (editor.Protection.id == 0)
                     editor.Protection.description = name;
                 editor.AddIaCommand.Execute();
                 editor.SelectedIa._in = current;
                 editor.SelectedIa.t_04 = ia;
                 editor.SaveCommand.Execute();
-                return result;
-            };
+            });
             return dialogs;
         }
 
