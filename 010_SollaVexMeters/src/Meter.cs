@@ -1,5 +1,4 @@
 using SollaVex.Business.ApplicationSettings;
-using SollaVex.Business.Best;
 using SollaVex.Business.Domain;
 using SollaVex.Meters.Helpers;
 using System;

@@ -9,7 +9,6 @@ using SollaVex.Business.ApplicationSettings;
 using SollaVex.Business.Core;
 using SollaVex.Business.Domain;
 using SollaVex.Business.Dto;
-using SollaVex.Business.Extensions;
 using SollaVex.Business.Helpers;
 using SollaVex.Data.Helpers;
 using SollaVex.Language;
@@ -242,7 +241,7 @@ namespace SollaVex.Meters.Elsalix
             // them distinct and apart from stored positive ids. The counter lives on the instance,
             // so one ElsalixSdk never repeats an id.
             prot.id = protId--;
-            prot.DirtyFlag = SollaVex.Business.Helpers.DirtyFlagType.Inserted;
+            prot.DirtyFlag = SollaVex.Business.Helpers.DirtyFlagType.Added;
             UpdateProtHeader(workspace, prot, o);
             AppendMeters(workspace, prot);
             // The type 1000 root is what PrepareWorkspace and PrepareOldWorkspace later look up
@@ -295,7 +294,7 @@ namespace SollaVex.Meters.Elsalix
         /// connection. The per-level setting decides whether each of these becomes a tree node or
         /// is folded into the circuit text of its parent.
         /// </summary>
-        private async Task AddObjectToProtOldMeters(prot p, prot_struct parent, StructureObject o, ElsalixStructFunctionType function = ElsalixStructFunctionType.DescriptionIncrement, string circuitText = null)
+        private async Task AddObjectToProtOldMeters(prot p, prot_struct parent, StructureObject o, ElsalixStructFunctionType function = ElsalixStructFunctionType.Struct, string circuitText = null)
         {
             if (o == null)
             {
@@ -304,7 +303,7 @@ namespace SollaVex.Meters.Elsalix
 
             // The function passed in by the caller is always overwritten, so each level is judged
             // only by its own BaseId. The parent's circuitText, however, is still carried down.
-            function = ElsalixStructFunctionType.DescriptionIncrement;
+            function = ElsalixStructFunctionType.Struct;
             if (o.BaseId == 2)
             {
                 function = _appSettings.Settings.MetersSettings.MetersElsalixSettings.MetersElsalixSettingsOld.ElsalixStructFunctionBlock;
@@ -319,7 +318,7 @@ namespace SollaVex.Meters.Elsalix
             }
 
             prot_struct ps;
-            if (function == ElsalixStructFunctionType.DescriptionIncrement)
+            if (function == ElsalixStructFunctionType.Struct)
             {
                 ps = new prot_struct() { parent_node_id = null, prot = p, sort = sort++ };
                 ps.description = NameToDescription(o.Name);
@@ -328,7 +327,7 @@ namespace SollaVex.Meters.Elsalix
             }
             else
             {
-                if (function == ElsalixStructFunctionType.DescriptionCircuitIncrement)
+                if (function == ElsalixStructFunctionType.Circuit)
                 {
                     // "@" separates the two halves of the circuit text; it is stripped from both
                     // names first so that AddMeasurementsToProt can split on it. For example, a
@@ -336,7 +335,7 @@ namespace SollaVex.Meters.Elsalix
                     circuitText = circuitText?.Replace("@", "");
                     circuitText = $"{NameToDescription(o.Name)?.Replace("@", "")}@{circuitText}";
                 }
-                else if (function == ElsalixStructFunctionType.CircuitDescriptionIncrement)
+                else if (function == ElsalixStructFunctionType.Symbol)
                 {
                     circuitText = circuitText?.Replace("@", "");
                     circuitText = $"{circuitText}@{NameToDescription(o.Name)?.Replace("@", "")}";

@@ -1,6 +1,7 @@
 using Ion.Sdk.Ddr;
 using SollaVex.Business.Core;
 using SollaVex.Business.Domain;
+using SollaVex.Business.ProtDefinition;
 using SollaVex.Meters.Elsalix.Map;
 using System;
 using System.Threading.Tasks;
@@ -49,7 +50,7 @@ namespace SollaVex.Meters.Elsalix
                     // value3.
                     if (Z_LineType == "L1/L2" || Z_LineType == "L1/L3" || Z_LineType == "L2/L3")
                     {
-                        mv.type_id = (int)MEASURE_TYPE.LoopLine;
+                        mv.type_id = (int)ProtKind.ProtKindSWZL;
                         if (Z_LineType == "L1/L2")
                         {
                             mv.value7 = valueZ;
@@ -62,12 +63,12 @@ namespace SollaVex.Meters.Elsalix
                         }
                     } else
                     {
-                        mv.type_id = (int)MEASURE_TYPE.RPE;
+                        mv.type_id = (int)ProtKind.ProtKindSWZ;
                         mv.value3 = valueZ;
                     }
                 } else
                 {
-                    mv.type_id = (int)MEASURE_TYPE.RPE;
+                    mv.type_id = (int)ProtKind.ProtKindSWZ;
                     mv.value3 = valueZ;
                 }
 

@@ -1,5 +1,4 @@
 using SollaVex.Business.Core;
-using SollaVex.Business.Dictionaries;
 using SollaVex.Business.Domain;
 using SollaVex.Business.Helpers;
 using SollaVex.Business.ProtDefinition;
@@ -90,7 +89,7 @@ namespace SollaVex.Meters.Fluke
         /// Packs each part into 4 decimal digits; set 1, subset 2, type 3, test 4 gives
         /// 1000200030004. Parts of 10000 or more would collide with the next field.
         /// </summary>
-        public long CalcId(int set, int subset, int type, uint test)
+        public long CalcId(int set, int subset, int type, uint test = 0)
         {
             return ((set * 10000L + subset) * 10000L + type) * 10000L + test;
         }

@@ -372,7 +372,7 @@ namespace SollaVex.Meters.Fluke
                                 prot_id = heading.prot_id,
                                 prot = heading.prot,
                                 type = mv.type_id,
-                                description = ProtKindLang.GetDescription(mv.type_id ?? (int)ProtKind.Heading1)
+                                description = ProtKindLang.GetDescription(mv.type_id ?? (int)ProtKind.ProtKindUNI)
                             };
 
                             heading.prot_struct_childs.Add(kind);
@@ -406,7 +406,7 @@ namespace SollaVex.Meters.Fluke
         {
             m_values? mv = null;
 
-            ProtKind type = ProtKind.Heading1;
+            ProtKind type = ProtKind.ProtKindUNI;
 
             if (record == null)
             {
@@ -421,23 +421,23 @@ namespace SollaVex.Meters.Fluke
             {
                 case "Voltage":
                 case "Napięcie":
-                    type = ProtKind.U070V;
+                    type = ProtKind.ProtKindINSP;
                     mv.circuit = "Napięcie = " + record.PrimaryReading;
                     break;
                 case "Phase Sequence Test":
                 case "Test sekwencji faz":
                     mv.circuit = "Test sekwencji faz = " + record.PrimaryReading;
-                    type = ProtKind.U070V;
+                    type = ProtKind.ProtKindINSP;
                     break;
                 case "Insulation Test":
                 case "Test izolacji":
-                    type = ProtKind.RIZO;
+                    type = ProtKind.ProtKindTNS;
                     mv.circuit = "(" + record.Configuration + ")";
                     mv.value1 = DecodeValue(record.PrimaryReading);
                     break;
                 case "Continuity Test":
                 case "Test ciągłości":
-                    type = ProtKind.RCP_2;
+                    type = ProtKind.ProtKindRLO;
                     mv.circuit = "(" + record.Configuration + ")";
                     mv.value1 = DecodeValue(record.PrimaryReading);
                     break;
@@ -447,12 +447,12 @@ namespace SollaVex.Meters.Fluke
                 case "Test pętli wysokoprądowej":
                     if (record.Configuration == "L-PE")
                     {
-                        type = ProtKind.WSKR;
+                        type = ProtKind.ProtKindSWZ;
                         mv.value3 = DecodeValue(record.PrimaryReading);
                     }
                     else if (record.Configuration == "L-N")
                     {
-                        type = ProtKind.Heading1;                   // pomijam
+                        type = ProtKind.ProtKindUNI;                   // pomijam
                     }
                     break;
                 case "RCD Tripping Time Test":
@@ -461,7 +461,7 @@ namespace SollaVex.Meters.Fluke
                 case "Test wyzwalania prądu RCD":
                 case "RCD Tripping Time Test(Auto)":
                 case "Test czasu wyzwalania RCD (automatyczny)":
-                    type = ProtKind.RRCD;
+                    type = ProtKind.ProtKindRCD;
                     // A reading in mA is a trip current and goes to value2, anything else is a
                     // trip time and goes to value3.
                     if (record.PrimaryReading.Contains("mA"))
@@ -476,7 +476,7 @@ namespace SollaVex.Meters.Fluke
                     break;
                 case "Earth Ground Test":
                 case "Test uziemienia":
-                    type = ProtKind.RPE;
+                    type = ProtKind.ProtKindUZIOM;
                     mv.value1 = DecodeValue(record.PrimaryReading);
                     break;
             }
@@ -484,7 +484,7 @@ namespace SollaVex.Meters.Fluke
             mv.type_id = (int)type;
 
             // Only non-RCD kinds receive default limits.
-            if (mv.type_id != (int)ProtKind.RRCD)       
+            if (mv.type_id != (int)ProtKind.ProtKindRCD)       
             {
                 // dla RRCD parametrów nie wstawiam
                 DefaultValuesHelper.SetDefaultMValues(mv, _appSettings, null, null);

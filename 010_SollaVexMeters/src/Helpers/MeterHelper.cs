@@ -15,11 +15,11 @@ namespace SollaVex.Meters.Helpers
     public static class MeterHelper
     {
 
-        public static async Task<Meter> FindMeter(AppSettings appSettings, string portName = null, MeterManufacturerType meterManufacturerType = MeterManufacturerType.None, MeterType meterType = MeterType.None)
+        public static async Task<Meter> FindMeter(AppSettings appSettings, string portName = null, MeterManufacturerType meterManufacturerType = MeterManufacturerType.Auto, MeterType meterType = MeterType.None)
         {
             Meter meter = null;
 
-            if (meterManufacturerType == MeterManufacturerType.Elsalix || meterManufacturerType == MeterManufacturerType.None)
+            if (meterManufacturerType == MeterManufacturerType.Elsalix || meterManufacturerType == MeterManufacturerType.Auto)
             {
                 meter = new MeterElsalix(appSettings, portName, meterType);
                 meterType = await meter.FindType();
@@ -31,7 +31,7 @@ namespace SollaVex.Meters.Helpers
 
             // When Elsalix is found the manufacturer is set, so this probe is skipped and the
             // Elsalix instance is kept.
-            if (meterManufacturerType == MeterManufacturerType.Fluke || meterManufacturerType == MeterManufacturerType.None)
+            if (meterManufacturerType == MeterManufacturerType.Fluke || meterManufacturerType == MeterManufacturerType.Auto)
             {
                 meter = new MeterFluke(appSettings, portName, meterType);
                 meterType = await meter.FindType();

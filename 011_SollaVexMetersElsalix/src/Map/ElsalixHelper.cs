@@ -12,7 +12,7 @@ namespace SollaVex.Meters.Elsalix.Map
     /// </summary>
     public static class ElsalixHelper
     {
-        public static double? GetCleanValue(Ion.Sdk.Idi.Value Value)
+        public static double? GetCleanValue(this Ion.Sdk.Idi.Value Value)
         {
             if (Value == null)
                 return null;
@@ -22,7 +22,7 @@ namespace SollaVex.Meters.Elsalix.Map
 
             return GetCleanTextValue(Value.GetText());
         }
-        public static double? GetCleanTextValue(string ValueText)
+        public static double? GetCleanTextValue(this string ValueText)
         {
             double? Value = null;
 
@@ -169,7 +169,7 @@ namespace SollaVex.Meters.Elsalix.Map
 
             return (circuit, symbol);
         }
-        public static string GetParameterValue(IEnumerable<MeasurementParameter> Parameters, string Name)
+        public static string GetParameterValue(this IEnumerable<MeasurementParameter> Parameters, string Name)
         {
             string Value = null;
 
@@ -184,7 +184,7 @@ namespace SollaVex.Meters.Elsalix.Map
 
             return Value;
         }
-        public static string GetLimitValue(IEnumerable<MeasurementResultLimit> Limits, string Name)
+        public static string GetLimitValue(this IEnumerable<MeasurementResultLimit> Limits, string Name)
         {
             string Value = null;
 
@@ -203,7 +203,7 @@ namespace SollaVex.Meters.Elsalix.Map
         /// Returns 0 for a missing parameter, an unavailable value or unparsable text, but a marker
         /// such as "&gt;" still comes back as its negative sentinel.
         /// </summary>
-        public static double GetParameterValueDouble(IEnumerable<MeasurementParameter> Parameters, string Name)
+        public static double GetParameterValueDouble(this IEnumerable<MeasurementParameter> Parameters, string Name)
         {
             double Value = 0;
 

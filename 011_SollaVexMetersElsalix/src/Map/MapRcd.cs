@@ -1,5 +1,6 @@
 using Ion.Sdk.Idi;
 using SollaVex.Business.Domain;
+using SollaVex.Business.ProtDefinition;
 using SollaVex.Language;
 using System;
 using System.Collections.Generic;
@@ -19,7 +20,7 @@ namespace SollaVex.Meters.Elsalix.Map
             // Trip-time result names; "_P" and "_M" suffixes are the two test polarities, and
             // "t_dN" takes its multiple from the x_IdN parameter instead of the name.
             var tIdN = new List<String> { "tIdN_x1_P", "tIdN_x1_M", "tIdN_x2_P", "tIdN_x2_M", "tIdN_x5_P", "tIdN_x5_M", "tIdN_x_0_p_5_P", "tIdN_x_0_p_5_M", "t_dN" };
-            mv.type_id = ((int)m_type.measurements_rcd);
+            mv.type_id = ((int)ProtKind.ProtKindRCD);
             var value = ElsalixHelper.GetCleanValue(mr.Value);
             
             var type_RCD = ElsalixHelper.GetParameterValue(ms.Parameters, "type_RCD");

@@ -1,5 +1,6 @@
 using Ion.Sdk.Idi;
 using SollaVex.Business.Domain;
+using SollaVex.Business.ProtDefinition;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -15,7 +16,7 @@ namespace SollaVex.Meters.Elsalix.Map
         public static async Task<m_values> Map(Measurement ms, MeasurementResult mr, m_values mv)
         {
             var delimit = new List<String> { "Uc", "Rl" };
-            mv.type_id = ((int)m_type.measurements_rcd_uc);
+            mv.type_id = ((int)ProtKind.ProtKindODBRCD);
             var value = ElsalixHelper.GetCleanValue(mr?.Value);
             if (delimit.Contains(mr?.Info?.Name))
             {

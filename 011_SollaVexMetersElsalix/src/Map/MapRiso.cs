@@ -1,5 +1,6 @@
 using Ion.Sdk.Idi;
 using SollaVex.Business.Domain;
+using SollaVex.Business.ProtDefinition;
 using System;
 using System.Threading.Tasks;
 
@@ -13,7 +14,7 @@ namespace SollaVex.Meters.Elsalix.Map
     {
         public static async Task<m_values> Map(Measurement ms, MeasurementResult mr, m_values mv)
         {
-            mv.type_id = ((int)m_type.measurements_riso_n2l);
+            mv.type_id = ((int)ProtKind.ProtKindTNS);
             // mr is dereferenced here before the null-conditional checks below, so a null mr
             // throws.
             var value = ElsalixHelper.GetCleanValue(mr.Value);

@@ -70,115 +70,115 @@ namespace SollaVex.Meters.Elsalix.Map
 
             switch ((SollaVex.Business.ProtDefinition.ProtKind)type_id)
             {
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_INSPECTION:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindINSP:
                     title = Language.Resources.string_prots_struct_insp;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_RI_URZ:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindRIURZ:
                     title = Language.Resources.string_prots_struct_riurz;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_RI_T:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindTNS:
                     title = Language.Resources.string_prots_struct_ritns;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_RI_C:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindTNC:
                     title = Language.Resources.string_prots_struct_ritnc;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_RIZ:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindSWZ:
                     title = Language.Resources.string_prots_struct_swz;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_RCD:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindRCD:
                     title = Language.Resources.string_prots_struct_rcd;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_CONTINUTY:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindKABLE:
                     title = Language.Resources.string_prots_struct_kable;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_RCDT:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindODBRCD:
                     title = Language.Resources.string_prots_struct_odbrcd;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_ONECONDUCTOR:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindODGR:
                     title = Language.Resources.string_prots_struct_odgr;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_GROUND:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindUZIOM:
                     title = Language.Resources.string_prots_struct_uziom;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_CHROMA:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindPOCHR:
                     title = Language.Resources.string_prots_struct_pochr;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_POMIAROWE:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindOSW:
                     title = Language.Resources.string_prots_struct_osw;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_TOOLS:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindTOOLS:
                     title = Language.Resources.string_prots_struct_tools;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_LIGHTS:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindSPAW:
                     title = Language.Resources.string_prots_struct_spaw;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_LIGHTNING:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindLAN:
                     title = Language.Resources.string_prots_struct_lan;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_RC:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindRWEZY:
                     title = Language.Resources.string_prots_struct_rwezy;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_STYCZNOSC:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindSTYCZ:
                     title = Language.Resources.string_prots_struct_stycz;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_NATEZ_PETLI_ZWARCIA:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindWYL:
                     title = Language.Resources.string_prots_struct_wyl;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_RIZ_WARTE:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindRiZWARTE:
                     title = Language.Resources.string_prots_struct_rizwarte;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_RI_PODLOG:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindRiPODLOG:
                     title = Language.Resources.string_prots_struct_ripodlog;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_PAT:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindPAT:
                     title = Language.Resources.string_prots_struct_pat;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_PPE:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindPPE:
                     title = Language.Resources.string_prots_struct_ppe;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_OSWIETLENIE_T:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindOSWT:
                     title = Language.Resources.string_prots_struct_oswt;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_OSWIETLENIE_L:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindOSWL:
                     title = Language.Resources.string_prots_struct_oswl;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_NIEZAL_TRANSREZ_I:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindSNTRRI:
                     title = Language.Resources.string_prots_struct_sntrri;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_NIEZAL_TRANSREZ_U:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindSNTRRU:
                     title = Language.Resources.string_prots_struct_sntrru;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_NIEZAL_UKLAD:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindSNUK:
                     title = Language.Resources.string_prots_struct_snuk;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_NIEZAL_URZADZENIE:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindSNUR:
                     title = Language.Resources.string_prots_struct_snur;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_RO:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindRO:
                     title = Language.Resources.string_prots_struct_ro;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_RIZ_LUK:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindSWZL:
                     title = Language.Resources.string_prots_struct_swzl;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_RLO:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindRLO:
                     title = Language.Resources.string_prots_struct_rlo;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_PONKON:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindPNK:
                     title = Language.Resources.string_prots_struct_pnk;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_SPRAWN_R:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindSPR:
                     title = Language.Resources.string_prots_struct_spr;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_PV:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindPV:
                     title = Language.Resources.string_prots_struct_pv;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_AKU:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindAKU:
                     title = Language.Resources.string_prots_struct_aku;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_ELEKTROCHEMICZNE:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindTRRI:
                     title = Language.Resources.string_prots_struct_trri;
                     break;
-                case SollaVex.Business.ProtDefinition.ProtKind.PROT_DOC:
+                case SollaVex.Business.ProtDefinition.ProtKind.ProtKindDoc:
                     title = Language.Resources.string_prots_struct_doc;
                     break;
                 default:

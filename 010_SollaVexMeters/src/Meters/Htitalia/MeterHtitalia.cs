@@ -10,7 +10,6 @@ using SollaVex.Business.Domain;
 using SollaVex.Business.ProtDefinition;
 using SollaVex.Language;
 using SollaVex.Meters.Helpers;
-using SollaVex.Meters.Meters.TTR;
 using Telerik.Windows.Documents.Spreadsheet.FormatProviders;
 using Telerik.Windows.Documents.Spreadsheet.FormatProviders.Xls;
 using Telerik.Windows.Documents.Spreadsheet.Model;
@@ -91,7 +90,7 @@ namespace SollaVex.Meters.Meters.Htitalia
             {
                 id = _last_struct_id--,
                 prot = prot,
-                type = (int)ProtKind.RESULTS,
+                type = (int)ProtKind.StructTypeRoot,
                 description = Resources.string_prots_results
             };
 
@@ -305,17 +304,17 @@ namespace SollaVex.Meters.Meters.Htitalia
 
             switch (mStruct.type)
             {
-                case (int)ProtKind.RCD: // RCD
+                case (int)ProtKind.ProtKindTNS: // RCD
                     // Types 21, 27 and 29 store the reading in value1 while type 30 uses value4
                     // and value10. Other RCD types get neither but still get value11 and a row.
                     if (r.Type == "21" || r.Type == "27" || r.Type == "29")
                     {
-                        m_value.value1 = DecodeValue(r.ColZ + r.ColAA, ProtKind.RCD.ToString());
+                        m_value.value1 = DecodeValue(r.ColZ + r.ColAA, ProtKind.ProtKindTNS.ToString());
                     }
                     else if (r.Type == "30")
                     {
-                        m_value.value4 = DecodeValue(r.ColZ + r.ColAA, ProtKind.RCD.ToString());
-                        m_value.value10 = DecodeValue(r.ColAL + r.ColAM, ProtKind.RCD.ToString());
+                        m_value.value4 = DecodeValue(r.ColZ + r.ColAA, ProtKind.ProtKindTNS.ToString());
+                        m_value.value10 = DecodeValue(r.ColAL + r.ColAM, ProtKind.ProtKindTNS.ToString());
                     }
 
                     m_value.value11 = _appSettings.Settings.MeasSettings.MeasSettingsIso.IZORwValue;
@@ -325,8 +324,8 @@ namespace SollaVex.Meters.Meters.Htitalia
                     mStruct.m_values.Add(m_value);
                     break;
 
-                case (int)ProtKind.PHASE_ORDER: // POCHR
-                    double? value = DecodeValue(r.ColT + r.ColU, ProtKind.PHASE_ORDER.ToString());
+                case (int)ProtKind.ProtKindPOCHR: // POCHR
+                    double? value = DecodeValue(r.ColT + r.ColU, ProtKind.ProtKindPOCHR.ToString());
                     // A negative marker from DecodeValue becomes null, so the report shows no
                     // value rather than the marker.
                     m_value.value4 = (value < 0) ? null : value;
@@ -341,12 +340,12 @@ namespace SollaVex.Meters.Meters.Htitalia
             } // !switch
             switch (mStruct.type)
             {
-                case (int)ProtKind.INSULATION: // INS
+                case (int)ProtKind.ProtKindRIURZ: // INS
                     if (r.Type == "40" || r.Type == "41" || r.Type == "42" || r.Type == "44")
                     {
-                        m_value.value3 = DecodeValue(r.ColT + r.ColU, ProtKind.INSULATION.ToString());
-                        m_value.value2 = DecodeValue(r.ColBJ + r.ColBK, ProtKind.INSULATION.ToString());
-                        m_value.value4 = DecodeValue(r.ColZ + r.ColAA, ProtKind.INSULATION.ToString());
+                        m_value.value3 = DecodeValue(r.ColT + r.ColU, ProtKind.ProtKindRIURZ.ToString());
+                        m_value.value2 = DecodeValue(r.ColBJ + r.ColBK, ProtKind.ProtKindRIURZ.ToString());
+                        m_value.value4 = DecodeValue(r.ColZ + r.ColAA, ProtKind.ProtKindRIURZ.ToString());
                         m_value.circuit = string.Format("{0} Faza:{1}", r.Name, r.ColCB);
                         m_value.Calculate();
 
@@ -355,10 +354,10 @@ namespace SollaVex.Meters.Meters.Htitalia
                     }
                     else if (r.Type == "45")
                     {
-                        m_value.value3 = DecodeValue(r.ColT + r.ColU, ProtKind.INSULATION.ToString());
-                        m_value.value2 = DecodeValue(r.ColBP + r.ColBQ, ProtKind.INSULATION.ToString());
-                        m_value.value2 = DecodeValue(r.ColZ + r.ColAA, ProtKind.INSULATION.ToString());
-                        m_value.value4 = DecodeValue(r.ColAF + r.ColAG, ProtKind.INSULATION.ToString());
+                        m_value.value3 = DecodeValue(r.ColT + r.ColU, ProtKind.ProtKindRIURZ.ToString());
+                        m_value.value2 = DecodeValue(r.ColBP + r.ColBQ, ProtKind.ProtKindRIURZ.ToString());
+                        m_value.value2 = DecodeValue(r.ColZ + r.ColAA, ProtKind.ProtKindRIURZ.ToString());
+                        m_value.value4 = DecodeValue(r.ColAF + r.ColAG, ProtKind.ProtKindRIURZ.ToString());
                         m_value.circuit = string.Format("{0} Faza:{1}", r.Name, r.ColCB);
                         m_value.Calculate();
 
@@ -374,13 +373,13 @@ namespace SollaVex.Meters.Meters.Htitalia
 
                         if (r.Type == "46")
                         {
-                            Ulv = DecodeValue(r.ColCN + r.ColCO, ProtKind.INSULATION.ToString());
-                            voltRef = DecodeValue(r.ColCZ + r.ColDA, ProtKind.INSULATION.ToString());
+                            Ulv = DecodeValue(r.ColCN + r.ColCO, ProtKind.ProtKindRIURZ.ToString());
+                            voltRef = DecodeValue(r.ColCZ + r.ColDA, ProtKind.ProtKindRIURZ.ToString());
                         }
                         else if (r.Type == "47")
                         {
-                            Ulv = DecodeValue(r.ColCT + r.ColCU, ProtKind.INSULATION.ToString());
-                            voltRef = DecodeValue(r.ColDF + r.ColDG, ProtKind.INSULATION.ToString());
+                            Ulv = DecodeValue(r.ColCT + r.ColCU, ProtKind.ProtKindRIURZ.ToString());
+                            voltRef = DecodeValue(r.ColDF + r.ColDG, ProtKind.ProtKindRIURZ.ToString());
                         }
 
                         // main struct
@@ -405,7 +404,7 @@ namespace SollaVex.Meters.Meters.Htitalia
                         m_value.circuit = string.Format("{0} {1}", r.Name, r.ColS);
                         m_value.value1 = Ulv;
                         m_value.value4 = voltRef;
-                        m_value.value3 = DecodeValue(r.ColT + r.ColU, ProtKind.INSULATION.ToString());
+                        m_value.value3 = DecodeValue(r.ColT + r.ColU, ProtKind.ProtKindRIURZ.ToString());
                         // value2 is derived from the test voltage. With Ulv = 500 the first two
                         // rows get 250, rows three and four get 500, and rows five and six get
                         // 2500. A null Ulv gives null.
@@ -424,7 +423,7 @@ namespace SollaVex.Meters.Meters.Htitalia
                         m_value.circuit = string.Format("{0} {1}", r.Name, r.ColY);
                         m_value.value1 = Ulv;
                         m_value.value4 = voltRef;
-                        m_value.value3 = DecodeValue(r.ColZ + r.ColAA, ProtKind.INSULATION.ToString());
+                        m_value.value3 = DecodeValue(r.ColZ + r.ColAA, ProtKind.ProtKindRIURZ.ToString());
                         m_value.value2 = m_value.value1 / 2;
                         m_value.Calculate();
                         mStruct.m_values.Add(m_value);
@@ -440,7 +439,7 @@ namespace SollaVex.Meters.Meters.Htitalia
                         m_value.circuit = string.Format("{0} {1}", r.Name, r.ColAE);
                         m_value.value1 = Ulv;
                         m_value.value4 = voltRef;
-                        m_value.value3 = DecodeValue(r.ColAF + r.ColAG, ProtKind.INSULATION.ToString());
+                        m_value.value3 = DecodeValue(r.ColAF + r.ColAG, ProtKind.ProtKindRIURZ.ToString());
                         m_value.value2 = m_value.value1;
                         m_value.Calculate();
                         mStruct.m_values.Add(m_value);
@@ -456,7 +455,7 @@ namespace SollaVex.Meters.Meters.Htitalia
                         m_value.circuit = string.Format("{0} {1}", r.Name, r.ColAK);
                         m_value.value1 = Ulv;
                         m_value.value4 = voltRef;
-                        m_value.value3 = DecodeValue(r.ColAL + r.ColAM, ProtKind.INSULATION.ToString());
+                        m_value.value3 = DecodeValue(r.ColAL + r.ColAM, ProtKind.ProtKindRIURZ.ToString());
                         m_value.value2 = m_value.value1;
                         m_value.Calculate();
                         mStruct.m_values.Add(m_value);
@@ -472,7 +471,7 @@ namespace SollaVex.Meters.Meters.Htitalia
                         m_value.circuit = string.Format("{0} {1}", r.Name, r.ColAQ);
                         m_value.value1 = Ulv;
                         m_value.value4 = voltRef;
-                        m_value.value3 = DecodeValue(r.ColAR + r.ColAS, ProtKind.INSULATION.ToString());
+                        m_value.value3 = DecodeValue(r.ColAR + r.ColAS, ProtKind.ProtKindRIURZ.ToString());
                         m_value.value2 = m_value.value1 * 5;
                         m_value.Calculate();
                         mStruct.m_values.Add(m_value);
@@ -488,7 +487,7 @@ namespace SollaVex.Meters.Meters.Htitalia
                         m_value.circuit = string.Format("{0} {1}", r.Name, r.ColAW);
                         m_value.value1 = Ulv;
                         m_value.value4 = voltRef;
-                        m_value.value3 = DecodeValue(r.ColAX + r.ColAY, ProtKind.INSULATION.ToString());
+                        m_value.value3 = DecodeValue(r.ColAX + r.ColAY, ProtKind.ProtKindRIURZ.ToString());
                         m_value.value2 = m_value.value1 * 5;
                         m_value.Calculate();
                         mStruct.m_values.Add(m_value);
@@ -509,7 +508,7 @@ namespace SollaVex.Meters.Meters.Htitalia
                             m_value.value1 = Ulv;
                             m_value.value4 = voltRef;
                             m_value.value3 = null;
-                            m_value.value2 = DecodeValue(r.ColBD + r.ColBE, ProtKind.INSULATION.ToString());
+                            m_value.value2 = DecodeValue(r.ColBD + r.ColBE, ProtKind.ProtKindRIURZ.ToString());
                             m_value.Calculate();
                             mStruct.m_values.Add(m_value);
 
@@ -525,7 +524,7 @@ namespace SollaVex.Meters.Meters.Htitalia
                             m_value.value1 = Ulv;
                             m_value.value4 = voltRef;
                             m_value.value3 = null;
-                            m_value.value2 = DecodeValue(r.ColBJ + r.ColBK, ProtKind.INSULATION.ToString());
+                            m_value.value2 = DecodeValue(r.ColBJ + r.ColBK, ProtKind.ProtKindRIURZ.ToString());
                             m_value.Calculate();
                             mStruct.m_values.Add(m_value);
                         }
@@ -533,8 +532,8 @@ namespace SollaVex.Meters.Meters.Htitalia
                     }
                     break;
 
-                case (int)ProtKind.CONTINUITY: // CON
-                    m_value.value3 = DecodeValue(r.ColT + r.ColU, ProtKind.CONTINUITY.ToString());
+                case (int)ProtKind.ProtKindKABLE: // CON
+                    m_value.value3 = DecodeValue(r.ColT + r.ColU, ProtKind.ProtKindKABLE.ToString());
                     m_value.circuit = string.Format("{0}", r.Name);
                     m_value.Calculate();
 
@@ -555,21 +554,21 @@ namespace SollaVex.Meters.Meters.Htitalia
                             symbol = r.userText,
                             circuit = r.text
                         };
-                        m_value.value3 = DecodeValue(r.ColZ + r.ColAA, ProtKind.CONTINUITY.ToString());
+                        m_value.value3 = DecodeValue(r.ColZ + r.ColAA, ProtKind.ProtKindKABLE.ToString());
 
                         m_value.circuit = string.Format("{0} L/PE", r.Name);
                         m_value.Calculate();
                         mStruct.m_values.Add(m_value);
                     }
                     break;
-                case (int)ProtKind.RES: // RES
-                    m_value.value1 = DecodeValue(r.ColT + r.ColU, ProtKind.RES.ToString());
+                case (int)ProtKind.ProtKindUZIOM: // RES
+                    m_value.value1 = DecodeValue(r.ColT + r.ColU, ProtKind.ProtKindUZIOM.ToString());
                     m_value.circuit = string.Format("{0}", r.Name);
                     m_value.Calculate();
 
                     mStruct.m_values.Add(m_value);
                     break;
-                case (int)ProtKind.HDS: // RT-RCD
+                case (int)ProtKind.ProtKindRCD: // RT-RCD
                     // Types 33, 262, 34 and 263 keep only a label built from column U, with no
                     // numeric value.
                     if (r.Type == "33" || r.Type == "262" || r.Type == "34" || r.Type == "263")
@@ -581,40 +580,40 @@ namespace SollaVex.Meters.Meters.Htitalia
                     }
                     else if (r.Type == "35" || r.Type == "36")
                     {
-                        m_value.value1 = DecodeValue(r.ColT + r.ColU, ProtKind.HDS.ToString());
+                        m_value.value1 = DecodeValue(r.ColT + r.ColU, ProtKind.ProtKindRCD.ToString());
                         m_value.string1 = r.ColU;
                         m_value.Calculate();
 
                         mStruct.m_values.Add(m_value);
                     }
                     break;
-                case (int)ProtKind.VE:
+                case (int)ProtKind.ProtKindPV:
                     m_value.circuit = string.Format("{0}", r.Name);
                     // get first value
-                    double? val1 = DecodeValue(r.ColT + r.ColU, ProtKind.VE.ToString());
+                    double? val1 = DecodeValue(r.ColT + r.ColU, ProtKind.ProtKindPV.ToString());
                     // The cast cannot fail because DecodeValue never returns null. Rounding to one
                     // decimal keeps markers negative, for example -0.003 becomes -0.0, and then
                     // the "< 0" check is false, so a marker can be stored as 0.
                     val1 = Math.Round((double)val1, 1);
                     m_value.value2 = (val1 < 0) ? null : val1;
 
-                    val1 = DecodeValue(r.ColZ + r.ColAA, ProtKind.VE.ToString());
+                    val1 = DecodeValue(r.ColZ + r.ColAA, ProtKind.ProtKindPV.ToString());
                     val1 = Math.Round((double)val1, 1);
                     m_value.value6 = (val1 < 0) ? null : val1;
 
-                    val1 = DecodeValue(r.ColAR + r.ColAS, ProtKind.VE.ToString());
+                    val1 = DecodeValue(r.ColAR + r.ColAS, ProtKind.ProtKindPV.ToString());
                     val1 = Math.Round((double)val1, 1);
                     m_value.value3 = (val1 < 0) ? null : val1;
 
-                    val1 = DecodeValue(r.ColAX + r.ColAY, ProtKind.VE.ToString());
+                    val1 = DecodeValue(r.ColAX + r.ColAY, ProtKind.ProtKindPV.ToString());
                     val1 = Math.Round((double)val1, 1);
                     m_value.value4 = (val1 < 0) ? null : val1;
 
-                    val1 = DecodeValue(r.ColDX + r.ColDY, ProtKind.VE.ToString());
+                    val1 = DecodeValue(r.ColDX + r.ColDY, ProtKind.ProtKindPV.ToString());
                     val1 = Math.Round((double)val1, 1);
                     m_value.value5 =  (val1 < 0) ? null : val1;
 
-                    val1 = DecodeValue(r.ColFB + r.ColFC, ProtKind.VE.ToString());
+                    val1 = DecodeValue(r.ColFB + r.ColFC, ProtKind.ProtKindPV.ToString());
                     val1 = Math.Round((double)val1, 1);
                     m_value.value1 = (val1 < 0) ? null : val1;
 
@@ -636,31 +635,31 @@ namespace SollaVex.Meters.Meters.Htitalia
             int protype = -1;
             if (htType == "0" || htType == "1")
             {
-                protype = (int)ProtKind.PHASE_ORDER;
+                protype = (int)ProtKind.ProtKindPOCHR;
             }
             else if (htType == "21" || htType == "27" || htType == "29" || htType == "30")
             {
-                protype = (int)ProtKind.RCD;
+                protype = (int)ProtKind.ProtKindTNS;
             }
             else if (htType == "40" || htType == "41" || htType == "42" || htType == "44" || htType == "45" || htType == "46" || htType == "47")
             {
-                protype = (int)ProtKind.INSULATION;
+                protype = (int)ProtKind.ProtKindRIURZ;
             } 
             else if (htType == "60" || htType == "63" || htType == "64" || htType == "65" || htType == "66" || htType == "67" || htType == "68"  || htType == "71" || htType == "72" || htType == "80" || htType == "82" || htType == "83" || htType == "84")
             {
-                protype = (int)ProtKind.CONTINUITY;
+                protype = (int)ProtKind.ProtKindKABLE;
             }
             else if (htType == "101" || htType == "102")
             {
-                protype = (int)ProtKind.RES;
+                protype = (int)ProtKind.ProtKindUZIOM;
             }
             else if (htType == "33" || htType == "262" || htType == "34" || htType == "263" || htType == "35" || htType == "36")
             {
-                protype = (int)ProtKind.HDS;
+                protype = (int)ProtKind.ProtKindRCD;
             }
             else if (htType == "201")
             {
-                protype = (int)ProtKind.VE;
+                protype = (int)ProtKind.ProtKindPV;
             }
 
             return protype;
@@ -694,7 +693,7 @@ namespace SollaVex.Meters.Meters.Htitalia
             {
                 value = value?.Replace("Mohm", string.Empty);
 
-                if((name == ProtKind.RCD.ToString()) || (name == ProtKind.VE.ToString()))
+                if((name == ProtKind.ProtKindTNS.ToString()) || (name == ProtKind.ProtKindPV.ToString()))
                     multiplicationFactor = 1;
                 else
                     multiplicationFactor = 1e-6;
@@ -713,14 +712,14 @@ namespace SollaVex.Meters.Meters.Htitalia
                 // "mA" and "ms" are stripped here, before the single-letter removals below strip
                 // "A" and "s". Otherwise only the "m" would remain and the value would not parse.
                 value = value?.Replace("mA", string.Empty);
-                if ((name == ProtKind.INSULATION.ToString()))
+                if ((name == ProtKind.ProtKindRIURZ.ToString()))
                     multiplicationFactor = 1;
             }
 
             if (value.Contains("ms"))
             {
                 value = value?.Replace("ms", string.Empty);
-                if ((name == ProtKind.INSULATION.ToString()))
+                if ((name == ProtKind.ProtKindRIURZ.ToString()))
                     multiplicationFactor = 1;
             }
 
