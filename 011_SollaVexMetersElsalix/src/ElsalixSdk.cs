@@ -47,8 +47,9 @@ namespace SollaVex.Meters.Elsalix
         public async Task<string> FindMeter(string portName, int baudRate = 9600)
         {
             string deviceName = null;
-            // The port given in the constructor is used here, not the portName argument. The
-            // remaining arguments are handed to the serial channel as given.
+            // The port probed is kept, so the later reads and sends go to the port where the meter
+            // was found. The remaining arguments are handed to the serial channel as given.
+            _portName = portName;
             using (var instrument = await Task.Run(()=> Ion.Sdk.Ici.Channel.Serial.Open(_portName, baudRate, 10000, 10000, 3)))
             {
                 // Returns null when the instrument reports no "InstrumentMiName" property.

@@ -49,10 +49,8 @@ namespace SollaVex.Meters.Fluke
             VAR = 0;
             Time = 0;
 
-            // The guard uses < rather than <=, so a record that ends exactly at the end of the
-            // array is not parsed. Short input leaves every field at zero, which makes the level
-            // 0.
-            if (data != null && offset + MetersConst.Fluke1654RecordLen < data.Length)
+            // Short input leaves every field at zero, which makes the level 0.
+            if (data != null && offset + MetersConst.Fluke1654RecordLen <= data.Length)
             {
                 Set = int.Parse(data[offset + 0], System.Globalization.NumberStyles.HexNumber);
                 Subset = int.Parse(data[offset + 1], System.Globalization.NumberStyles.HexNumber);

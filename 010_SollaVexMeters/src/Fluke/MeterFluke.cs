@@ -65,10 +65,9 @@ namespace SollaVex.Meters.Fluke
                         {
                             List<Fluke1654Record> veryRawRecords = new List<Fluke1654Record>();
 
-                            // The loop stops while a full record still fits ahead, so a trailing
-                            // partial record is dropped, and the last complete record is skipped
-                            // too when nothing follows it.
-                            for (int tableIndex = MetersConst.Fluke1654HeaderLen; tableIndex + MetersConst.Fluke1654RecordLen < dataTable.Length; tableIndex += MetersConst.Fluke1654RecordLen)
+                            // The loop runs while a full record fits, so a trailing partial record
+                            // is dropped.
+                            for (int tableIndex = MetersConst.Fluke1654HeaderLen; tableIndex + MetersConst.Fluke1654RecordLen <= dataTable.Length; tableIndex += MetersConst.Fluke1654RecordLen)
                             {
                                 Fluke1654Record record = new Fluke1654Record(dataTable, tableIndex);
 

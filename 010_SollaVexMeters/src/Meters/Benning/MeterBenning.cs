@@ -47,9 +47,8 @@ namespace SollaVex.Meters.Meters.Benning
                 {
                     string line = sr.ReadLine();
                     string[] data = line.Split(';');
-                    // Rows with 18 or fewer fields are skipped silently. Only the first seven
-                    // fields are copied, so Irr, Ta and Tpv stay null and their mapping below
-                    // never sets a value.
+                    // Rows with 18 or fewer fields are skipped silently. The fields the mapping
+                    // below reads are copied: the first seven, Irr, Ta and Tpv.
                     if(data.Length > 18)
                     {
                         BenningResult benningResult = new BenningResult();
@@ -81,6 +80,9 @@ namespace SollaVex.Meters.Meters.Benning
                         {
                             benningResult.Viso = data[6];
                         }
+                        benningResult.Irr = data[9];
+                        benningResult.Ta = data[10];
+                        benningResult.Tpv = data[11];
                         benningResults.Add(benningResult);
                     }
                 }
