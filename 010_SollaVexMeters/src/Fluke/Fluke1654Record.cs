@@ -1,3 +1,4 @@
+using SollaVex.Business.ApplicationSettings;
 using SollaVex.Business.Core;
 using SollaVex.Business.Domain;
 using SollaVex.Business.Helpers;
@@ -161,7 +162,7 @@ namespace SollaVex.Meters.Fluke
             return level;
         }
 
-        public m_values ParseMValue()
+        public m_values ParseMValue(AppSettings appSettings = null)
         {
             var mValue = new m_values();
             try
@@ -174,7 +175,7 @@ namespace SollaVex.Meters.Fluke
                 // Types not in the switch below keep only the defaults and the symbol-based
                 // circuit text.
                 mValue.type_id = FindType(TestSetup);
-                DefaultValuesHelper.SetDefaultMValues(mValue, null, null, null);
+                DefaultValuesHelper.SetDefaultMValues(mValue, appSettings, null, null);
 
                 switch (mValue.type_id)
                 {

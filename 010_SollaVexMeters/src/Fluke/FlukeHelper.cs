@@ -110,7 +110,7 @@ namespace SollaVex.Meters.Fluke
                         AddGroup(parent, group);
                     }
                 }
-                var test = source.ParseMValue();
+                var test = source.ParseMValue(_appSettings);
                 // lp counts every row, group rows included, while lp_txt counts only measurements;
                 // after one group and two tests the next test gets lp 4 and lp_txt "3".
                 int lp = parent.m_values.Count + 1;
