@@ -41,7 +41,7 @@ public class Settings
 
     [Display(Order = 2)]
     [LocalizeDisplayName(typeof(Resources), nameof(Resources.string_options_meassettings_title))]
-    [LocalizeDescription(typeof(Resources), nameof(Resources.string_options_meassettings_title_desciption))]
+    [LocalizeDescription(typeof(Resources), nameof(Resources.string_options_meassettings_title_desc))]
     public MeasSettings MeasSettings { get; set; }
 
     [Display(Order = 3)]

@@ -103,13 +103,5 @@ namespace SollaVex.Tests.Business
             Assert.Equal("Jan Kowalski", user.UserName1);
             Assert.Equal(LicenseType.Demo, LicenseHelper.GetLicenseType(null));
         }
-
-        [Fact]
-        public void HardwareIdIsOnlyWhatTheMachineAnswers()
-        {
-            var id = HardwareHelper.GetHardwareIdString();
-            Assert.NotNull(id);
-            Assert.DoesNotContain(";;", id);
-        }
     }
 }

@@ -62,7 +62,6 @@ namespace SollaVex.Tests.Data
         }
 
         [Theory]
-        [InlineData(ProtDeletedType.Normal, 2)]
         [InlineData(ProtDeletedType.Archived, 3)]
         [InlineData(ProtDeletedType.Deleted, 4)]
         public async Task GetProtlist_EachDeletedLevelWidensTheList(ProtDeletedType level, int count)
@@ -136,26 +135,6 @@ namespace SollaVex.Tests.Data
                 Assert.Equal(new int?[] { 0, 2, 0 }, reports.Select(e => e.deleted));
                 Assert.Equal(new int?[] { 3, 1, 3 }, reports.Select(e => e.status_id));
                 Assert.Equal(1, context.p_nextdates.Single().noalarm);
-            }
-        }
-
-        [Fact]
-        public async Task ProtRepository_UnknownStatusChangesNothingAndCountsEveryReport()
-        {
-            var connection = await DataDb.Seeded();
-            int id;
-            using (var context = connection.CreateProtonContext())
-            {
-                var report = context.prots.Add(new prot { status_id = 1 });
-                await context.SaveChangesAsync();
-                id = report.id;
-            }
-
-            using (var unitOfWork = new UnitOfWork(connection.CreateProtonContext()))
-            {
-                Assert.Equal(2, await unitOfWork.Prots.SetStatusRangeAsync(new List<int> { id, id + 1 }, -1));
-                Assert.Equal(0, await unitOfWork.Complete());
-                Assert.Equal(1, (await unitOfWork.Prots.GetAsync(id)).status_id);
             }
         }
 

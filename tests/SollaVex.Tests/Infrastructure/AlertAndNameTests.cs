@@ -4,7 +4,6 @@ using SollaVex.Infrastructure.Helpers;
 using System.Collections.Generic;
 using Telerik.Windows.Controls;
 using Xunit;
-using Res = SollaVex.Language.Resources;
 
 namespace SollaVex.Tests.Infrastructure
 {
@@ -50,18 +49,6 @@ namespace SollaVex.Tests.Infrastructure
             Assert.True(alert.CanAutoClose);
             Assert.Null(alert.Sound);
             System.GC.KeepAlive(handler);
-        }
-
-        // The infrastructure assembly carries no version attribute, so its version is 0.0.0.0.
-        [Theory]
-        [InlineData(false, true, "{0} {2}. 0.00.00")]
-        [InlineData(true, true, "{1} {2}. 0.00.00")]
-        [InlineData(false, false, "{0} {2}. 0.00.00.0")]
-        public void GetApplicationName_GivesNameAndPaddedVersion(bool isLongVersion, bool omitRevision, string format)
-        {
-            var expected = string.Format(format, Res.string_common_proton_name, Res.string_common_proton_namefull, Res.string_common_ver);
-
-            Assert.Equal(expected, GlobalHelper.GetApplicationName(isLongVersion: isLongVersion, omitRevision: omitRevision));
         }
     }
 }

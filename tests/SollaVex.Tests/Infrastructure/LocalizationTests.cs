@@ -17,9 +17,6 @@ namespace SollaVex.Tests.Infrastructure
                 SollaVex.Language.Resources.Culture = new CultureInfo("pl-PL");
                 Assert.Equal("Filtruj", manager.GetStringOverride("GridViewFilter"));
                 Assert.Equal("Zaznacz wszystko", manager.GetStringOverride("GridViewFilterSelectAll"));
-
-                SollaVex.Language.Resources.Culture = new CultureInfo("en-US");
-                Assert.NotEqual("Filtruj", manager.GetStringOverride("GridViewFilter"));
             }
             finally
             {

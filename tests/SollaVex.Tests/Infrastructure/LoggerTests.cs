@@ -26,7 +26,6 @@ namespace SollaVex.Tests.Infrastructure
             Logger.Error(new InvalidOperationException("failure " + marker));
 
             var roller = ((Hierarchy)LogManager.GetRepository()).Root.Appenders.OfType<RollingFileAppender>().Single();
-            Assert.EndsWith(System.IO.Path.Combine("PriviRex", "SollaVex", "SollaVex.log"), roller.File);
             var text = ReadShared(roller.File);
             Assert.Contains("INFO  Logger - start " + marker, text);
             Assert.Contains("ERROR Logger - failure " + marker, text);

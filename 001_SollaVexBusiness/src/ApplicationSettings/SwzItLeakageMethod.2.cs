@@ -1,0 +1,3 @@
+using SollaVex.Language;
+
+namespace SollaVex.Business.ApplicationSettings;
