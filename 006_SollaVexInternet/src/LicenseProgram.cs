@@ -16,6 +16,7 @@ namespace SollaVex.Internet
         {
             this._pelrivikUser = appSettings.Settings.ProgramSettings.ProgramCommonSettings.Username;
             this._pelrivikPassword = appSettings.Settings.ProgramSettings.ProgramCommonSettings.Password;
+            this._pelrivikServer = appSettings.Settings.ProgramSettings.ProgramCommonSettings.Server ?? this._pelrivikServer;
         }
 
         public async Task<string> Activate()

@@ -35,6 +35,7 @@ namespace SollaVex.Internet
             this._eventAggregator = eventAggregator;
             this._pelrivikUser = appSettings.Settings.ProgramSettings.ProgramCommonSettings.Username;
             this._pelrivikPassword = appSettings.Settings.ProgramSettings.ProgramCommonSettings.Password;
+            this._pelrivikServer = appSettings.Settings.ProgramSettings.ProgramCommonSettings.Server ?? this._pelrivikServer;
             this.RemoteVersion = "";
         }
 

@@ -40,6 +40,12 @@ namespace SollaVex.Business.ApplicationSettings
         [LocalizeDisplayName(typeof(Resources), "string_options_pelrivik_password")]
         public string Password { get; set; }
 
+        /// <summary>
+        /// naslov pelrivik streznika; brez vrednosti velja naslov, ki ga navaja program
+        /// </summary>
+        [Browsable(false)]
+        public string Server { get; set; }
+
 
         /// <summary>
         ///Izbira jezika

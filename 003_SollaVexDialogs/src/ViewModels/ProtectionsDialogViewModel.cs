@@ -99,6 +99,7 @@ namespace SollaVex.Dialogs.ViewModels
 
             _pelrivikUser = appSettings.Settings.ProgramSettings.ProgramCommonSettings.Username;
             _pelrivikPassword = appSettings.Settings.ProgramSettings.ProgramCommonSettings.Password;
+            _pelrivikServer = appSettings.Settings.ProgramSettings.ProgramCommonSettings.Server ?? _pelrivikServer;
         }
         #endregion
 

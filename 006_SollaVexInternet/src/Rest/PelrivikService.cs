@@ -199,6 +199,7 @@ namespace SollaVex.Internet.Rest
                     return true;
                 }
 
+                result = response.Data.status == "ok";
             }
             catch (Exception)
             {
