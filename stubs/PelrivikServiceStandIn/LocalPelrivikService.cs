@@ -149,7 +149,7 @@ namespace PelrivikServiceStandIn
         {
             var head = new StringBuilder();
             int b;
-            while (!head.ToString().EndsWith("\r\n\r\n") && (b = stream.ReadByte()) >= 0)
+            while (!head.ToString().EndsWith("\r\n\r\n", StringComparison.Ordinal) && (b = stream.ReadByte()) >= 0)
             {
                 head.Append((char)b);
             }
