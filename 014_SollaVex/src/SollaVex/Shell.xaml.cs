@@ -1,11 +1,14 @@
 using Prism.Events;
 using Prism.Services.Dialogs;
+using SollaVex.Business.ApplicationSettings;
 using SollaVex.Infrastructure.Events;
 using SollaVex.Infrastructure.Helpers;
+using SollaVex.Internet;
 using System;
 using System.Windows;
 using System.Windows.Threading;
 using Telerik.Windows.Controls;
+using LanguageResources = SollaVex.Language.Resources;
 
 namespace SollaVex
 {
@@ -18,14 +21,18 @@ namespace SollaVex
         private static readonly TimeSpan AlertTime = TimeSpan.FromSeconds(5);
 
         private readonly IDialogService _dialogService;
+        private readonly IEventAggregator _eventAggregator;
+        private readonly AppSettings _appSettings;
         private readonly DispatcherTimer _alertTimer;
 
-        public Shell(IEventAggregator eventAggregator, IDialogService dialogService)
+        public Shell(IEventAggregator eventAggregator, IDialogService dialogService, AppSettings appSettings)
         {
             InitializeComponent();
             Title = GlobalHelper.GetApplicationName(isLongVersion: true);
 
             _dialogService = dialogService;
+            _eventAggregator = eventAggregator;
+            _appSettings = appSettings;
             _alertTimer = new DispatcherTimer { Interval = AlertTime };
             _alertTimer.Tick += (s, e) => HideAlert();
 
@@ -59,6 +66,69 @@ namespace SollaVex
             else if (command == "metersDialog")
             {
                 Dispatcher.Invoke(() => _dialogService.ShowDialog("MetersDialog", r => { }));
+            }
+        }
+
+        /// <summary>
+        /// Checks the service for a newer version and, when there is one, downloads its installer.
+        /// </summary>
+        private async void MenuUpdateProgram_Click(object sender, RoutedEventArgs e)
+        {
+            var update = new UpdateProgram(_eventAggregator, _appSettings);
+            var isCurrent = await update.IsCurrentVersion();
+            if (isCurrent == 0)
+            {
+                EventHelper.ShowInfo(_eventAggregator, $"{LanguageResources.string_common_update_is_current} {update.RemoteVersion}", update.Title);
+                return;
+            }
+            if (isCurrent < 0)
+            {
+                _eventAggregator.ShowError(LanguageResources.string_internet_download_notice, update.Title);
+                return;
+            }
+            EventHelper.ShowInfo(_eventAggregator, $"{LanguageResources.string_internet_newversion_info} {update.RemoteVersion}", update.Title);
+            var server = _appSettings.Settings.ProgramSettings.ProgramCommonSettings.Server;
+            var download = new DownloadSetupFile();
+            var title = Title;
+            download.PercentageChanged += (s, a) => Dispatcher.Invoke(() => Title = $"{LanguageResources.string_common_update_download_new_version} {a.Value}%");
+            try
+            {
+                var file = await download.DownloadFile(server == null ? null : server.TrimEnd('/') + "/pub/proton_setup_cs.exe");
+                EventHelper.ShowInfo(_eventAggregator, $"{LanguageResources.string_common_update_end} {file}", update.Title);
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+                _eventAggregator.ShowError(ex.Message, update.Title);
+            }
+            finally
+            {
+                Title = title;
+            }
+        }
+
+        private async void MenuUpdate_Click(object sender, RoutedEventArgs e)
+        {
+            var update = new UpdateProgram(_eventAggregator, _appSettings);
+            if (await update.Update())
+            {
+                EventHelper.ShowInfo(_eventAggregator, LanguageResources.string_common_update_end, update.Title);
+            }
+        }
+
+        /// <summary>
+        /// Asks the licence server to activate this copy; its refusal is shown to the user.
+        /// </summary>
+        private async void MenuRegister_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                await new LicenseProgram(_appSettings).Activate();
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+                _eventAggregator.ShowError(ex.Message, LanguageResources.string_menu_register);
             }
         }
 
