@@ -1,5 +1,4 @@
 using SollaVex.Business.Core;
-using SollaVex.Business.Dictionaries;
 using SollaVex.Business.Domain;
 using SollaVex.Business.Helpers;
 using SollaVex.Business.ProtDefinition;
@@ -50,10 +49,8 @@ namespace SollaVex.Meters.Fluke
             VAR = 0;
             Time = 0;
 
-            // The guard uses < rather than <=, so a record that ends exactly at the end of the
-            // array is not parsed. Short input leaves every field at zero, which makes the level
-            // 0.
-            if (data != null && offset + MetersConst.Fluke1654RecordLen < data.Length)
+            // Short input leaves every field at zero, which makes the level 0.
+            if (data != null && offset + MetersConst.Fluke1654RecordLen <= data.Length)
             {
                 Set = int.Parse(data[offset + 0], System.Globalization.NumberStyles.HexNumber);
                 Subset = int.Parse(data[offset + 1], System.Globalization.NumberStyles.HexNumber);
@@ -90,7 +87,7 @@ namespace SollaVex.Meters.Fluke
         /// Packs each part into 4 decimal digits; set 1, subset 2, type 3, test 4 gives
         /// 1000200030004. Parts of 10000 or more would collide with the next field.
         /// </summary>
-        public long CalcId(int set, int subset, int type, uint test)
+        public long CalcId(int set, int subset, int type, uint test = 0)
         {
             return ((set * 10000L + subset) * 10000L + type) * 10000L + test;
         }
