@@ -26,7 +26,7 @@ namespace SollaVex.Import.Helpers
         {
             var result = false;
             var accessConnection = new ProtonConnection();
-            accessConnection.Type = ProtonConnectionType.NormalAccess;
+            accessConnection.Type = ProtonConnectionType.MsAccess;
             accessConnection.DbPassword = "<db-password>";
             accessConnection.DbFileName = fileName;
             try
@@ -63,7 +63,7 @@ namespace SollaVex.Import.Helpers
         {
             var result = false;
             var accessConnection = new ProtonConnection();
-            accessConnection.Type = ProtonConnectionType.NormalAccess;
+            accessConnection.Type = ProtonConnectionType.MsAccess;
             accessConnection.DbPassword = "<db-password>";
             accessConnection.DbFileName = fileName;
             try
@@ -94,7 +94,7 @@ namespace SollaVex.Import.Helpers
         {
             var result = false;
             var accessConnection = new ProtonConnection();
-            accessConnection.Type = ProtonConnectionType.NormalAccess;
+            accessConnection.Type = ProtonConnectionType.MsAccess;
             accessConnection.DbPassword = "<db-password>";
             accessConnection.DbFileName = fileName;
             try
@@ -204,7 +204,7 @@ namespace SollaVex.Import.Helpers
         {
             var result = new List<Business.Domain.ProtlistItem>();
             var accessConnection = new ProtonConnection();
-            accessConnection.Type = ProtonConnectionType.NormalAccess;
+            accessConnection.Type = ProtonConnectionType.MsAccess;
             accessConnection.DbPassword = "<db-password>";
             accessConnection.DbFileName = fileName;
             try
@@ -581,6 +581,60 @@ namespace SollaVex.Import.Helpers
             }
 
             return result;
+        }
+
+        private static async Task<bool> ImportProtocols(ProtonContext protonContext, MdbContext accessContext, List<SelectionItem> selectedItems)
+        {
+            var result = true;
+            foreach (var selectedItem in selectedItems.OrEmptyIfNull())
+            {
+                result &= await ImportProtocol(protonContext, accessContext, selectedItem);
+            }
+
+            return result;
+        }
+
+        private static async Task<bool> ImportProtocol(ProtonContext protonContext, MdbContext accessContext, SelectionItem selectedItem, AppSettings appSettings = null)
+        {
+            var mdbProt = await accessContext.prot.Where(e => e.id == selectedItem.Id).Include(e => e.p_users).FirstOrDefaultAsync();
+            if (mdbProt == null)
+            {
+                return false;
+            }
+
+            var prot = new Business.Domain.prot();
+            ObjectHelper.CopyProperties(mdbProt, prot);
+            prot.id = 0;
+            prot.customer_id = (await FindCustomer(protonContext, accessContext, prot, mdbProt.customer_id))?.id;
+            prot.object_id = (await FindObject(protonContext, accessContext, prot, mdbProt.customer_id, null, mdbProt.object_id))?.id;
+            prot.type_id = await FindProtTypeId(protonContext, accessContext, prot);
+            prot.kind_id = await FindProtKindId(protonContext, accessContext, prot);
+            prot.status_id = await FindProtStatusId(protonContext, accessContext, prot);
+            prot.meas_weather_id = await FindProtWeatherId(protonContext, accessContext, prot);
+            prot.user_createdby_id = (await FindUser(protonContext, accessContext, prot, mdbProt.user_createdby_id))?.id;
+            prot.user_modifyby_id = (await FindUser(protonContext, accessContext, prot, mdbProt.user_modifyby_id))?.id;
+            foreach (var mdbUser in mdbProt.p_users)
+            {
+                var pUser = new Business.Domain.p_users();
+                ObjectHelper.CopyProperties(mdbUser, pUser);
+                pUser.id = 0;
+                pUser.p_id = null;
+                pUser.user_id = (await FindUser(protonContext, accessContext, prot, mdbUser.user_id))?.id;
+                prot.p_users.Add(pUser);
+            }
+
+            var mdbProtStruct = await accessContext.prot_struct.Where(e => e.prot_id == mdbProt.id).ToListAsync();
+            var mdbMValues = await accessContext.m_values.Where(e => e.p_id == mdbProt.id).ToListAsync();
+            ImportStruct(prot.prot_struct, null, null, mdbProtStruct, mdbMValues);
+            // Every node of the tree belongs to the protocol, not only its root.
+            foreach (var node in prot.prot_struct.SelectMany(e => e.prot_struct_childs.SelectMany(c => c.Flatten())).ToList())
+            {
+                prot.prot_struct.Add(node);
+            }
+
+            protonContext.prots.Add(prot);
+            await protonContext.SaveChangesAsync();
+            return true;
         }
 
         static int newStructId = -2;

@@ -859,4 +859,105 @@ namespace SollaVex.MdbBusiness
 
         public virtual ICollection<prot> prot { get; set; }
     }
+
+    public class p_users
+    {
+        public int id { get; set; }
+        /// <summary>
+        /// p_id and user_id are nullable, so either prot or users may be null on a row.
+        /// </summary>
+        public Nullable<int> p_id { get; set; }
+        public Nullable<int> user_id { get; set; }
+        [StringLength(255)]
+        public string user_func { get; set; }
+        public Nullable<int> sort { get; set; }
+        public Nullable<int> p_leg_print { get; set; }
+        [StringLength(64)]
+        public string p_firstname { get; set; }
+        [StringLength(64)]
+        public string p_lastname { get; set; }
+        [StringLength(64)]
+        public string p_leg_name { get; set; }
+        [StringLength(32)]
+        public string p_leg_no { get; set; }
+        [StringLength(64)]
+        public string p_leg_name2 { get; set; }
+        [StringLength(32)]
+        public string p_leg_no2 { get; set; }
+        [StringLength(255)]
+        public string p_leg_doc { get; set; }
+        [StringLength(255)]
+        public string p_leg_stamp { get; set; }
+
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("user_id")]
+        public virtual users users { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("p_id")]
+        public virtual prot prot { get; set; }
+    }
+
+    public class p_weather
+    {
+        public int id { get; set; }
+        [StringLength(128)]
+        public string description { get; set; }
+    }
+
+    public class settings
+    {
+        public int id { get; set; }
+        public Nullable<int> year { get; set; }
+        [StringLength(128)]
+        public string param_name { get; set; }
+        public Nullable<int> param_int { get; set; }
+        public string param_str { get; set; }
+    }
+
+    public class users
+    {
+        public users()
+        {
+            p_users = new HashSet<p_users>();
+        }
+
+        public int id { get; set; }
+        [StringLength(64)]
+        public string firstname { get; set; }
+        [StringLength(64)]
+        public string lastname { get; set; }
+        [StringLength(128)]
+        public string firm { get; set; }
+        [StringLength(128)]
+        public string street { get; set; }
+        [StringLength(6)]
+        public string zip { get; set; }
+        [StringLength(64)]
+        public string post { get; set; }
+        [StringLength(13)]
+        public string nip { get; set; }
+        [StringLength(64)]
+        public string leg_name { get; set; }
+        [StringLength(32)]
+        public string leg_no { get; set; }
+        [StringLength(128)]
+        public string password { get; set; }
+        public Nullable<int> leg_datecheck { get; set; }
+        public Nullable<System.DateTime> leg_date { get; set; }
+        public Nullable<int> add2newprot { get; set; }
+        [StringLength(255)]
+        public string func { get; set; }
+        [StringLength(255)]
+        public string leg_doc { get; set; }
+        public Nullable<int> leg_print { get; set; }
+        [StringLength(64)]
+        public string leg_name2 { get; set; }
+        [StringLength(32)]
+        public string leg_no2 { get; set; }
+        public Nullable<System.DateTime> leg_date2 { get; set; }
+        public Nullable<int> isadmin { get; set; }
+        [StringLength(255)]
+        public string leg_stamp { get; set; }
+        public Nullable<int> notactive { get; set; }
+
+        public virtual ICollection<p_users> p_users { get; set; }
+    }
 }

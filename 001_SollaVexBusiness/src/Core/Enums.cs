@@ -13,7 +13,9 @@ public enum ProtonConnectionType
 
     MsSqlServer,
 
-    MsSqlLocalDb
+    MsSqlLocalDb,
+
+    BackUp
 }
 
 /// <summary>

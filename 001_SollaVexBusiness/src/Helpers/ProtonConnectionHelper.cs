@@ -32,6 +32,9 @@ namespace SollaVex.Business.Helpers
                         : $"Data Source={connection.DbServer};Initial Catalog={connection.DbName};User ID={connection.DbUser};Password={connection.DbPassword};MultipleActiveResultSets=True";
                 case ProtonConnectionType.MsSqlLocalDb:
                     return $@"Data Source=(LocalDB)\{connection.DbServer};AttachDbFilename={connection.DbFileName};Initial Catalog={connection.DbName};Integrated Security=True;MultipleActiveResultSets=True";
+                case ProtonConnectionType.BackUp:
+                    // Another database file, attached beside the active one under its own file name.
+                    return $@"Data Source=(LocalDB)\MSSQLLocalDB;AttachDbFilename={connection.DbFileName};Integrated Security=True;MultipleActiveResultSets=True";
                 case ProtonConnectionType.MsAccess:
                     return $"Provider=Microsoft.Jet.OLEDB.4.0;Data Source={connection.DbFileName};Jet OLEDB:Database Password={connection.DbPassword}";
                 default:
