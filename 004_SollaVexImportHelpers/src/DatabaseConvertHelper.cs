@@ -214,7 +214,7 @@ namespace SollaVex.Import.Helpers
                     accessContext.Configuration.ProxyCreationEnabled = false;
                     accessContext.Database.Connection.ConnectionString = ProtonConnectionHelper.GetConnectionString(accessConnection);
                     accessContext.Database.Connection.Open();
-                    var sql = "SELECT id, nonoparse, number_text, printed, deleted, print_date, customer_firm, customer_address, object_description, object_address, number_sort FROM prot ORDER BY number_sort DESC";
+                    var sql = "SELECT id, nonoparse, number_text, printed, deleted, print_date, customer_firm, customer_address, object_description, object_address, number_sort, NULL AS status_description, NULL AS type_description, NULL AS user_lastname, NULL AS status_color, NULL AS c_id_txt, NULL AS o_id_txt FROM prot ORDER BY number_sort DESC";
                     result = await accessContext.Database.SqlQuery<Business.Domain.ProtlistItem>(sql).ToListAsync();
                 }
             }

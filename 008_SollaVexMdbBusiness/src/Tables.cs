@@ -133,6 +133,7 @@ namespace SollaVex.MdbBusiness
         public Nullable<int> noprint { get; set; }
         public Nullable<int> sort { get; set; }
 
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("prot_id")]
         public virtual prot prot { get; set; }
     }
 
@@ -335,6 +336,7 @@ namespace SollaVex.MdbBusiness
         public Nullable<int> vinteger2 { get; set; }
         public Nullable<int> struct_id { get; set; }
 
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("struct_id")]
         public virtual prot_struct prot_struct { get; set; }
     }
 
@@ -576,16 +578,23 @@ namespace SollaVex.MdbBusiness
         public Nullable<int> user_createdby_id { get; set; }
         public Nullable<int> user_modifyby_id { get; set; }
 
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("customer_id")]
         public virtual customers customers { get; set; }
         public virtual ICollection<documents> documents { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("object_id")]
         public virtual objects objects { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("kind_id")]
         public virtual p_kind p_kind { get; set; }
         public virtual ICollection<p_meters> p_meters { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("net_id")]
         public virtual p_nets p_nets { get; set; }
         public virtual ICollection<p_nextdates> p_nextdates { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("status_id")]
         public virtual p_status p_status { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("type_id")]
         public virtual p_type p_type { get; set; }
         public virtual ICollection<p_users> p_users { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("meas_weather_id")]
         public virtual p_weather p_weather { get; set; }
         public virtual ICollection<prot_struct> prot_struct { get; set; }
     }
@@ -694,12 +703,15 @@ namespace SollaVex.MdbBusiness
         public Nullable<int> printtitle { get; set; }
 
         public virtual ICollection<m_values> m_values { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("prot_id")]
         public virtual prot prot { get; set; }
         /// <summary>
         /// The collection refers back to this same class, so recursive walks over it must stop at
         /// nodes with no children.
         /// </summary>
+        [System.ComponentModel.DataAnnotations.Schema.InverseProperty("prot_struct_parent")]
         public virtual ICollection<prot_struct> prot_struct_childs { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("parent_node_id")]
         public virtual prot_struct prot_struct_parent { get; set; }
     }
 
@@ -786,7 +798,9 @@ namespace SollaVex.MdbBusiness
         [StringLength(255)]
         public string p_leg_doc { get; set; }
 
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("meter_id")]
         public virtual meters meters { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("p_id")]
         public virtual prot prot { get; set; }
     }
 
@@ -819,6 +833,7 @@ namespace SollaVex.MdbBusiness
         public Nullable<int> noalarm { get; set; }
         public Nullable<int> sort { get; set; }
 
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("p_id")]
         public virtual prot prot { get; set; }
     }
 

@@ -1,5 +1,6 @@
 // Stand-in for Microsoft SQL Server (System.Data.SqlClient.SqlConnection as Entity Framework sees it): takes the
-// SQL Server connection string and works on a SQLite file that stands for the named database.
+// SQL Server connection string and works on a SQLite file that stands for the named database; an Access (Jet OLE DB)
+// connection string names the file itself.
 using System;
 using System.Configuration;
 using System.Data;
@@ -48,6 +49,12 @@ namespace SqlServerStandIn
                 // A LocalDB database attached by file is known by its file name, any other by its catalog.
                 _database = attach ?? catalog ?? "master";
                 FileName = PathFor(_dataSource, _database);
+                // An Access database (Jet or ACE OLE DB) is its file, which here holds SQLite.
+                if (Get(builder, "Provider") != null)
+                {
+                    _database = Path.GetFileNameWithoutExtension(_dataSource);
+                    FileName = _dataSource;
+                }
                 _inner.ConnectionString = new SQLiteConnectionStringBuilder { DataSource = FileName, ForeignKeys = true }.ToString();
             }
         }

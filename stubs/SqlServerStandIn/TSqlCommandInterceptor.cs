@@ -1,5 +1,5 @@
 // Stand-in for Microsoft SQL Server: serves on SQLite the few T-SQL statements the program sends itself, which
-// SQLite does not know (BACKUP DATABASE, @@version, CAST(... AS DATE)).
+// SQLite does not know (BACKUP DATABASE, @@version, CAST(... AS DATE), and Access's ALTER TABLE ... ALTER COLUMN).
 using System;
 using System.Data.Common;
 using System.Data.Entity.Infrastructure.Interception;
@@ -13,11 +13,18 @@ namespace SqlServerStandIn
     {
         private static readonly Regex Backup = new Regex(@"^\s*BACKUP\s+DATABASE\s+(@\w+)\s+TO\s+DISK\s*=\s*(@\w+)\s*;?\s*$", RegexOptions.IgnoreCase);
         private static readonly Regex Version = new Regex(@"@@version", RegexOptions.IgnoreCase);
+        private static readonly Regex AlterColumn = new Regex(@"^\s*ALTER\s+TABLE\s+\w+\s+ALTER\s+COLUMN\s+\w+\s+\w+\s*;?\s*$", RegexOptions.IgnoreCase);
         private static readonly Regex CastAsDate = new Regex(@"CAST\(([^()]+)\s+AS\s+DATE\)", RegexOptions.IgnoreCase);
 
         public void NonQueryExecuting(DbCommand command, DbCommandInterceptionContext<int> interceptionContext)
         {
             if (!(command.Connection is SqlServerStandInConnection connection)) return;
+            // A column's type: SQLite's columns take any value, so the data stays as it is.
+            if (AlterColumn.IsMatch(command.CommandText))
+            {
+                interceptionContext.Result = 0;
+                return;
+            }
             var backup = Backup.Match(command.CommandText);
             if (!backup.Success) return;
             BackupDatabase(connection, (string)command.Parameters[backup.Groups[1].Value].Value, (string)command.Parameters[backup.Groups[2].Value].Value);
