@@ -111,5 +111,22 @@ namespace SollaVex.Tests.Import
                 Assert.Equal(3, prot.prot_struct.Count);
             }
         }
+
+        [Fact]
+        public async Task Import_AddsTheDictionariesAndTheChosenProtocols()
+        {
+            var (connection, fileName) = await SeededAndOldFile();
+            using (var context = connection.CreateProtonContext())
+            {
+                Assert.True(await DatabaseConvertHelper.Import(context, fileName, new List<SelectionItem> { new SelectionItem { Id = MdbFile.ProtId } }));
+            }
+
+            using (var context = connection.CreateProtonContext())
+            {
+                var prot = context.prots.Include(e => e.prot_struct).Single(e => e.number_text == "12");
+                Assert.Equal(context.customers.Single(e => e.id_txt == "STARA").id, prot.customer_id);
+                Assert.Equal(3, prot.prot_struct.Count);
+            }
+        }
     }
 }
