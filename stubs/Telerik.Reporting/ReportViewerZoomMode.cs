@@ -7,6 +7,8 @@ namespace Telerik.ReportViewer.Wpf
     /// </summary>
     public enum ZoomMode
     {
-        PageWidth
+        PageWidth,
+
+        Percent
     }
 }

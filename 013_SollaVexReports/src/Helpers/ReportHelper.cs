@@ -24,7 +24,7 @@ namespace SollaVex.Reports.Helpers {
         /// <param name="appSettings"></param>
         /// <param name="licenseType"></param>
         /// <returns></returns>
-        public static InstanceReportSource CreateReportSource(prot selectedProt, AppSettings appSettings, LicenseType licenseType = LicenseType.DEMO) {
+        public static InstanceReportSource CreateReportSource(prot selectedProt, AppSettings appSettings, LicenseType licenseType = LicenseType.Demo) {
 
             // języki
             string language1 = LanguageHelper.LanguageToCulture(appSettings.Settings.ProgramSettings.ProgramCommonSettings.Language);
@@ -98,7 +98,7 @@ namespace SollaVex.Reports.Helpers {
             }
 
             // wersja demo
-            if (licenseType == LicenseType.DEMO) {
+            if (licenseType == LicenseType.Demo) {
                 // The demo notice replaces the profile header even when header printing is off in
                 // the active profile.
                 headerText = string.Format("{0}: {1}", Resources.string_report_footer_license_sellinfo, "SAMPLE VENDOR\nwww.vendor.example, sales@vendor.example, +00 00 000-00-00");
@@ -122,7 +122,7 @@ namespace SollaVex.Reports.Helpers {
         /// <param name="appSettings"></param>
         /// <param name="licenseType"></param>
         /// <returns></returns>
-        public static InstanceReportSource CreateReportCostsSource(List<CostCalcItem> items, string header, double summary, AppSettings appSettings, LicenseType licenseType = LicenseType.DEMO) {
+        public static InstanceReportSource CreateReportCostsSource(List<CostCalcItem> items, string header, double summary, AppSettings appSettings, LicenseType licenseType = LicenseType.Demo) {
 
             // języki
             string language1 = LanguageHelper.LanguageToCulture(appSettings.Settings.ProgramSettings.ProgramCommonSettings.Language);

@@ -125,7 +125,7 @@ namespace SollaVex.Reports.ViewModels
 
                     // Professional is used when the caller passes no license type. The cost report
                     // always uses Professional.
-                    LicenseType licenseType = LicenseType.Professional;
+                    LicenseType licenseType = LicenseType.Pro;
                     if (navigationContext.Parameters.ContainsKey("licenseType"))
                     {
                         licenseType = navigationContext.Parameters.GetValue<LicenseType>("licenseType");
@@ -141,7 +141,7 @@ namespace SollaVex.Reports.ViewModels
                     var summary = navigationContext.Parameters.GetValue<double>("summary");
                     Title = $"{Resources.string_prots_common_preview} {Resources.string_common_cost}";
 
-                    MyReportSource = ReportHelper.CreateReportCostsSource(selectedCosts, header, summary, _appSettings, LicenseType.Professional);
+                    MyReportSource = ReportHelper.CreateReportCostsSource(selectedCosts, header, summary, _appSettings, LicenseType.Pro);
                     RaisePropertyChanged("MyReportSource");
                 }
             }

@@ -53,7 +53,7 @@ namespace SollaVex.Reports.ViewModels
 
                 var prot = navigationContext.Parameters.GetValue<prot>("selectedProt");
 
-                LicenseType licenseType = LicenseType.Professional;
+                LicenseType licenseType = LicenseType.Pro;
                 if (navigationContext.Parameters.ContainsKey("licenseType"))
                 {
                     licenseType = navigationContext.Parameters.GetValue<LicenseType>("licenseType");

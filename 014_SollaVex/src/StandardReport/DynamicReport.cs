@@ -713,7 +713,7 @@ namespace StandardReport
             this.logoPictureBox.MimeType = "image/bmp";
             this.logoPictureBox.Name = "logoPictureBox";
             this.logoPictureBox.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(4.9D), Telerik.Reporting.Drawing.Unit.Cm(2D));
-            this.logoPictureBox.Sizing = Telerik.Reporting.Drawing.ImageSizeMode.ScaleProportionally;
+            this.logoPictureBox.Sizing = Telerik.Reporting.Drawing.ImageSizeMode.ScaleProportional;
             this.logoPictureBox.Value = resources.GetObject("logoPictureBox.Value");
             // 
             // headerTextBox
@@ -930,7 +930,7 @@ namespace StandardReport
             this.userPictureBox.Location = new Telerik.Reporting.Drawing.PointU(Telerik.Reporting.Drawing.Unit.Cm(0D), Telerik.Reporting.Drawing.Unit.Cm(0.5D));
             this.userPictureBox.Name = "userPictureBox";
             this.userPictureBox.Size = new Telerik.Reporting.Drawing.SizeU(Telerik.Reporting.Drawing.Unit.Cm(6D), Telerik.Reporting.Drawing.Unit.Cm(0.1D));
-            this.userPictureBox.Sizing = Telerik.Reporting.Drawing.ImageSizeMode.ScaleProportionally;
+            this.userPictureBox.Sizing = Telerik.Reporting.Drawing.ImageSizeMode.ScaleProportional;
             // 
             // usersObjectDataSource
             // 

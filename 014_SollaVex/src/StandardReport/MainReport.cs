@@ -11,6 +11,7 @@ using SollaVex.ReportsLibrary.ExternalTools;
 using SollaVex.ReportsLibrary.Helpers;
 using SollaVex.ReportsLibrary.ReportFunctions;
 using SollaVex.Business.Helpers;
+using SollaVex.Business.Data;
 using SollaVex.ReportsLibrary.SubReports;
 using Telerik.Reporting;
 using Telerik.Reporting.Drawing;
@@ -189,7 +190,7 @@ namespace StandardReport
             
             // Only the first structure entry of type Root is used. This is null when there is
             // none.
-            prot_struct protStruct = selectedProt?.prot_struct.Where(e => e.type == (int)PrintPlaceType.Root).FirstOrDefault();
+            prot_struct protStruct = selectedProt?.prot_struct.Where(e => e.type == (int)ProtStruct.Types.Company).FirstOrDefault();
 
             // The order matters. The first-pages subreport goes into the report header. The root
             // and structure subreports are stacked in DetaiPanelTop through _locationTop. The
@@ -243,12 +244,12 @@ namespace StandardReport
             // The print format chooses the layout. E5 shows the measurement types list and no TOC.
             // E6 shows the TOC and moves the decision block up into the group header. E7 hides the
             // report header, the group header and the decision block.
-            if (_selectedProt?.printformat == (int)PrintCatalog.E5)
+            if (_selectedProt?.printformat == (int)PrintFormatType.PrintFormatClassic)
             {
                 MeasTypesList.Visible = true;
                 tocSection.Visible = false;
             } 
-            else if (_selectedProt?.printformat == (int)PrintCatalog.E6)
+            else if (_selectedProt?.printformat == (int)PrintFormatType.PrintFormatExtended)
             {
                 MeasTypesList.Visible = false;
                 tocSection.Visible = true;
@@ -263,7 +264,7 @@ namespace StandardReport
                 this.groupHeaderSection.Items.Add(DecisionPanel);
                 this.DecisionPanel.Top = heightOfGroupHeaderSection;
             }
-            else if (_selectedProt?.printformat == (int)PrintCatalog.E7)
+            else if (_selectedProt?.printformat == (int)PrintFormatType.PrintFormatResultOnly)
             {
                 reportHeaderSection.Visible = false; 
                 groupHeaderSection.Visible = false; 
@@ -470,7 +471,7 @@ namespace StandardReport
             s.Name = "SubReport_FirstPages";
             var instanceReportSource = new InstanceReportSource();
             // 0.5 cm is only the starting height, and the subreport grows to its content.
-            var sr = new FirstDocReport(PrintPlaceType.Null, Width.Value);
+            var sr = new FirstDocReport(PrintPlaceType.FirstPage, Width.Value);
             instanceReportSource.ReportDocument = sr;
             s.ReportSource = instanceReportSource;
             s.Size = new SizeU(Width, Unit.Cm(0.5));
@@ -493,7 +494,7 @@ namespace StandardReport
             var s = new SubReport();
             s.Name = "SubReport_LastPages";
             var instanceReportSource = new InstanceReportSource();
-            var sr = new DocReport(PrintPlaceType._1, Width.Value);
+            var sr = new DocReport(PrintPlaceType.LastPage, Width.Value);
             instanceReportSource.ReportDocument = sr;
             s.ReportSource = instanceReportSource;
             s.Size = new SizeU(Width, Unit.Cm(0.5));
@@ -522,7 +523,7 @@ namespace StandardReport
 
                 sr.Name = $"SubReport_{s.id}";
                 // An empty TocText keeps this subreport out of the table of contents.
-                if (s.printintoc != (int)PrintTOC.print)
+                if (s.printintoc != 1)
                 {
                     sr.TocText = string.Empty;
                 }
@@ -553,12 +554,12 @@ namespace StandardReport
             // location and pageBreak belong to the next subreport actually added. Each is cleared
             // once consumed, so only the first printed item under a group shows the group path or
             // breaks the page.
-            foreach (prot_struct s in protStruct.prot_struct_childs.Where(e => e.printtitle != (int)PrintTitlePosition.print).OrderBy(e => e.sort))
+            foreach (prot_struct s in protStruct.prot_struct_childs.Where(e => e.printtitle != 1).OrderBy(e => e.sort))
             {
                 SubReport sr = null;
                 bool isError = false;
                 // Types below Root, other than Document, are measurement nodes.
-                if (s.type < (int)PrintPlaceType.Root && s.type != (int)PrintPlaceType.Document)
+                if (s.type < (int)ProtStruct.Types.Company && s.type != (int)ProtStruct.Types.Document)
                 {
                     try
                     {
@@ -578,7 +579,7 @@ namespace StandardReport
 
                         sr.Name = $"SubReport_{s.id}";
                         sr.KeepTogether = false;
-                        if (s.printintoc != (int)PrintTOC.print)
+                        if (s.printintoc != 1)
                         {
                             sr.TocText = String.Empty;
                         }
@@ -610,7 +611,7 @@ namespace StandardReport
                         continue;
                     }
                 }
-                else if (s.type == (int)PrintPlaceType.Document)
+                else if (s.type == (int)ProtStruct.Types.Document)
                 {
                     try
                     {
@@ -624,7 +625,7 @@ namespace StandardReport
 
                         sr.Name = $"SubReport_{s.id}";
                         sr.KeepTogether = false;
-                        if (s.printintoc != (int)PrintTOC.print)
+                        if (s.printintoc != 1)
                         {
                             sr.TocText = String.Empty;
                         }
@@ -668,7 +669,7 @@ namespace StandardReport
 
                     // The path joins group descriptions with a comma, for example "Building" then
                     // "Floor 1" gives "Building, Floor 1". A Root node adds no text.
-                    if (s.type != (int)PrintPlaceType.Root)
+                    if (s.type != (int)ProtStruct.Types.Company)
                     {
                         if (!String.IsNullOrEmpty(location))
                         {

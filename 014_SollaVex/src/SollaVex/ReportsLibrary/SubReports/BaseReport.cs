@@ -23,7 +23,7 @@ namespace SollaVex.ReportsLibrary.SubReports
         /// </summary>
         private int _netId = 2;
 
-        public BaseReport(float width = 160.0f)
+        public BaseReport(double width = 160.0)
         {
             InitializeComponent();
             Resize(width);
@@ -79,7 +79,7 @@ namespace SollaVex.ReportsLibrary.SubReports
         /// <summary>
         /// Width is in millimetres; the default 160 matches the 16 cm designer width.
         /// </summary>
-        public void Resize(float width = 160.0f)
+        public void Resize(double width = 160.0)
         {
             DetailPanel.Width = Unit.Mm(width);
             ImagesPanel.Width = Unit.Mm(width);
