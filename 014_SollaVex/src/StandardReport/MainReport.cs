@@ -123,7 +123,9 @@ namespace StandardReport
             string missingAttachments = AttachmentsHelper.ValidateProtAttachments(selectedProt, appSettings?.Settings?.ProgramSettings?.FoldersSettings?.AttachmentsFolder);
             if (!String.IsNullOrEmpty(missingAttachments))
             {
-                System.Windows.MessageBox.Show(
+                // A method of its own, so that the constructor compiles where WPF is missing (Mono).
+                ShowNotice();
+                void ShowNotice() => System.Windows.MessageBox.Show(
                     $"{Resources.string_report_attachment_not_found}!\n{Resources.string_report_attachment_folder_info} ({appSettings?.Settings?.ProgramSettings?.FoldersSettings?.AttachmentsFolder}) {missingAttachments}", 
                     Resources.string_common_proton_name, 
                     System.Windows.MessageBoxButton.OK, 

@@ -61,12 +61,11 @@ namespace SollaVex.ReportsLibrary.Helpers
             }
 
             var legend = string.Join("; ", columns.Where(e => e.PrintLegend && !string.IsNullOrEmpty(e.LegendText)).Select(e => definition.GetColumnLegend(e.FieldName)));
-            footer.Items.Add(new TextBox
+            footer.Items.Add(new HtmlTextBox
             {
                 Name = "Legend",
                 Value = legend,
                 StyleName = "ProtTableLegend",
-                CanGrow = true,
                 Location = new PointU(Unit.Cm(0), Unit.Cm(0)),
                 Size = new SizeU(footer.Width, footer.Height),
             });
