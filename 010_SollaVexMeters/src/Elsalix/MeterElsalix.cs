@@ -37,8 +37,16 @@ namespace SollaVex.Meters.Elsalix
             MeterType meterType = MeterType.None;
             int pauseTime = 0;
 
-            // Detection always uses 9600 baud regardless of the BaudRate property.
-            var name = await _sdk.FindMeter(portName, 9600);
+            // Detection always uses 9600 baud regardless of the BaudRate property. As in
+            // Meter.FindMeter, a port where no meter answers gives None, so the scan goes on.
+            string name = null;
+            try
+            {
+                name = await _sdk.FindMeter(portName, 9600);
+            }
+            catch (Exception)
+            {
+            }
             if (!string.IsNullOrEmpty(name))
             {
                 meterType = DecodeMeterType(name);

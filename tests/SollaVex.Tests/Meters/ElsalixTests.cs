@@ -100,12 +100,13 @@ namespace SollaVex.Tests.Meters
         }
 
         [Fact]
-        public async Task WithoutAnInstrumentTheSdkPathsFailOnOpeningThePort()
+        public async Task WithoutAnInstrumentNoMeterIsFoundAndTheTransfersFailOnOpeningThePort()
         {
             var settings = new AppSettings(string.Empty);
             const string port = "/dev/no-meter";
 
-            await Assert.ThrowsAsync<IOException>(() => MeterHelper.FindMeter(settings, port, MeterManufacturerType.Elsalix));
+            // No meter answers on the port: both probes give none.
+            Assert.Null(await MeterHelper.FindMeter(settings, port, MeterManufacturerType.Auto));
 
             var meter = new MeterElsalix(settings, port, MeterType.Elsalix_MI3155);
             await Assert.ThrowsAsync<IOException>(() => meter.GetProtList(settings, "Pomiary"));

@@ -88,9 +88,8 @@ namespace SollaVex.Tests.Meters
         }
 
         [Fact]
-        public async Task FlukeOnAPortWithoutMeterIsNotFound()
+        public async Task CommandToAPortThatDoesNotOpenGetsNoAnswer()
         {
-            Assert.Null(await MeterHelper.FindMeter(new AppSettings(string.Empty), "/dev/no-meter", MeterManufacturerType.Fluke));
             Assert.Equal(string.Empty, await SerialHelper.SendCommand(new SerialPort("/dev/no-meter"), "~ID\r", 100));
 
             var types = MeterHelper.GetMetersType();
