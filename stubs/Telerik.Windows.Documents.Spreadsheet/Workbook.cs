@@ -11,7 +11,6 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
 
     public class Sheet
     {
-        public string Name { get; set; }
     }
 
     public class Worksheet : Sheet

@@ -25,7 +25,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.FormatProviders.Xls
             for (int s = 0; s < source.NumberOfSheets; s++)
             {
                 ISheet sheet = source.GetSheetAt(s);
-                var worksheet = new Worksheet { Name = sheet.SheetName };
+                var worksheet = new Worksheet();
                 int rows = sheet.PhysicalNumberOfRows == 0 ? 0 : sheet.LastRowNum + 1;
                 for (int r = 0; r < rows; r++)
                 {

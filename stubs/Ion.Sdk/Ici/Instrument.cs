@@ -92,12 +92,11 @@ namespace Ion.Sdk.Ici.Communication
 
 namespace Ion.Sdk.Ici.Protocol
 {
-    /// <summary>The instrument's details (name, serial number ...) as key and value.</summary>
+    /// <summary>The instrument's details (name, serial number ...) as key and value; the stand-in
+    /// knows none.</summary>
     public class InstrumentInfo
     {
-        private readonly Dictionary<string, string> _properties = new Dictionary<string, string>();
-
-        public IEnumerable<KeyValuePair<string, string>> GetAllProperties() => _properties.ToList();
+        public IEnumerable<KeyValuePair<string, string>> GetAllProperties() => Enumerable.Empty<KeyValuePair<string, string>>();
     }
 }
 

@@ -67,7 +67,7 @@ namespace Ion.Sdk.Idi
     }
 
     /// <summary>A new structure object of the given type; an object (type 1) comes with its client,
-    /// designation, description and location parameters.</summary>
+    /// designation and location parameters.</summary>
     [DataContract]
     public class EmptyStructureObject : StructureObject
     {
@@ -81,7 +81,6 @@ namespace Ion.Sdk.Idi
                 Parameters.Add(client);
                 Parameters.Add(new StructureParameter(0x0042, "Name_designation_of_object"));
                 Parameters.Add(new StructureParameter(0x0043, "Location_of_object"));
-                Parameters.Add(new StructureParameter(0x0044, "Description_of_object"));
             }
         }
     }
