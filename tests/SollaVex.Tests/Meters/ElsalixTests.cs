@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using Ion.Sdk.Ici.Channel;
 using Ion.Sdk.Idi;
 using SollaVex.Business.ApplicationSettings;
+using SollaVex.Business.Core;
 using SollaVex.Business.Domain;
 using SollaVex.Business.Helpers;
 using SollaVex.Business.ProtDefinition;
@@ -97,6 +98,37 @@ namespace SollaVex.Tests.Meters
                 Assert.Equal(new double?[] { 30, 30, 25, 2.1, 1 }, new[] { rcd.value1, rcd.value2, rcd.value3, rcd.value4, rcd.value8 });
                 Assert.Equal(Resources.string_common_result_none, rcd.result);
             }
+        }
+
+        [Fact]
+        public async Task OldMeterLevelsBecomeNodesOrCircuitAndSymbolAsSet()
+        {
+            var settings = new AppSettings(string.Empty);
+            var old = settings.Settings.MetersSettings.MetersElsalixSettings.MetersElsalixSettingsOld;
+            old.ElsalixStructFunctionFuse = ElsalixStructFunctionType.Circuit;
+            old.ElsalixStructFunctionConnection = ElsalixStructFunctionType.Symbol;
+            var region = new Region(4000u, 2u);
+            var workspace = new Workspace("Proton", region);
+            var root = new EmptyStructureObject(0, region);
+            var obj = new EmptyStructureObject(1, region) { Name = "Protokol_1" };
+            var block = new EmptyStructureObject(2, region) { Name = "BLOCK Distribution Board 1" };
+            var fuse = new EmptyStructureObject(9, region) { Name = "CIRCUIT fuse 2" };
+            var connection = new EmptyStructureObject(12, region) { Name = "CONNECTION 3" };
+            var rpe = new Measurement("R_PE_INST") { Comment = "K1", Status = GeneralStatus.Finished };
+            rpe.Results.Add(new MeasurementResult("R_PE", "0.3 Ohm"));
+            connection.Tests.Add(new SingleTest(rpe));
+            fuse.Children.Add(connection);
+            block.Children.Add(fuse);
+            obj.Children.Add(block);
+            root.Children.Add(obj);
+            workspace.StructureObjects.Add(root);
+            var sdk = new ElsalixSdk(null, settings) { ElsalixMeterType = MeterType.Elsalix_MI3102BT.ToString() };
+
+            var prot = Assert.Single(await sdk.GetProtList(workspace, settings));
+
+            var node = prot.prot_struct.Single().Child($"{old.LevelBlockDescription} 1");
+            var row = node.Child((int)ProtKind.ProtKindPOCHR).m_values.Single();
+            Assert.Equal(($"{old.LevelFuseDescription} 2, K1", $"{old.LevelConnectionDescription} 3", 0.3), (row.circuit, row.symbol, row.value4));
         }
 
         [Fact]
