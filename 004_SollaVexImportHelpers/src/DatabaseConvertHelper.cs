@@ -605,6 +605,8 @@ namespace SollaVex.Import.Helpers
             var prot = new Business.Domain.prot();
             ObjectHelper.CopyProperties(mdbProt, prot);
             prot.id = 0;
+            // A short in the old file, a double here: CopyProperties leaves it out.
+            prot.meas_temp = mdbProt.meas_temp;
             prot.customer_id = (await FindCustomer(protonContext, accessContext, prot, mdbProt.customer_id))?.id;
             prot.object_id = (await FindObject(protonContext, accessContext, prot, mdbProt.customer_id, null, mdbProt.object_id))?.id;
             prot.type_id = await FindProtTypeId(protonContext, accessContext, prot);

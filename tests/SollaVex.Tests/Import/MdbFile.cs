@@ -52,7 +52,7 @@ namespace SollaVex.Tests.Import
                 Insert(connection, "osw_values", new { id = 1, group_id = 1, description = "Pisanie", value_E = 500.0 });
                 Insert(connection, "prot", new { id = ProtId, number_text = "12", number_sort = 12, nonoparse = 1, printed = 0, deleted = 0,
                     print_date = new DateTime(2019, 5, 6), customer_id = 2, customer_firm = "Stara Firma", object_id = 6, object_description = "Hala",
-                    type_id = 2, status_id = 1, kind_id = kindId, meas_weather_id = 5, user_createdby_id = 3 });
+                    type_id = 2, status_id = 1, kind_id = kindId, meas_weather_id = 5, meas_temp = 21, user_createdby_id = 3 });
                 Insert(connection, "p_users", new { id = 1, p_id = ProtId, user_id = 3, user_func = "Pomiary" });
                 // The tree: root, a switchboard under it, a table of measurements under that; the
                 // values stand by the switchboard, in the table of their type.

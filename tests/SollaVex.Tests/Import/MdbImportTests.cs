@@ -102,6 +102,7 @@ namespace SollaVex.Tests.Import
                 Assert.Equal(context.customers.Single(e => e.id_txt == "STARA").id, prot.customer_id);
                 Assert.Equal(context.objects.Single(e => e.id_txt == "HALA").id, prot.object_id);
                 Assert.Equal(context.p_type.Single(e => e.description == "Odbiorczy").id, prot.type_id);
+                Assert.Equal(21, prot.meas_temp);
                 Assert.Equal(context.users.Single(e => e.leg_name == "E/123").id, Assert.Single(prot.p_users).user_id);
                 var root = prot.prot_struct.Single(e => e.type == 1000);
                 var switchboard = Assert.Single(root.prot_struct_childs);
