@@ -133,6 +133,7 @@ namespace SollaVex.MdbBusiness
         public Nullable<int> noprint { get; set; }
         public Nullable<int> sort { get; set; }
 
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("prot_id")]
         public virtual prot prot { get; set; }
     }
 
@@ -335,6 +336,7 @@ namespace SollaVex.MdbBusiness
         public Nullable<int> vinteger2 { get; set; }
         public Nullable<int> struct_id { get; set; }
 
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("struct_id")]
         public virtual prot_struct prot_struct { get; set; }
     }
 
@@ -576,16 +578,23 @@ namespace SollaVex.MdbBusiness
         public Nullable<int> user_createdby_id { get; set; }
         public Nullable<int> user_modifyby_id { get; set; }
 
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("customer_id")]
         public virtual customers customers { get; set; }
         public virtual ICollection<documents> documents { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("object_id")]
         public virtual objects objects { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("kind_id")]
         public virtual p_kind p_kind { get; set; }
         public virtual ICollection<p_meters> p_meters { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("net_id")]
         public virtual p_nets p_nets { get; set; }
         public virtual ICollection<p_nextdates> p_nextdates { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("status_id")]
         public virtual p_status p_status { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("type_id")]
         public virtual p_type p_type { get; set; }
         public virtual ICollection<p_users> p_users { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("meas_weather_id")]
         public virtual p_weather p_weather { get; set; }
         public virtual ICollection<prot_struct> prot_struct { get; set; }
     }
@@ -694,12 +703,15 @@ namespace SollaVex.MdbBusiness
         public Nullable<int> printtitle { get; set; }
 
         public virtual ICollection<m_values> m_values { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("prot_id")]
         public virtual prot prot { get; set; }
         /// <summary>
         /// The collection refers back to this same class, so recursive walks over it must stop at
         /// nodes with no children.
         /// </summary>
+        [System.ComponentModel.DataAnnotations.Schema.InverseProperty("prot_struct_parent")]
         public virtual ICollection<prot_struct> prot_struct_childs { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("parent_node_id")]
         public virtual prot_struct prot_struct_parent { get; set; }
     }
 
@@ -786,7 +798,9 @@ namespace SollaVex.MdbBusiness
         [StringLength(255)]
         public string p_leg_doc { get; set; }
 
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("meter_id")]
         public virtual meters meters { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("p_id")]
         public virtual prot prot { get; set; }
     }
 
@@ -819,6 +833,7 @@ namespace SollaVex.MdbBusiness
         public Nullable<int> noalarm { get; set; }
         public Nullable<int> sort { get; set; }
 
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("p_id")]
         public virtual prot prot { get; set; }
     }
 
@@ -858,5 +873,106 @@ namespace SollaVex.MdbBusiness
         public string description { get; set; }
 
         public virtual ICollection<prot> prot { get; set; }
+    }
+
+    public class p_users
+    {
+        public int id { get; set; }
+        /// <summary>
+        /// p_id and user_id are nullable, so either prot or users may be null on a row.
+        /// </summary>
+        public Nullable<int> p_id { get; set; }
+        public Nullable<int> user_id { get; set; }
+        [StringLength(255)]
+        public string user_func { get; set; }
+        public Nullable<int> sort { get; set; }
+        public Nullable<int> p_leg_print { get; set; }
+        [StringLength(64)]
+        public string p_firstname { get; set; }
+        [StringLength(64)]
+        public string p_lastname { get; set; }
+        [StringLength(64)]
+        public string p_leg_name { get; set; }
+        [StringLength(32)]
+        public string p_leg_no { get; set; }
+        [StringLength(64)]
+        public string p_leg_name2 { get; set; }
+        [StringLength(32)]
+        public string p_leg_no2 { get; set; }
+        [StringLength(255)]
+        public string p_leg_doc { get; set; }
+        [StringLength(255)]
+        public string p_leg_stamp { get; set; }
+
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("user_id")]
+        public virtual users users { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKey("p_id")]
+        public virtual prot prot { get; set; }
+    }
+
+    public class p_weather
+    {
+        public int id { get; set; }
+        [StringLength(128)]
+        public string description { get; set; }
+    }
+
+    public class settings
+    {
+        public int id { get; set; }
+        public Nullable<int> year { get; set; }
+        [StringLength(128)]
+        public string param_name { get; set; }
+        public Nullable<int> param_int { get; set; }
+        public string param_str { get; set; }
+    }
+
+    public class users
+    {
+        public users()
+        {
+            p_users = new HashSet<p_users>();
+        }
+
+        public int id { get; set; }
+        [StringLength(64)]
+        public string firstname { get; set; }
+        [StringLength(64)]
+        public string lastname { get; set; }
+        [StringLength(128)]
+        public string firm { get; set; }
+        [StringLength(128)]
+        public string street { get; set; }
+        [StringLength(6)]
+        public string zip { get; set; }
+        [StringLength(64)]
+        public string post { get; set; }
+        [StringLength(13)]
+        public string nip { get; set; }
+        [StringLength(64)]
+        public string leg_name { get; set; }
+        [StringLength(32)]
+        public string leg_no { get; set; }
+        [StringLength(128)]
+        public string password { get; set; }
+        public Nullable<int> leg_datecheck { get; set; }
+        public Nullable<System.DateTime> leg_date { get; set; }
+        public Nullable<int> add2newprot { get; set; }
+        [StringLength(255)]
+        public string func { get; set; }
+        [StringLength(255)]
+        public string leg_doc { get; set; }
+        public Nullable<int> leg_print { get; set; }
+        [StringLength(64)]
+        public string leg_name2 { get; set; }
+        [StringLength(32)]
+        public string leg_no2 { get; set; }
+        public Nullable<System.DateTime> leg_date2 { get; set; }
+        public Nullable<int> isadmin { get; set; }
+        [StringLength(255)]
+        public string leg_stamp { get; set; }
+        public Nullable<int> notactive { get; set; }
+
+        public virtual ICollection<p_users> p_users { get; set; }
     }
 }
