@@ -68,5 +68,28 @@ namespace SollaVex.Tests.Dialogs
             Assert.EndsWith("Biura - pisanie - " + OswCorrectionCauseType.Critical.GetDescription(), rows[0].description);
             Assert.Equal("end", closed.Parameters.GetValue<string>("place"));
         }
+
+        [Fact]
+        public async Task RoadLightingGroup_TheClassGivesTheStandardLuminanceAndUniformity()
+        {
+            var connection = await DataDb.Seeded();
+            var vm = new OswlDialogViewModel(DialogsDb.Settings(connection), new EventAggregator());
+            IDialogResult closed = null;
+            vm.RequestClose += r => closed = r;
+            vm.OnDialogOpened(DialogsDb.Parameters(("selectedStruct", new prot_struct { type = (int)ProtKind.ProtKindOSWL })));
+            await DialogsDb.Loaded(vm.LoadAsyncCommand);
+
+            vm.SelectedMeasType = vm.MeasTypes.Single(e => e.Id == SollaVex.Dialogs.Core.OswlMeasTypesType.ME3a);
+            vm.SelectedUStandardOption = 1;
+            vm.AddNewMeasCount = 4;
+            vm.SaveCommand.Execute();
+
+            var rows = closed.Parameters.GetValue<List<m_values>>("mvalues");
+            Assert.Equal(5, rows.Count);
+            Assert.Equal((int)ProtKind.ProtKindOSWL, rows[0].type_id);
+            Assert.Equal(1, rows[0].value2);
+            Assert.Equal(0.7, rows[0].value8);
+            Assert.Equal(SollaVex.Language.Resources.string_osw_dialog_area, rows[0].circuit);
+        }
     }
 }
