@@ -163,7 +163,7 @@ namespace Telerik.Windows.Controls
     {
     }
 
-    /// <summary>A control showing the properties its PropertyDefinitions name.</summary>
+    /// <summary>The property grid's definitions, which the options dialog expands.</summary>
     public partial class RadPropertyGrid : Control
     {
         public Data.PropertyGrid.PropertyDefinitionCollection PropertyDefinitions { get; } = new Data.PropertyGrid.PropertyDefinitionCollection();
