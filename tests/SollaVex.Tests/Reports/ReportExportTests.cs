@@ -14,6 +14,7 @@ using SollaVex.Data.Helpers;
 using SollaVex.Reports.ViewModels;
 using SollaVex.Tests.Data;
 using Xunit;
+using Res = SollaVex.Language.Resources;
 
 namespace SollaVex.Tests.Reports
 {
@@ -89,12 +90,75 @@ namespace SollaVex.Tests.Reports
             viewModel.OnNavigatedTo(Export(prot, LicenseType.Pro, "PDF", null));
 
             var file = Directory.GetFiles(_folder).Single();
-            var text = Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(file));
-            File.WriteAllText("/tmp/export.txt", text);
+            Assert.Equal(Path.Combine(_folder, $"{Res.string_report_reportname} 7_{DateTime.Now.Year}.pdf"), file);
+            var text = Read(file);
             Assert.StartsWith("%PDF", text);
-            Assert.Contains("Firma Kowalski", text);
-            Assert.Contains("Hala B", text);
-            Assert.Contains("pozytywny", text);
+            Assert.Contains("(Firma Kowalski)", text);
+            Assert.Contains("(Hala B)", text);
+            Assert.Contains("(1. MPI-530 Miernik, SN123)", text);
+            Assert.Contains("(pozytywny)", text);
+            Assert.Contains("(12.50)", text);
+            Assert.Contains("(Instalacja sprawna)", text);
+            Assert.Contains("(Pomiary: Nowak)", text);
+            Assert.Contains("(Bez uwag)", text);
+            Assert.Single(viewModel.LogList, $"Przetworzone protokół 7/{DateTime.Now.Year} Hala B na PDF");
         }
+
+        [Fact]
+        public async Task Export_WithoutLicence_CarriesTheDemoMark()
+        {
+            var prot = await StoredProt();
+            var viewModel = new ReportPrintViewModel(Settings(), new EventAggregator());
+
+            viewModel.OnNavigatedTo(Export(prot, LicenseType.Demo, "PDF", Path.Combine(_folder, "demo.pdf")));
+            viewModel.OnNavigatedTo(Export(prot, LicenseType.Pro, "PDF", Path.Combine(_folder, "pro.pdf")));
+
+            var demo = Read(Path.Combine(_folder, "demo.pdf"));
+            var licensed = Read(Path.Combine(_folder, "pro.pdf"));
+            Assert.Contains("/Subtype /Image /Name /Background", demo);
+            Assert.Contains($"({Res.string_report_footer_license}: {Res.string_report_footer_license_info}!)", demo);
+            Assert.DoesNotContain("/Subtype /Image", licensed);
+            Assert.DoesNotContain(Res.string_report_footer_license_info, licensed);
+        }
+
+        [Fact]
+        public async Task Print_ToAFile_RendersTheProtocolUnderItsDocumentName()
+        {
+            var prot = await StoredProt();
+            var viewModel = new ReportPrintViewModel(Settings(), new EventAggregator());
+            var parameters = new NavigationParameters();
+            parameters.Add("licenseType", LicenseType.Pro);
+            parameters.Add("selectedProt", prot);
+            parameters.Add("printerSettings", new PrinterSettings { PrintToFile = true });
+            var printed = Path.GetFullPath($"{Res.string_report_reportname} 7_{DateTime.Now.Year}");
+
+            try
+            {
+                viewModel.OnNavigatedTo(new NavigationContext(parameters));
+
+                Assert.Contains("(Firma Kowalski)", Read(printed));
+                Assert.Single(viewModel.LogList);
+            }
+            finally
+            {
+                File.Delete(printed);
+            }
+        }
+
+        [Fact]
+        public async Task Export_OfAProtocolNotInTheDatabase_WritesNothing()
+        {
+            var connection = await DataDb.Seeded();
+            var prot = await DataHelper.GetSelectedProtAsync(12345, connection);
+            var viewModel = new ReportPrintViewModel(Settings(), new EventAggregator());
+
+            viewModel.OnNavigatedTo(Export(prot, LicenseType.Pro, "PDF", null));
+
+            Assert.Null(prot);
+            Assert.Empty(Directory.GetFiles(_folder));
+            Assert.Empty(viewModel.LogList);
+        }
+
+        private static string Read(string file) => Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(file));
     }
 }
