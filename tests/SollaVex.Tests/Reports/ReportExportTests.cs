@@ -9,6 +9,7 @@ using Prism.Events;
 using Prism.Regions;
 using SollaVex.Business.ApplicationSettings;
 using SollaVex.Business.Domain;
+using SollaVex.Business.Helpers;
 using SollaVex.Business.ProtDefinition;
 using SollaVex.Data.Helpers;
 using SollaVex.Reports.ViewModels;
@@ -34,7 +35,7 @@ namespace SollaVex.Tests.Reports
 
         public void Dispose() => Directory.Delete(_folder, true);
 
-        internal static async Task<prot> StoredProt()
+        internal static async Task<prot> StoredProt(int printFormat = 0)
         {
             var connection = await DataDb.Seeded();
             int id;
@@ -44,7 +45,7 @@ namespace SollaVex.Tests.Reports
                 {
                     number_text = "7", deleted = 0, customer_firm = "Firma Kowalski", customer_address = "ul. Polna 1",
                     object_description = "Hala B", object_address = "ul. Lesna 2", meas_date = new DateTime(2024, 5, 6),
-                    decision = "Instalacja sprawna", notes = "Bez uwag", printformat = 0,
+                    decision = "Instalacja sprawna", notes = "Bez uwag", printformat = printFormat,
                 };
                 var root = new prot_struct { type = 1000, description = "Pomiary", prot = p, sort = 0 };
                 var node = new prot_struct { type = (int)ProtKind.ProtKindRO, description = "RO - Rezystancja", prot = p, prot_struct_parent = root, sort = 1 };
@@ -157,6 +158,29 @@ namespace SollaVex.Tests.Reports
             Assert.Null(prot);
             Assert.Empty(Directory.GetFiles(_folder));
             Assert.Empty(viewModel.LogList);
+        }
+
+        /// <summary>
+        /// Classic prints the results before the decision block, extended moves the decision block up
+        /// before them, result-only leaves out the protocol's head and the decision block.
+        /// </summary>
+        [Theory]
+        [InlineData(PrintFormatType.PrintFormatClassic, true, true)]
+        [InlineData(PrintFormatType.PrintFormatExtended, true, false)]
+        [InlineData(PrintFormatType.PrintFormatResultOnly, false, false)]
+        public async Task Export_PrintFormatChoosesTheLayout(PrintFormatType format, bool head, bool resultsFirst)
+        {
+            var prot = await StoredProt((int)format);
+            var viewModel = new ReportPrintViewModel(Settings(), new EventAggregator());
+
+            viewModel.OnNavigatedTo(Export(prot, LicenseType.Pro, "XLS", Path.Combine(_folder, "report.xls")));
+
+            var text = File.ReadAllText(Path.Combine(_folder, "report.xls"));
+            int results = text.IndexOf(">pozytywny<"), decision = text.IndexOf(">Instalacja sprawna<");
+            Assert.True(results > 0);
+            Assert.Equal(head, text.Contains($">1. {Res.string_prots_customer}<"));
+            Assert.Equal(head, decision > 0);
+            Assert.Equal(resultsFirst, results < decision);
         }
 
         private static string Read(string file) => Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(file));
