@@ -8,14 +8,14 @@ using System.Linq;
 
 namespace Telerik.Reporting.Drawing
 {
-    public enum UnitType { Cm, Mm, Point, Pixel, Inch }
+    public enum UnitType { Cm, Mm, Point, Pixel }
 
     /// <summary>A length with its unit; arithmetic converts the right operand to the left one's unit.</summary>
     public partial struct Unit
     {
         private static readonly Dictionary<UnitType, double> PerCm = new Dictionary<UnitType, double>
         {
-            { UnitType.Cm, 1 }, { UnitType.Mm, 10 }, { UnitType.Point, 72 / 2.54 }, { UnitType.Pixel, 96 / 2.54 }, { UnitType.Inch, 1 / 2.54 }
+            { UnitType.Cm, 1 }, { UnitType.Mm, 10 }, { UnitType.Point, 72 / 2.54 }, { UnitType.Pixel, 96 / 2.54 }
         };
 
         public Unit(double value, UnitType type)
@@ -32,7 +32,6 @@ namespace Telerik.Reporting.Drawing
         public static Unit Mm(double value) => new Unit(value, UnitType.Mm);
         public static Unit Point(double value) => new Unit(value, UnitType.Point);
         public static Unit Pixel(double value) => new Unit(value, UnitType.Pixel);
-        public static Unit Inch(double value) => new Unit(value, UnitType.Inch);
 
         public Unit To(UnitType type) => new Unit(Value / PerCm[Type] * PerCm[type], type);
 
@@ -107,7 +106,6 @@ namespace Telerik.Reporting.Drawing
         public string Name { get; set; } = "Arial";
         public Unit Size { get; set; } = Unit.Point(10);
         public bool Bold { get; set; }
-        public bool Italic { get; set; }
         public bool Strikeout { get; set; }
     }
 
@@ -186,8 +184,6 @@ namespace Telerik.Reporting
         private static readonly Dictionary<PaperKind, SizeU> Papers = new Dictionary<PaperKind, SizeU>
         {
             { PaperKind.A4, new SizeU(Unit.Mm(210), Unit.Mm(297)) },
-            { PaperKind.A3, new SizeU(Unit.Mm(297), Unit.Mm(420)) },
-            { PaperKind.Letter, new SizeU(Unit.Inch(8.5), Unit.Inch(11)) },
         };
 
         public BackgroundImage BackgroundImage { get; set; } = new BackgroundImage();

@@ -348,10 +348,6 @@ namespace Telerik.Reporting.Processing
                     return IsTrue(args[0]) ? args[1] : args[2];
                 case "IndexOfSubstr":
                     return args[0] == null ? -1 : ToText(args[0]).IndexOf(ToText(args[1]), StringComparison.Ordinal);
-                case "IsNull":
-                    return args[0] ?? args[1];
-                case "CStr":
-                    return ToText(args[0]);
             }
             if (!Functions().TryGetValue(name, out var method))
                 throw new MissingMethodException($"Unknown function {name} in expression {_text}");

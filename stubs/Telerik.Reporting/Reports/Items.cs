@@ -32,36 +32,12 @@ namespace Telerik.Reporting
 
     public partial class ItemCollection : List<ReportItemBase>
     {
-        private readonly ReportItemBase _owner;
-
-        public ItemCollection(ReportItemBase owner)
-        {
-            _owner = owner;
-        }
-
-        public new void Add(ReportItemBase item)
-        {
-            item.Parent = _owner;
-            base.Add(item);
-        }
-
-        public new void AddRange(IEnumerable<ReportItemBase> items)
-        {
-            foreach (var item in items)
-                Add(item);
-        }
     }
 
     public abstract partial class ReportItemBase : Component
     {
-        protected ReportItemBase()
-        {
-            Items = new ItemCollection(this);
-        }
-
         public string Name { get; set; }
-        public ReportItemBase Parent { get; internal set; }
-        public ItemCollection Items { get; }
+        public ItemCollection Items { get; } = new ItemCollection();
         public Style Style { get; } = new Style();
         public string StyleName { get; set; }
         public List<Binding> Bindings { get; } = new List<Binding>();

@@ -36,8 +36,6 @@ namespace Telerik.Reporting.Processing
     {
         public byte[] DocumentBytes { get; internal set; }
         public string DocumentName { get; internal set; }
-        public string Extension { get; internal set; }
-        public string MimeType { get; internal set; }
     }
 
     public partial class ReportProcessor
@@ -68,8 +66,6 @@ namespace Telerik.Reporting.Processing
             {
                 DocumentBytes = bytes,
                 DocumentName = definition.DocumentName,
-                Extension = format.ToLowerInvariant(),
-                MimeType = format.ToUpperInvariant() == "PDF" ? "application/pdf" : "application/octet-stream",
             };
         }
 
