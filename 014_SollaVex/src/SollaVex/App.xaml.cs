@@ -1,4 +1,5 @@
 using Prism.Ioc;
+using Prism.Modularity;
 using Prism.Unity;
 using SollaVex.Business.ApplicationSettings;
 using SollaVex.Business.Helpers;
@@ -44,6 +45,11 @@ namespace SollaVex
         protected override void RegisterTypes(IContainerRegistry containerRegistry)
         {
             containerRegistry.RegisterInstance(_appSettings);
+        }
+
+        protected override void ConfigureModuleCatalog(IModuleCatalog moduleCatalog)
+        {
+            moduleCatalog.AddModule<Reports.ReportsModule>();
         }
 
         /// <summary>
