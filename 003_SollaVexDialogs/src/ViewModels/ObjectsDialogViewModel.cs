@@ -735,7 +735,7 @@ namespace SollaVex.Dialogs.ViewModels
         /// The callback runs while ShowDialog is still open, because the dialog is modal, so result
         /// is already set when the method returns. A value of -1 means the dialog was cancelled,
         /// and ExecuteObjectAddCommand checks for it. An id that does not parse falls back to
-        /// Power. The last choice is remembered so it can be preselected next time.
+        /// Building. The last choice is remembered so it can be preselected next time.
         /// </summary>
         private ObjectTypesType SelectObjectType()
         {
@@ -768,8 +768,8 @@ namespace SollaVex.Dialogs.ViewModels
         }
 
         /// <summary>
-        /// test_interval is a number of months, because it is passed to AddMonths. A Power object
-        /// gets 60, so its next test falls five years from now; the other types get 12. Only Power
+        /// test_interval is a number of months, because it is passed to AddMonths. A Building object
+        /// gets 60, so its next test falls five years from now; the other types get 12. Only Building
         /// copies the customer's address. A type not listed in the switch gets neither an interval
         /// nor a next date.
         /// </summary>

@@ -247,7 +247,7 @@ namespace SollaVex.Dialogs.ViewModels
                     _selectedMeasType.RefValue = selectedOswValue?.ValueId ?? -1;
                     _selectedMeasType.Description = selectedOswValue?.NormDescription;
 
-                    // LT and CP append the correction cause to the description unless the
+                    // The task area and the general work place append the correction cause to the description unless the
                     // correction level is Vs.
                     if (_selectedMeasType.Id == OswMeasTypesType.MiejscePracyObszarZadania || _selectedMeasType.Id == OswMeasTypesType.MiejscePracyOgolne)
                     {
@@ -258,7 +258,7 @@ namespace SollaVex.Dialogs.ViewModels
                         }
                     }
 
-                    // For LT, HT and CAtHT, Uy is fixed here and overrides the uniformity taken
+                    // For the task area, its surrounding and the background, Uy is fixed here and overrides the uniformity taken
                     // from the chosen standard.
                     if (_selectedMeasType.Id == OswMeasTypesType.MiejscePracyObszarZadania)
                     {

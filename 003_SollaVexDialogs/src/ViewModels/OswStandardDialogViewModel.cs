@@ -147,8 +147,8 @@ namespace SollaVex.Dialogs.ViewModels
 		{
 			get
 			{
-				// Corrections are offered only for this standard reference and only for the E_V
-				// and E_GV types.
+				// Corrections are offered only for this standard reference and only for the task area
+				// and the general work place.
 				if (_selectedLightStandard?.reference?.Contains("PN-EN 12464-1:2022") ?? false)
 				{
 					return _oswMeasType?.Id == OswMeasTypesType.MiejscePracyObszarZadania || _oswMeasType?.Id == OswMeasTypesType.MiejscePracyOgolne;

@@ -51,7 +51,7 @@ namespace SollaVex.Dialogs.Views
             item = new RadMenuItem { Header = SollaVex.Language.Resources.string_objects_chagetype };
             menu.Items.Add(item);
 
-            // Each non-Unknown enum value becomes a submenu entry that runs the edit command with
+            // Each non-None enum value becomes a submenu entry that runs the edit command with
             // the type name as its parameter, so the entries follow the enum's declaration order.
             foreach (ObjectTypesType type in Enum.GetValues(typeof(ObjectTypesType)))
             {
