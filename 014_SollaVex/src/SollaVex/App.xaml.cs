@@ -6,6 +6,8 @@ using SollaVex.Business.Helpers;
 using SollaVex.Data;
 using SollaVex.Data.Authentication;
 using SollaVex.Data.Helpers;
+using SollaVex.Dialogs.ViewModels;
+using SollaVex.Dialogs.Views;
 using SollaVex.Infrastructure.Async;
 using SollaVex.Infrastructure.Helpers;
 using SollaVex.Infrastructure.Localization;
@@ -45,6 +47,32 @@ namespace SollaVex
         protected override void RegisterTypes(IContainerRegistry containerRegistry)
         {
             containerRegistry.RegisterInstance(_appSettings);
+            containerRegistry.RegisterDialog<SelectDialog, SelectDialogViewModel>("SelectDialog");
+            containerRegistry.RegisterDialog<DocsEditorDialog, DocsEditorDialogViewModel>("DocsEditorDialog");
+            containerRegistry.RegisterDialog<TransfersDialog, TransfersDialogViewModel>("TransfersDialog");
+            containerRegistry.RegisterDialog<ObjectEditDialog, ObjectEditDialogViewModel>("ObjectEditDialog");
+            containerRegistry.RegisterDialog<ObjectsDialog, ObjectsDialogViewModel>("ObjectsDialog");
+            containerRegistry.RegisterDialog<CustomerEditDialog, CustomerEditDialogViewModel>("CustomerEditDialog");
+            containerRegistry.RegisterDialog<DecisionsDialog, DecisionsDialogViewModel>("DecisionsDialog");
+            containerRegistry.RegisterDialog<UsersDialog, UsersDialogViewModel>("UsersDialog");
+            containerRegistry.RegisterDialog<MetersDialog, MetersDialogViewModel>("MetersDialog");
+            containerRegistry.RegisterDialog<ProtectionEditDialog, ProtectionEditDialogViewModel>("ProtectionEditDialog");
+            containerRegistry.RegisterDialog<OswStandardDialog, OswStandardDialogViewModel>("OswStandardDialog");
+            containerRegistry.RegisterDialog<OswCalcDialog, OswCalcDialogViewModel>("OswCalcDialog");
+            containerRegistry.RegisterDialog<CircuitsDialog, CircuitsDialogViewModel>("CircuitsDialog");
+            containerRegistry.RegisterDialog<ProtectionsDialog, ProtectionsDialogViewModel>("ProtectionsDialog");
+            containerRegistry.RegisterDialog<TemplatesDialog, TemplatesDialogViewModel>("TemplatesDialog");
+            containerRegistry.RegisterDialog<LightStandardsDialog, LightStandardsDialogViewModel>("LightStandardsDialog");
+            containerRegistry.RegisterDialog<ProtStatusesDialog, ProtStatusesDialogViewModel>("ProtStatusesDialog");
+            containerRegistry.RegisterDialog<ProtTypesDialog, ProtTypesDialogViewModel>("ProtTypesDialog");
+            containerRegistry.RegisterDialog<OptionsDialog, OptionsDialogViewModel>("OptionsDialog");
+            containerRegistry.RegisterDialog<NoteEditDialog, NoteEditDialogViewModel>("NoteEditDialog");
+            containerRegistry.RegisterDialog<ToolsDialog, ToolsDialogViewModel>("ToolsDialog");
+            containerRegistry.RegisterDialog<RandDialog, RandDialogViewModel>("RandDialog");
+            containerRegistry.RegisterDialog<TableDialog, TableDialogViewModel>("TableDialog");
+            containerRegistry.RegisterDialog<OswDialog, OswDialogViewModel>("OswDialog");
+            containerRegistry.RegisterDialog<OswlDialog, OswlDialogViewModel>("OswlDialog");
+            containerRegistry.RegisterForNavigation<DocsEditor>();
         }
 
         protected override void ConfigureModuleCatalog(IModuleCatalog moduleCatalog)

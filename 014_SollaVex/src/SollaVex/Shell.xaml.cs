@@ -70,6 +70,14 @@ namespace SollaVex
         }
 
         /// <summary>
+        /// A main menu item opens the dialog named in its Tag.
+        /// </summary>
+        private void DialogMenuItem_Click(object sender, RoutedEventArgs e)
+        {
+            _dialogService.ShowDialog((string)((FrameworkElement)sender).Tag, r => { });
+        }
+
+        /// <summary>
         /// Checks the service for a newer version and, when there is one, downloads its installer.
         /// </summary>
         private async void MenuUpdateProgram_Click(object sender, RoutedEventArgs e)
