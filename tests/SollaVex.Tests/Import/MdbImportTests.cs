@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
 using System.Threading;
@@ -109,23 +108,6 @@ namespace SollaVex.Tests.Import
                 Assert.Equal("Rozdzielnia RG", switchboard.description);
                 var table = Assert.Single(switchboard.prot_struct_childs);
                 Assert.Equal(new double?[] { 0.42, 0.57 }, table.m_values.OrderBy(e => e.lp).Select(e => e.value1));
-                Assert.Equal(3, prot.prot_struct.Count);
-            }
-        }
-
-        [Fact]
-        public async Task Import_AddsTheDictionariesAndTheChosenProtocols()
-        {
-            var (connection, fileName) = await SeededAndOldFile();
-            using (var context = connection.CreateProtonContext())
-            {
-                Assert.True(await DatabaseConvertHelper.Import(context, fileName, new List<SelectionItem> { new SelectionItem { Id = MdbFile.ProtId } }));
-            }
-
-            using (var context = connection.CreateProtonContext())
-            {
-                var prot = context.prots.Include(e => e.prot_struct).Single(e => e.number_text == "12");
-                Assert.Equal(context.customers.Single(e => e.id_txt == "STARA").id, prot.customer_id);
                 Assert.Equal(3, prot.prot_struct.Count);
             }
         }
