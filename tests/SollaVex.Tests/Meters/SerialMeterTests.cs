@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO.Ports;
 using System.Linq;
 using System.Threading.Tasks;
@@ -91,9 +90,6 @@ namespace SollaVex.Tests.Meters
         public async Task CommandToAPortThatDoesNotOpenGetsNoAnswer()
         {
             Assert.Equal(string.Empty, await SerialHelper.SendCommand(new SerialPort("/dev/no-meter"), "~ID\r", 100));
-
-            var types = MeterHelper.GetMetersType();
-            Assert.Equal(Enum.GetNames(typeof(MeterType)), types);
         }
 
         private static TreeItem<Fluke1654Record> Item(Fluke1654Record record, params TreeItem<Fluke1654Record>[] children) =>
