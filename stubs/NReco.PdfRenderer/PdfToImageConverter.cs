@@ -12,8 +12,7 @@ namespace NReco.PdfRenderer
 {
     public enum ImageFormat
     {
-        Png,
-        Jpeg
+        Png
     }
 
     public class PdfToImageException : Exception
@@ -24,14 +23,11 @@ namespace NReco.PdfRenderer
         }
     }
 
-    /// <summary>The library's licence: the key is only kept.</summary>
+    /// <summary>The library's licence: the key is not checked.</summary>
     public static class License
     {
-        internal static string Owner { get; private set; }
-
         public static void SetLicenseKey(string owner, string key)
         {
-            Owner = owner;
         }
     }
 
@@ -56,12 +52,12 @@ namespace NReco.PdfRenderer
             var id = Guid.NewGuid().ToString("N");
             return Enumerable.Range(1, pages).Select(page =>
             {
-                var file = Path.Combine(outputFolder, $"{id}-{page}.{(format == ImageFormat.Png ? "png" : "jpg")}");
+                var file = Path.Combine(outputFolder, $"{id}-{page}.png");
                 using (var bitmap = new Bitmap((int)(8.27 * Dpi), (int)(11.69 * Dpi)))
                 using (var graphics = Graphics.FromImage(bitmap))
                 {
                     graphics.Clear(Color.White);
-                    bitmap.Save(file, format == ImageFormat.Png ? System.Drawing.Imaging.ImageFormat.Png : System.Drawing.Imaging.ImageFormat.Jpeg);
+                    bitmap.Save(file, System.Drawing.Imaging.ImageFormat.Png);
                 }
                 return file;
             }).ToArray();
