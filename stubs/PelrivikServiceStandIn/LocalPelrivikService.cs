@@ -21,10 +21,11 @@ namespace PelrivikServiceStandIn
     public sealed class LocalPelrivikService : IDisposable
     {
         private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
+        private readonly string _folder;
 
         public LocalPelrivikService(string folder)
         {
-            Folder = folder;
+            _folder = folder;
             _listener.Start();
             Address = "http://127.0.0.1:" + ((IPEndPoint)_listener.LocalEndpoint).Port;
             Task.Run(AcceptAsync);
@@ -32,8 +33,6 @@ namespace PelrivikServiceStandIn
 
         /// <summary>The service's address, for the program's setting.</summary>
         public string Address { get; }
-
-        public string Folder { get; }
 
         /// <summary>Each request as "METHOD /path", in the order they came.</summary>
         public ConcurrentQueue<string> Requests { get; } = new ConcurrentQueue<string>();
@@ -97,7 +96,7 @@ namespace PelrivikServiceStandIn
 
             if (method == "POST" && path == "/post/user/login/get")
             {
-                var user = JArray.Parse(File.ReadAllText(Path.Combine(Folder, "users.json")))
+                var user = JArray.Parse(File.ReadAllText(Path.Combine(_folder, "users.json")))
                     .FirstOrDefault(u => (string)u["username"] == form["username"] && (string)u["password"] == form["password"]);
                 Json(stream, user == null
                     ? new { status = "error", error_description = "Nieprawidłowy użytkownik lub hasło" } as object
@@ -105,7 +104,7 @@ namespace PelrivikServiceStandIn
             }
             else if (method == "POST" && name == "protections_add")
             {
-                File.WriteAllText(Path.Combine(Folder, "protections_add.json"), form["protections"]);
+                File.WriteAllText(Path.Combine(_folder, "protections_add.json"), form["protections"]);
                 Json(stream, new { status = "ok" });
             }
             else if (method == "GET" && path == "/wp-json/pelrivik/v2/license/proton")
@@ -113,13 +112,13 @@ namespace PelrivikServiceStandIn
                 // a licence server stand-in: always refuses, hands out no code
                 Json(stream, new { status = "error", error_description = "Licencja nie może zostać aktywowana (serwer zastępczy)" });
             }
-            else if (method == "GET" && name.Length > 0 && File.Exists(Path.Combine(Folder, name)))
+            else if (method == "GET" && name.Length > 0 && File.Exists(Path.Combine(_folder, name)))
             {
-                Send(stream, "200 OK", "application/octet-stream", File.ReadAllBytes(Path.Combine(Folder, name)));
+                Send(stream, "200 OK", "application/octet-stream", File.ReadAllBytes(Path.Combine(_folder, name)));
             }
-            else if (method == "GET" && name.Length > 0 && File.Exists(Path.Combine(Folder, name + ".json")))
+            else if (method == "GET" && name.Length > 0 && File.Exists(Path.Combine(_folder, name + ".json")))
             {
-                Send(stream, "200 OK", "application/json; charset=utf-8", File.ReadAllBytes(Path.Combine(Folder, name + ".json")));
+                Send(stream, "200 OK", "application/json; charset=utf-8", File.ReadAllBytes(Path.Combine(_folder, name + ".json")));
             }
             else
             {
