@@ -243,9 +243,9 @@ namespace StandardReport
             docsDataSource.DataSource = this._protDataSource;
             docsDataSource.DataMember = "GetDocs";
 
-            // The print format chooses the layout. E5 shows the measurement types list and no TOC.
-            // E6 shows the TOC and moves the decision block up into the group header. E7 hides the
-            // report header, the group header and the decision block.
+            // The print format chooses the layout. Classic shows the measurement types list and no
+            // TOC. Extended shows the TOC and moves the decision block up into the group header.
+            // Result-only hides the report header, the group header and the decision block.
             if (_selectedProt?.printformat == (int)PrintFormatType.PrintFormatClassic)
             {
                 MeasTypesList.Visible = true;
