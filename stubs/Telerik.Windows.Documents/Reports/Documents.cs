@@ -17,13 +17,11 @@ namespace Telerik.Windows.Documents.Layout
     {
         public Padding(int all)
         {
-            Left = Top = Right = Bottom = all;
+            Left = Top = all;
         }
 
         public int Left { get; set; }
         public int Top { get; set; }
-        public int Right { get; set; }
-        public int Bottom { get; set; }
     }
 }
 
