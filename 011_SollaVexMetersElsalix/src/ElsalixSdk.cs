@@ -332,7 +332,7 @@ namespace SollaVex.Meters.Elsalix
                 {
                     // "@" separates the two halves of the circuit text; it is stripped from both
                     // names first so that AddMeasurementsToProt can split on it. For example, a
-                    // fuse "F1" under a block "B" with DescriptionCircuitIncrement gives "F1@B".
+                    // fuse "F1" under a block "B" with the Circuit function gives "F1@B".
                     circuitText = circuitText?.Replace("@", "");
                     circuitText = $"{NameToDescription(o.Name)?.Replace("@", "")}@{circuitText}";
                 }

@@ -551,8 +551,8 @@ namespace SollaVex.Dialogs.ViewModels
         #region Helpers
 
         /// <summary>
-        /// Marks a standard IsDirty when any of its groups, or any value of an unchanged group,
-        /// carries a flag other than NoChange. The standard's own flag is not read here. This
+        /// Marks a standard Modified when any of its groups, or any value of an unchanged group,
+        /// carries a flag other than Clear. The standard's own flag is not read here. This
         /// method only ever sets _isDirty; ClearDirty is what resets it.
         /// </summary>
         private void UpdateDirty()

@@ -357,7 +357,7 @@ namespace SollaVex.Meters.Fluke
                     FlukeConnectCsvRecord record = records.Where(e => e.Id == id).FirstOrDefault()!;
 
                     m_values? mv = DecodeRecord(record);
-                    // Type ids of 1 or less are not stored; L-N loop tests decode as Heading1 for
+                    // Type ids of 1 or less are not stored; L-N loop tests decode as ProtKindUNI for
                     // exactly this purpose.
                     if (mv?.type_id > 1)
                     {
@@ -415,7 +415,7 @@ namespace SollaVex.Meters.Fluke
             mv = new m_values();
 
             // English and Polish test names both map to the same kind; an unlisted name stays
-            // Heading1 and is dropped by BuildStruct.
+            // ProtKindUNI and is dropped by BuildStruct.
             switch (record.TestFunction)
             {
                 case "Voltage":
