@@ -6,8 +6,6 @@ using System.Data.Entity;
 using System.Linq;
 using SollaVex.Data;
 using SollaVex.Import;
-using SollaVex.Settings;
-using SollaVex.Info;
 
 namespace SollaVex.Prots.Helpers
 {

@@ -1,6 +1,5 @@
 using SollaVex.Business.Domain;
 using SollaVex.Infrastructure.Helpers;
-using SollaVex.Settings;
 using System.Collections.ObjectModel;
 using System.Linq;
 

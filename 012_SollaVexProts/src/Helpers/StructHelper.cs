@@ -66,7 +66,7 @@ namespace SollaVex.Prots.Helpers
                 v.id = 0;
                 v.prot_struct = ps;
                 v.struct_id = ps.id;
-                v.DirtyFlag = SollaVex.Business.Helpers.DirtyFlagType.Inserted;
+                v.DirtyFlag = SollaVex.Business.Helpers.DirtyFlagType.Added;
             }
             foreach (prot_struct item in ps.prot_struct_childs)
             {

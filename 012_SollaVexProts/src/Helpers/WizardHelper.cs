@@ -20,49 +20,49 @@ namespace SollaVex.Prots.Helpers
         public static string GetTitle(WizardType wizard, string title = null)
         {
             var result = string.Empty;
-            if (wizard == WizardType.Standard)
+            if (wizard == WizardType.INSPStandard)
                 result = Resources.string_prots_insp_standard;
-            else if (wizard == WizardType.Test)
+            else if (wizard == WizardType.INSPTest)
                 result = Resources.string_prots_insp_test;
-            else if (wizard == WizardType.Verification)
+            else if (wizard == WizardType.INSPInitialVerificationStandard)
                 result = Resources.string_prots_insp_initial_verification;
-            else if (wizard == WizardType.BKRVerification)
+            else if (wizard == WizardType.INSPBkrVerificationStandard)
                 result = Resources.string_prots_insp_bkrverification;
-            else if (wizard == WizardType.VDE0751)
+            else if (wizard == WizardType.PATVDE0751)
                 result = Resources.string_prots_pat_vde0751;
-            else if (wizard == WizardType.VDE0701)
+            else if (wizard == WizardType.PATVDE0701)
                 result = Resources.string_prots_pat_vde0701;
-            else if (wizard == WizardType.ClassI)
+            else if (wizard == WizardType.PATClassI)
                 result = null;
-            else if (wizard == WizardType.ClassII)
+            else if (wizard == WizardType.PATClassII)
                 result = null;
-            else if (wizard == WizardType.ClassIII)
+            else if (wizard == WizardType.PATClassIII)
                 result = null;
-            else if (wizard == WizardType.Endoskop)
+            else if (wizard == WizardType.PATMedEndoskop)
                 result = Resources.string_prots_pat_endoskop;
-            else if (wizard == WizardType.Insuflator)
+            else if (wizard == WizardType.PATMedInsuflator)
                 result = null;
-            else if (wizard == WizardType.Elektrochirurg)
+            else if (wizard == WizardType.PATMedElektrochirurg)
                 result = Resources.string_prots_pat_elektrochirurg;
-            else if (wizard == WizardType.Silnik1f)
+            else if (wizard == WizardType.SilnikUzwojeniaZwarte)
                 result = Resources.string_prots_pat_silnik;
-            else if (wizard == WizardType.Cable4I)
+            else if (wizard == WizardType.Cable4Wire)
                 result = null;
-            else if (wizard == WizardType.Cable4IPE)
+            else if (wizard == WizardType.Cable4WirePe)
                 result = null;
-            else if (wizard == WizardType.Cable5I)
+            else if (wizard == WizardType.Cable5Wire)
                 result = null;
-            else if (wizard == WizardType.SNTRRIInsulation)
+            else if (wizard == WizardType.IsolationSntrri)
                 result = null;
-            else if (wizard == WizardType.TRRIInsulation)
+            else if (wizard == WizardType.IsolationTrriYyn)
                 result = null;
-            else if (wizard == WizardType.SPAW)
+            else if (wizard == WizardType.PATSpaw)
                 result = Resources.string_prots_pat_spaw;
             else if (wizard == WizardType.PATPrzedluzacz)
                 result = Resources.string_prots_pat_przedluzacz;
-            else if (wizard == WizardType.TRRUResistance)
+            else if (wizard == WizardType.TrruResistance)
                 result = null;
-            else if (wizard == WizardType.RCDTest)
+            else if (wizard == WizardType.RcdFulltest)
                 result = null;
 
 
@@ -83,7 +83,7 @@ namespace SollaVex.Prots.Helpers
         public static List<m_values> GetValues(WizardType wizard, string parameter = null)
         {
             var result = new List<m_values>();
-            if (wizard == WizardType.Standard)
+            if (wizard == WizardType.INSPStandard)
             {
                 result.Add(new m_values() { circuit = Resources.string_wizard_inspstandard_1 });
                 result.Add(new m_values() { circuit = Resources.string_wizard_inspstandard_2 });
@@ -93,7 +93,7 @@ namespace SollaVex.Prots.Helpers
                 result.Add(new m_values() { circuit = Resources.string_wizard_inspstandard_6 });
                 result.Add(new m_values() { circuit = Resources.string_wizard_inspstandard_1 });
             }
-            else if (wizard == WizardType.Test)
+            else if (wizard == WizardType.INSPTest)
             {
                 // The items in each group are numbered by tens, and the group header is the first
                 // number of each ten, such as 01, 11, 21 and 31. A new item added to a group
@@ -127,7 +127,7 @@ namespace SollaVex.Prots.Helpers
                 result.Add(new m_values() { circuit = Resources.string_wizard_insptest_37 });
                 result.Add(new m_values() { circuit = Resources.string_wizard_insptest_38 });
             }
-            else if (wizard == WizardType.Verification)
+            else if (wizard == WizardType.INSPInitialVerificationStandard)
             {
                 result.Add(new m_values() { circuit = Resources.string_wizard_initialverification_1 });
                 result.Add(new m_values() { circuit = Resources.string_wizard_initialverification_2 });
@@ -135,7 +135,7 @@ namespace SollaVex.Prots.Helpers
                 result.Add(new m_values() { circuit = Resources.string_wizard_initialverification_4 });
                 result.Add(new m_values() { circuit = Resources.string_wizard_initialverification_5 });
             }
-            else if (wizard == WizardType.BKRVerification)
+            else if (wizard == WizardType.INSPBkrVerificationStandard)
             {
                 result.Add(new m_values() { circuit = Resources.string_wizard_bkrverification_1 });
                 result.Add(new m_values() { circuit = Resources.string_wizard_bkrverification_2 });
@@ -144,7 +144,7 @@ namespace SollaVex.Prots.Helpers
                 result.Add(new m_values() { circuit = Resources.string_wizard_bkrverification_5 });
                 result.Add(new m_values() { circuit = Resources.string_wizard_bkrverification_6 });
             }
-            else if (wizard == WizardType.VDE0751)
+            else if (wizard == WizardType.PATVDE0751)
             {
                 result.Add(new m_values() { circuit = Resources.string_wizard_patvde0751_01 });
                 result.Add(new m_values() { circuit = Resources.string_wizard_patvde0751_02, string2 = "<", value2 = 1, string1 = "Ω" });
@@ -157,7 +157,7 @@ namespace SollaVex.Prots.Helpers
                 result.Add(new m_values() { circuit = Resources.string_wizard_patvde0751_09, string1 = "V" });
                 result.Add(new m_values() { circuit = Resources.string_wizard_patvde0751_10 });
             }
-            else if (wizard == WizardType.VDE0701)
+            else if (wizard == WizardType.PATVDE0701)
             {
                 result.Add(new m_values() { circuit = Resources.string_wizard_patvde0701_01 });
                 // This and the other PAT lists share the same layout. A wizard with a different
@@ -171,7 +171,7 @@ namespace SollaVex.Prots.Helpers
                 result.Add(new m_values() { circuit = Resources.string_wizard_patvde0701_08, string1 = "V" });
                 result.Add(new m_values() { circuit = Resources.string_wizard_patvde0701_09 });
             }
-            else if (wizard == WizardType.ClassI)
+            else if (wizard == WizardType.PATClassI)
             {
                 result.Add(new m_values() { circuit = Resources.string_wizard_patclass_i_01 });
                 result.Add(new m_values() { circuit = Resources.string_wizard_patclass_i_02 });
@@ -180,7 +180,7 @@ namespace SollaVex.Prots.Helpers
                 result.Add(new m_values() { circuit = Resources.string_wizard_patclass_i_05, string2 = "<", value2 = 0.5, string1 = "Ω" });
                 result.Add(new m_values() { circuit = Resources.string_wizard_patclass_i_06 });
             }
-            else if (wizard == WizardType.ClassII)
+            else if (wizard == WizardType.PATClassII)
             {
                 result.Add(new m_values() { circuit = Resources.string_wizard_patclass_ii_01 });
                 result.Add(new m_values() { circuit = Resources.string_wizard_patclass_ii_02 });
@@ -189,7 +189,7 @@ namespace SollaVex.Prots.Helpers
                 result.Add(new m_values() { circuit = Resources.string_wizard_patclass_ii_05, string2 = "<", value2 = 0.5, string1 = "mA" });
                 result.Add(new m_values() { circuit = Resources.string_wizard_patclass_ii_06 });
             }
-            else if (wizard == WizardType.ClassIII)
+            else if (wizard == WizardType.PATClassIII)
             {
                 result.Add(new m_values() { circuit = Resources.string_wizard_patclass_iii_01 });
                 result.Add(new m_values() { circuit = Resources.string_wizard_patclass_iii_02 });
@@ -197,7 +197,7 @@ namespace SollaVex.Prots.Helpers
                 result.Add(new m_values() { circuit = Resources.string_wizard_patclass_iii_04, string2 = ">", value2 = 0.25, string1 = "MΩ" });
                 result.Add(new m_values() { circuit = Resources.string_wizard_patclass_iii_05 });
             }
-            else if (wizard == WizardType.Endoskop)
+            else if (wizard == WizardType.PATMedEndoskop)
             {
                 result.Add(new m_values() { circuit = Resources.string_wizard_patendoskop_01 });
                 result.Add(new m_values() { circuit = Resources.string_wizard_patendoskop_02 });
@@ -214,7 +214,7 @@ namespace SollaVex.Prots.Helpers
                 result.Add(new m_values() { circuit = Resources.string_wizard_patendoskop_13 });
                 result.Add(new m_values() { circuit = Resources.string_wizard_patendoskop_14 });
             }
-            else if (wizard == WizardType.Insuflator)
+            else if (wizard == WizardType.PATMedInsuflator)
             {
                 result.Add(new m_values() { circuit = Resources.string_wizard_insuflator_01 });
                 result.Add(new m_values() { circuit = Resources.string_wizard_insuflator_02 });
@@ -237,7 +237,7 @@ namespace SollaVex.Prots.Helpers
                 result.Add(new m_values() { circuit = Resources.string_wizard_insuflator_19, string1 = "V" });
                 result.Add(new m_values() { circuit = Resources.string_wizard_insuflator_20 });
             }
-            else if (wizard == WizardType.Elektrochirurg)
+            else if (wizard == WizardType.PATMedElektrochirurg)
             {
                 result.Add(new m_values() { circuit = Resources.string_wizard_elektrochirurg_01 });
                 result.Add(new m_values() { circuit = Resources.string_wizard_elektrochirurg_02 });
@@ -263,7 +263,7 @@ namespace SollaVex.Prots.Helpers
                 result.Add(new m_values() { circuit = Resources.string_wizard_elektrochirurg_19, string1 = "V" });
                 result.Add(new m_values() { circuit = Resources.string_wizard_elektrochirurg_20 });
             }
-            else if (wizard == WizardType.Silnik1f)
+            else if (wizard == WizardType.SilnikUzwojeniaZwarte)
             {
                 // These rows set only a unit, with no sign or limit, so they record readings
                 // without a pass threshold.
@@ -277,19 +277,19 @@ namespace SollaVex.Prots.Helpers
                 result.Add(new m_values() { circuit = Resources.string_wizard_silnik_08, string1 = "MΩ" });
                 result.Add(new m_values() { circuit = Resources.string_wizard_silnik_09 });
             }
-            else if (wizard == WizardType.Cable4I)
+            else if (wizard == WizardType.Cable4Wire)
             {
                 result.Add(new m_values() { circuit = Resources.string_wizard_cable_4wiere_01 });
             }
-            else if (wizard == WizardType.Cable4IPE)
+            else if (wizard == WizardType.Cable4WirePe)
             {
                 result.Add(new m_values() { circuit = Resources.string_wizard_cable_4wierepe_01 });
             }
-            else if (wizard == WizardType.Cable5I)
+            else if (wizard == WizardType.Cable5Wire)
             {
                 result.Add(new m_values() { circuit = Resources.string_wizard_cable_5wiere_01 });
             }
-            else if (wizard == WizardType.SNTRRIInsulation)
+            else if (wizard == WizardType.IsolationSntrri)
             {
                 // Each of these rows is preset with value5 = 1.2. They set no comparison sign or
                 // unit.
@@ -297,7 +297,7 @@ namespace SollaVex.Prots.Helpers
                 result.Add(new m_values() { circuit = Resources.string_wizard_sntrri_isolation_02, value5 = 1.2 });
                 result.Add(new m_values() { circuit = Resources.string_wizard_sntrri_isolation_03, value5 = 1.2 });
             }
-            else if (wizard == WizardType.TRRIInsulation)
+            else if (wizard == WizardType.IsolationTrriYyn)
             {
                 result.Add(new m_values() { circuit = Resources.string_wizard_trri_isolation_01, isgroup = 1 });
                 result.Add(new m_values() { circuit = Resources.string_wizard_trri_isolation_02 });
@@ -310,7 +310,7 @@ namespace SollaVex.Prots.Helpers
                 result.Add(new m_values() { circuit = Resources.string_wizard_trri_isolation_08 });
                 result.Add(new m_values() { circuit = Resources.string_wizard_trri_isolation_09 });
             }
-            else if (wizard == WizardType.SPAW)
+            else if (wizard == WizardType.PATSpaw)
             {
                 result.Add(new m_values() { circuit = Resources.string_wizard_pat_spaw_01 });
                 result.Add(new m_values() { circuit = Resources.string_wizard_pat_spaw_02, string2 = "<", value2 = 0.3, string1 = "Ω" });
@@ -349,7 +349,7 @@ namespace SollaVex.Prots.Helpers
                 result.Add(new m_values() { circuit = Resources.string_wizard_pat_przedluzacz_04, string2 = "<", value2 = 1, string1 = "mA" });
                 result.Add(new m_values() { circuit = Resources.string_wizard_pat_przedluzacz_05 });
             }
-            else if (wizard == WizardType.TRRUResistance)
+            else if (wizard == WizardType.TrruResistance)
             {
                 // If the parameter is null or not an integer, TryParse leaves val at 0 and no
                 // numbered rows are added. A negative count also adds none. In either case the two
@@ -366,7 +366,7 @@ namespace SollaVex.Prots.Helpers
                 result.Add(new m_values() { circuit = Resources.string_wizard_trru_resistance_02, isgroup = 1 });
                 result.Add(new m_values() { circuit = "nn, R1(2U-2N) R2(2V-2N) R3(2W-2N)" });
             }
-            else if (wizard == WizardType.RCDTest)
+            else if (wizard == WizardType.RcdFulltest)
             {
                 // These fixed values describe the device the rows are built for. With usePhase
                 // true, the four multipliers each give two rows, so the list holds 1 + 8 + 1 = 10
