@@ -419,6 +419,20 @@ public class prot : INotifyPropertyChanged
         return null;
     }
 
+    /// <summary>
+    /// Attaches the site and copies its id, description, address, voltage and type into the
+    /// report's own fields, the fields a customer without a site clears.
+    /// </summary>
+    public void AddObject(_object o)
+    {
+        _object = o;
+        object_id = o.id;
+        object_description = o.description;
+        object_address = o.address;
+        object_voltage = o.voltage;
+        object_type = o.type;
+    }
+
     public void SetProtInProtStruct()
     {
         foreach (var item in prot_struct.DefaultIfEmpty())

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
 using SollaVex.Data;
-using SollaVex.Import;
 
 namespace SollaVex.Prots.Helpers
 {
@@ -84,7 +83,7 @@ namespace SollaVex.Prots.Helpers
         /// Copies description, type, serial and legalisation fields from the meter so the report
         /// keeps them as they were when attached.
         /// </summary>
-        public static p_meters AddMeter(prot p, meter m)
+        public static p_meters AddMeter(this prot p, meter m)
         {
             p_meters pm = null;
             if (m == null)
@@ -125,7 +124,7 @@ namespace SollaVex.Prots.Helpers
         /// Adds a next-inspection deadline months after the print date, 60 by default. p.print_date
         /// must be set, otherwise Value throws.
         /// </summary>
-        public static p_nextdates AddNextDate(prot p, int months = 60)
+        public static p_nextdates AddNextDate(this prot p, int months = 60)
         {
             p_nextdates n = new p_nextdates
             {
@@ -144,7 +143,7 @@ namespace SollaVex.Prots.Helpers
         /// Attaches every user flagged add2newprot to p and returns the last one added, or null
         /// when none was added or the query failed.
         /// </summary>
-        public static p_users AddSelectedUsers(ProtonContext protonContext, prot p)
+        public static p_users AddSelectedUsers(this ProtonContext protonContext, prot p)
         {
             p_users pu = null;
             try
@@ -163,7 +162,7 @@ namespace SollaVex.Prots.Helpers
             return pu;
         }
 
-        public static p_users AddUser(prot p, user u)
+        public static p_users AddUser(this prot p, user u)
         {
             p_users pu = null;
             if (u == null)

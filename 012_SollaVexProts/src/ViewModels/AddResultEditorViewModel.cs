@@ -9,7 +9,6 @@ using SollaVex.Business.ProtDefinition;
 using SollaVex.Infrastructure.Events;
 using SollaVex.Infrastructure.Helpers;
 using SollaVex.Language;
-using Solvavik.Logging;
 using System;
 using System.Linq;
 using System.Windows;

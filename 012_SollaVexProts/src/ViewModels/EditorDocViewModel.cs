@@ -78,7 +78,7 @@ public class EditorDocViewModel : BindableBase, INavigationAware, IRegionMemberL
         {
             Title = _selectedStruct.description, ShowTitle = false,
             Details = _selectedStruct.doc, Attachment = _selectedStruct.link, ShowAttachment = true,
-           PrintPlace = PrintPlaceType.InitialReport, ShowPrintPlace =  false,
+           PrintPlace = PrintPlaceType.MiddlePage, ShowPrintPlace =  false,
             ShowButtonsPanel = true, 
             Result = false
         };

@@ -1,4 +1,3 @@
-using SollaVex.Business.Actions;
 using SollaVex.Business.Core;
 using SollaVex.Business.Domain;
 using SollaVex.Infrastructure;

@@ -16,7 +16,6 @@ using SollaVex.Data.Helpers;
 using SollaVex.Infrastructure.Helpers;
 using SollaVex.Infrastructure.Payloads;
 using SollaVex.Language;
-using SollaVex.Language.Helpers;
 using SollaVex.Prots.Helpers;
 using Telerik.Windows.Documents.FormatProviders.Rtf;
 using Telerik.Windows.Documents.FormatProviders.Txt;
@@ -278,7 +277,7 @@ namespace SollaVex.Prots.ViewModels
             using (ProtonContext context = _protonConnection.CreateProtonContext())
             {
                 SelectedUser = context.AddSelectedUsers(_selectedProt);
-                _selectedProt.DirtyFlag = Business.Helpers.DirtyFlagType.Changed;
+                _selectedProt.DirtyFlag = Business.Helpers.DirtyFlagType.Modified;
             }
         }
 
@@ -418,7 +417,7 @@ namespace SollaVex.Prots.ViewModels
                 Details = _selectedProt.notes,
                 Attachment = string.Empty,
                 ShowAttachment = false,
-                PrintPlace = Business.Helpers.PrintPlaceType.Self,
+                PrintPlace = Business.Helpers.PrintPlaceType.MiddlePage,
                 ShowPrintPlace = false,
                 ShowButtonsPanel = true,
                 Result = false
@@ -441,7 +440,7 @@ namespace SollaVex.Prots.ViewModels
                             return;
 
                         _selectedProt.notes = docsEditorPayload.Details;
-                        _selectedProt.DirtyFlag = Business.Helpers.DirtyFlagType.Changed;
+                        _selectedProt.DirtyFlag = Business.Helpers.DirtyFlagType.Modified;
                     }
                     catch (Exception ex)
                     {

@@ -3,16 +3,19 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace Telerik.Windows.Controls.GridView
+namespace Telerik.Windows.Controls
 {
-    public class GridViewColumn : DependencyObject
+    public partial class GridViewColumn : DependencyObject
     {
         public string UniqueName { get; set; }
 
         public bool IsReadOnly { get; set; }
     }
+}
 
-    public class GridViewCell : ContentControl
+namespace Telerik.Windows.Controls.GridView
+{
+    public partial class GridViewCell : ContentControl
     {
         public GridViewColumn Column { get; set; }
     }

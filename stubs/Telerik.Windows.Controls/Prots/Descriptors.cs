@@ -1,0 +1,100 @@
+// Stand-in for Telerik UI for WPF (not served here): the sort, filter and group descriptors the
+// grids take, and the filter test each filter descriptor applies to an item.
+using System;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Linq;
+using System.Linq.Expressions;
+
+namespace Telerik.Windows.Data
+{
+    public enum FilterOperator
+    {
+        IsEqualTo,
+        IsNotEqualTo,
+        IsLessThan,
+        IsLessThanOrEqualTo,
+        IsGreaterThanOrEqualTo,
+        IsGreaterThan,
+        StartsWith,
+        EndsWith,
+        Contains,
+        DoesNotContain
+    }
+
+    public partial interface ISortDescriptor
+    {
+        ListSortDirection SortDirection { get; set; }
+    }
+
+    public partial interface IGroupDescriptor
+    {
+    }
+
+    public partial interface IFilterDescriptor
+    {
+        bool SatisfiesFilter(object item);
+    }
+
+    /// <summary>Keeps items whose Member compares to Value as the Operator says (text compared case-insensitively).</summary>
+    public partial class FilterDescriptor : IFilterDescriptor
+    {
+        public string Member { get; set; }
+
+        public FilterOperator Operator { get; set; }
+
+        public object Value { get; set; }
+
+        public bool SatisfiesFilter(object item)
+        {
+            var value = item?.GetType().GetProperty(Member)?.GetValue(item);
+            var text = value?.ToString() ?? string.Empty;
+            var wanted = Value?.ToString() ?? string.Empty;
+            switch (Operator)
+            {
+                case FilterOperator.Contains: return text.IndexOf(wanted, StringComparison.OrdinalIgnoreCase) >= 0;
+                case FilterOperator.DoesNotContain: return text.IndexOf(wanted, StringComparison.OrdinalIgnoreCase) < 0;
+                case FilterOperator.StartsWith: return text.StartsWith(wanted, StringComparison.OrdinalIgnoreCase);
+                case FilterOperator.EndsWith: return text.EndsWith(wanted, StringComparison.OrdinalIgnoreCase);
+            }
+            int order = value is IComparable comparable && Value != null && value.GetType() == Value.GetType()
+                ? comparable.CompareTo(Value)
+                : string.Compare(text, wanted, StringComparison.OrdinalIgnoreCase);
+            switch (Operator)
+            {
+                case FilterOperator.IsEqualTo: return order == 0;
+                case FilterOperator.IsNotEqualTo: return order != 0;
+                case FilterOperator.IsLessThan: return order < 0;
+                case FilterOperator.IsLessThanOrEqualTo: return order <= 0;
+                case FilterOperator.IsGreaterThan: return order > 0;
+                default: return order >= 0;
+            }
+        }
+    }
+
+    public partial class FilterDescriptorCollection : ObservableCollection<IFilterDescriptor>
+    {
+        /// <summary>True when every descriptor keeps the item.</summary>
+        public bool SatisfiesFilter(object item) => this.All(f => f.SatisfiesFilter(item));
+    }
+
+    public partial class SortDescriptorCollection : ObservableCollection<ISortDescriptor>
+    {
+    }
+
+    public partial class GroupDescriptorCollection : ObservableCollection<IGroupDescriptor>
+    {
+    }
+
+    /// <summary>Groups items by GroupingExpression, groups ordered by GroupSortingExpression.</summary>
+    public partial class GroupDescriptor<TElement, TKey, TSortingKey> : IGroupDescriptor
+    {
+        public Expression<Func<TElement, TKey>> GroupingExpression { get; set; }
+
+        public Expression<Func<IGrouping<TKey, TElement>, TSortingKey>> GroupSortingExpression { get; set; }
+
+        public ListSortDirection SortDirection { get; set; }
+
+        public object DisplayContent { get; set; }
+    }
+}
