@@ -10,7 +10,6 @@ using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Controls.GridView.SearchPanel;
 using Telerik.Windows.Data;
-using SollaVex.Data.Models.Overview;
 using SollaVex.Prots.ViewModels;
 using SollaVex.Infrastructure.Events;
 using SollaVex.Business.Domain;
@@ -19,6 +18,7 @@ using SollaVex.Business.ApplicationSettings;
 using System.Windows.Threading;
 using System.Windows.Controls.Primitives;
 using System.IO;
+using GridViewColumn = Telerik.Windows.Controls.GridViewColumn;
 
 namespace SollaVex.Prots.Views
 {

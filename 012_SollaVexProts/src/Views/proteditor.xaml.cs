@@ -1,6 +1,5 @@
 using SollaVex.Business.Domain;
 using SollaVex.Infrastructure;
-using SollaVex.Infrastructure.Behaviors;
 using SollaVex.Infrastructure.Events;
 using SollaVex.Infrastructure.Payloads;
 using SollaVex.Language;

@@ -6,7 +6,7 @@ using System.Windows.Markup;
 
 [assembly: XmlnsDefinition("http://schemas.telerik.com/2008/xaml/presentation", "Telerik.Windows.DragDrop")]
 
-namespace Telerik.Windows
+namespace Telerik.Windows.Controls
 {
     public delegate void RadRoutedEventHandler(object sender, RadRoutedEventArgs e);
 
@@ -16,16 +16,13 @@ namespace Telerik.Windows
         {
         }
     }
-}
 
-namespace Telerik.Windows.Controls
-{
     public partial class RadButton : Button
     {
     }
 
     /// <summary>A button that opens its DropDownContent; IsOpen toggles on click.</summary>
-    public partial class RadDropDownButton : RadButton
+    public partial class RadDropDownButton : Button
     {
         public static readonly DependencyProperty DropDownContentProperty = DependencyProperty.Register(
             nameof(DropDownContent), typeof(object), typeof(RadDropDownButton));
