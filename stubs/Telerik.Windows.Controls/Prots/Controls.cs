@@ -21,30 +21,11 @@ namespace Telerik.Windows.Controls
     {
     }
 
-    /// <summary>A button that opens its DropDownContent; IsOpen toggles on click.</summary>
-    public partial class RadDropDownButton : Button
+    /// <summary>DropDownOpened is raised when the drop-down's popup opens.</summary>
+    public partial class RadDropDownButton
     {
-        public static readonly DependencyProperty DropDownContentProperty = DependencyProperty.Register(
-            nameof(DropDownContent), typeof(object), typeof(RadDropDownButton));
-
-        public static readonly DependencyProperty IsOpenProperty = DependencyProperty.Register(
-            nameof(IsOpen), typeof(bool), typeof(RadDropDownButton),
-            new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnIsOpenChanged));
-
         public static readonly RoutedEvent DropDownOpenedEvent = EventManager.RegisterRoutedEvent(
             nameof(DropDownOpened), RoutingStrategy.Bubble, typeof(RoutedEventHandler), typeof(RadDropDownButton));
-
-        public object DropDownContent
-        {
-            get => GetValue(DropDownContentProperty);
-            set => SetValue(DropDownContentProperty, value);
-        }
-
-        public bool IsOpen
-        {
-            get => (bool)GetValue(IsOpenProperty);
-            set => SetValue(IsOpenProperty, value);
-        }
 
         public event RoutedEventHandler DropDownOpened
         {
@@ -52,22 +33,11 @@ namespace Telerik.Windows.Controls
             remove => RemoveHandler(DropDownOpenedEvent, value);
         }
 
-        protected override void OnClick()
+        protected override void OnInitialized(System.EventArgs e)
         {
-            base.OnClick();
-            IsOpen = !IsOpen;
+            base.OnInitialized(e);
+            _popup.Opened += (s, a) => RaiseEvent(new RoutedEventArgs(DropDownOpenedEvent, this));
         }
-
-        private static void OnIsOpenChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
-        {
-            if ((bool)e.NewValue)
-                ((RadDropDownButton)d).RaiseEvent(new RoutedEventArgs(DropDownOpenedEvent, d));
-        }
-    }
-
-    public partial class RadMenu : Menu
-    {
-        public Orientation Orientation { get; set; }
     }
 
     /// <summary>A menu item whose Click hands on a RadRoutedEventArgs.</summary>
@@ -80,18 +50,6 @@ namespace Telerik.Windows.Controls
             base.OnClick();
             Click?.Invoke(this, new RadRoutedEventArgs(MenuItem.ClickEvent, this));
         }
-    }
-
-    /// <summary>A context menu; the attached ContextMenu property sets it as the element's menu.</summary>
-    public partial class RadContextMenu : ContextMenu
-    {
-        public static readonly DependencyProperty ContextMenuProperty = DependencyProperty.RegisterAttached(
-            "ContextMenu", typeof(RadContextMenu), typeof(RadContextMenu),
-            new PropertyMetadata(null, (d, e) => { if (d is FrameworkElement fe) fe.ContextMenu = (ContextMenu)e.NewValue; }));
-
-        public static RadContextMenu GetContextMenu(DependencyObject element) => (RadContextMenu)element.GetValue(ContextMenuProperty);
-
-        public static void SetContextMenu(DependencyObject element, RadContextMenu value) => element.SetValue(ContextMenuProperty, value);
     }
 
     public partial class RadBusyIndicator : ContentControl

@@ -39,12 +39,6 @@ namespace Telerik.Windows.Data
     /// <summary>Keeps items whose Member compares to Value as the Operator says (text compared case-insensitively).</summary>
     public partial class FilterDescriptor : IFilterDescriptor
     {
-        public string Member { get; set; }
-
-        public FilterOperator Operator { get; set; }
-
-        public object Value { get; set; }
-
         public bool SatisfiesFilter(object item)
         {
             var value = item?.GetType().GetProperty(Member)?.GetValue(item);
@@ -86,7 +80,7 @@ namespace Telerik.Windows.Data
     {
     }
 
-    /// <summary>Groups items by GroupingExpression, groups ordered by GroupSortingExpression.</summary>
+    /// <summary>The grouping of items by GroupingExpression, the groups ordered by GroupSortingExpression.</summary>
     public partial class GroupDescriptor<TElement, TKey, TSortingKey> : IGroupDescriptor
     {
         public Expression<Func<TElement, TKey>> GroupingExpression { get; set; }

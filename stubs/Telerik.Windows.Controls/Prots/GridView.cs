@@ -66,6 +66,13 @@ namespace Telerik.Windows.Controls
 
         public event EventHandler<SelectionChangeEventArgs> SelectionChanged;
 
+        public void SelectAll()
+        {
+            foreach (var item in Items)
+                if (!SelectedItems.Contains(item))
+                    SelectedItems.Add(item);
+        }
+
         private static void OnSelectedItemChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var control = (DataControl)d;
@@ -317,11 +324,6 @@ namespace Telerik.Windows.Controls.GridView
         public FilterOperator DefaultOperator2 { get; set; }
     }
 
-    public partial class VisibilityChangedEventArgs : EventArgs
-    {
-        public Visibility NewVisibility { get; set; }
-    }
-
     public partial class ColumnSortDescriptor : ISortDescriptor
     {
         public GridViewColumn Column { get; set; }
@@ -332,10 +334,6 @@ namespace Telerik.Windows.Controls.GridView
     public partial class ColumnGroupDescriptor : IGroupDescriptor
     {
         public GridViewColumn Column { get; set; }
-    }
-
-    public partial class GridViewSearchPanel : Control
-    {
     }
 
     public partial interface IKeyboardCommandProvider
@@ -381,8 +379,6 @@ namespace Telerik.Windows.Controls.GridView
 
         public bool IsReadOnly { get; set; }
 
-        public bool ShowSearchPanel { get; set; }
-
         public GridViewCell CurrentCell { get; set; }
 
         public GridViewColumn CurrentColumn { get; set; }
@@ -398,8 +394,6 @@ namespace Telerik.Windows.Controls.GridView
         public event EventHandler<GridViewGroupingEventArgs> Grouping;
 
         public event EventHandler<FilterOperatorsLoadingEventArgs> FilterOperatorsLoading;
-
-        public event EventHandler<VisibilityChangedEventArgs> SearchPanelVisibilityChanged;
 
         public event EventHandler<RowLoadedEventArgs> RowLoaded;
 
