@@ -37,6 +37,7 @@ using SollaVex.Business.Repositories;
 using SollaVex.Business.Domain;
 using SollaVex.Business.ApplicationSettings;
 using SollaVex.Business.Dto;
+using SollaVex.Business.Data;
 using SollaVex.Infrastructure.Payloads;
 using SollaVex.Prots.Core;
 using SollaVex.Prots.Helpers;
@@ -646,9 +647,9 @@ namespace SollaVex.Prots.ViewModels
 
         private void ExecuteProtDeletedCommand(string parameter)
         {
-            if (parameter == ProtDeletedType.Removed.ToString())
+            if (parameter == ProtDeletedType.Deleted.ToString())
             {
-                ProtDeleted = ProtDeletedType.Removed;
+                ProtDeleted = ProtDeletedType.Deleted;
             }
             else if (parameter == ProtDeletedType.Archived.ToString())
             {
@@ -656,7 +657,7 @@ namespace SollaVex.Prots.ViewModels
             }
             else
             {
-                ProtDeleted = ProtDeletedType.NotDeleted;
+                ProtDeleted = ProtDeletedType.Normal;
             }
         }
 
@@ -738,19 +739,19 @@ namespace SollaVex.Prots.ViewModels
             // The chosen action follows the state of the focused row, but it is applied to every
             // selected row. Rows already in the Removed state are deleted for good; all other rows
             // are moved to Removed.
-            if (_selectedProt.deleted.GetValueOrDefault() == (int)ProtDeletedType.Removed)
+            if (_selectedProt.deleted.GetValueOrDefault() == (int)ProtDeletedType.Deleted)
                 message = Resources.string_protlist_remove_confirm + "?";
             // Only Yes goes ahead. No and Cancel both leave the data untouched.
             if (MessageBox.Show(message, GlobalHelper.GetApplicationName(), MessageBoxButton.YesNoCancel, 
                 MessageBoxImage.Question, MessageBoxResult.Yes) == MessageBoxResult.Yes)
             {
-                if (_selectedProt.deleted.GetValueOrDefault() == (int)ProtDeletedType.Removed)
+                if (_selectedProt.deleted.GetValueOrDefault() == (int)ProtDeletedType.Deleted)
                 {
                     await RemoveDataAsync();
                 }
                 else
                 {
-                    await SetRemovedDataAsync(ProtDeletedType.Removed);
+                    await SetRemovedDataAsync(ProtDeletedType.Deleted);
                 }
                 await RefreshAsyncCommand.ExecuteAsync();
             }
@@ -765,7 +766,7 @@ namespace SollaVex.Prots.ViewModels
 
         private async Task ExecuteUnDeleteProtAsyncCommand()
         {
-            await SetRemovedDataAsync(ProtDeletedType.NotDeleted);
+            await SetRemovedDataAsync(ProtDeletedType.Normal);
             await RefreshAsyncCommand.ExecuteAsync();
         }
 
@@ -983,7 +984,7 @@ namespace SollaVex.Prots.ViewModels
         {
             bool startTransfer = false;
             string selectedSerialPort = null;
-            MeterManufacturerType selectedManufacturer = MeterManufacturerType.MM_ALL;
+            MeterManufacturerType selectedManufacturer = MeterManufacturerType.Auto;
             _dialogService.ShowDialog("TransfersDialog", r =>
             {
                 if (r.Result == ButtonResult.OK)
@@ -1011,9 +1012,9 @@ namespace SollaVex.Prots.ViewModels
                     // null is stored.
                     _appSettings.Settings.MetersSettings.MetersCommonSettings.LastSerialName = selectedSerialPort;
                     string workspaceName = string.Empty;
-                    if (meter.GetMeterType() == MeterType.MT_MT500 || meter.GetMeterType() == MeterType.MT_MT500PQN
-                        || meter.GetMeterType() == MeterType.MT_MT2000 || meter.GetMeterType() == MeterType.MT_MI2000
-                        || meter.GetMeterType() == MeterType.MT_MI3000 || meter.GetMeterType() == MeterType.MT_MI3000R)
+                    if (meter.GetMeterType() == MeterType.Elsalix_MI3152 || meter.GetMeterType() == MeterType.Elsalix_MI3152H
+                        || meter.GetMeterType() == MeterType.Elsalix_MI3155 || meter.GetMeterType() == MeterType.Elsalix_MI3102BT
+                        || meter.GetMeterType() == MeterType.Elsalix_MI3102HBT || meter.GetMeterType() == MeterType.Elsalix_MI3100SE)
                     {
                         // Only these meter types are cast to the Elsalix meter to read their
                         // workspaces. Any other type of object here would throw, and the catch
@@ -1110,7 +1111,7 @@ namespace SollaVex.Prots.ViewModels
         {
             bool startTransfer = false;
             string selectedSerialPort = null;
-            MeterManufacturerType selectedManufacturer = MeterManufacturerType.MM_ALL;
+            MeterManufacturerType selectedManufacturer = MeterManufacturerType.Auto;
             _dialogService.ShowDialog("TransfersDialog", r =>
             {
                 if (r.Result == ButtonResult.OK)
@@ -1246,8 +1247,8 @@ namespace SollaVex.Prots.ViewModels
                                     // A .csv file is dispatched by the meter type read from its
                                     // content. A csv of any other type is passed over without a
                                     // message.
-                                    var meterType = CsvHelper.GetMeterType(fileName);
-                                    if(meterType == MeterType.MT_FLUKECONNECT)
+                                    var meterType = SollaVex.Meters.Meters.Helpers.CsvHelper.GetMeterType(fileName);
+                                    if(meterType == MeterType.Fluke_1664FC)
                                     {
                                         currentProts = await GetDataFromFlukeCsvFile(_appSettings, fileName);
                                         if (currentProts?.Count > 0)
@@ -1255,7 +1256,7 @@ namespace SollaVex.Prots.ViewModels
                                             prots.AddRange(currentProts);
                                         }
                                     }
-                                    else if (meterType == MeterType.MT_BENNING)
+                                    else if (meterType == MeterType.Benning_PV3)
                                     {
                                         currentProts = await GetDataFromBenningCsvFile(_appSettings, fileName);
                                         if (currentProts?.Count > 0)
@@ -1562,7 +1563,7 @@ namespace SollaVex.Prots.ViewModels
             return result;
         }
 
-        private async Task<bool> SetRemovedDataAsync(ProtDeletedType protDeletedType = ProtDeletedType.Removed)
+        private async Task<bool> SetRemovedDataAsync(ProtDeletedType protDeletedType = ProtDeletedType.Deleted)
         {
             bool result = false;
             IsBusy = true;
@@ -1619,7 +1620,7 @@ namespace SollaVex.Prots.ViewModels
                                 dupProt.print_date = DateTime.Now;
                                 dupProt.meas_date = DateTime.Now;
                                 dupProt.printed = 0;
-                                dupProt.deleted = (int)ProtDeletedType.NotDeleted;
+                                dupProt.deleted = (int)ProtDeletedType.Normal;
                                 // None of the duplicates is saved until SaveChanges after the
                                 // loop, so a running offset is passed so that the numbering helper
                                 // can tell the protocols of one batch apart. With three selected
@@ -1700,7 +1701,7 @@ namespace SollaVex.Prots.ViewModels
                                     int index = 0;
                                     foreach (var pMeter in prot.p_meters)
                                     {
-                                        pMeter.order = index++;
+                                        pMeter.sort = index++;
                                         pMeter.query_items_d = (int)SollaVex.Business.Helpers.QueryItemsType.QIMeters;
                                         pMeter.query_items_e = (int)SollaVex.Business.Helpers.QueryItemsType.QIMeters;
                                         pMeter.query_items_f = (int)SollaVex.Business.Helpers.QueryItemsType.QIMeters;
@@ -1715,7 +1716,7 @@ namespace SollaVex.Prots.ViewModels
                                     int index = 0;
                                     foreach (var pUser in prot.p_users)
                                     {
-                                        pUser.order = index++;
+                                        pUser.sort = index++;
                                         pUser.query_items_d = (int)SollaVex.Business.Helpers.QueryItemsType.QIUsers;
                                         pUser.query_items_e = (int)SollaVex.Business.Helpers.QueryItemsType.QIUsers;
                                         pUser.query_items_f = (int)SollaVex.Business.Helpers.QueryItemsType.QIUsers;
@@ -1727,7 +1728,7 @@ namespace SollaVex.Prots.ViewModels
                                 prot.query_items_f = (int)SollaVex.Business.Helpers.QueryItemsType.QIProt;
                                 prot.query_items_p = (int)SollaVex.Business.Helpers.QueryItemsType.QIProt;
                                 // Imported protocols always start as not deleted and not printed.
-                                prot.deleted = (int)ProtDeletedType.NotDeleted;
+                                prot.deleted = (int)ProtDeletedType.Normal;
                                 prot.printed = 0;
                                 // A missing or unknown type falls back to the active type with the
                                 // lowest id. If none is found, the type with the lowest id is
@@ -1754,12 +1755,12 @@ namespace SollaVex.Prots.ViewModels
                                     // database are checked for the same number and year number.
                                     // Protocols added earlier in this same batch are not saved
                                     // yet, so this check does not see them.
-                                    var p = context.prots.Where(e => e.number == prot.number && e.number_in_year == prot.number_in_year)?.FirstOrDefault();
+                                    var p = context.prots.Where(e => e.number_text == prot.number_text && e.number_sort == prot.number_sort)?.FirstOrDefault();
                                     if(p != null)
                                     {
-                                        // On a clash only number_in_year is recomputed from the
-                                        // protocol itself. The number field is left as imported.
-                                        prot.number_in_year = prot.CalculateNumberInYear();
+                                        // On a clash only number_sort is recomputed from the
+                                        // protocol itself. The number_text field is left as imported.
+                                        prot.number_sort = prot.CalculateNumberInYear();
                                     }
                                 }
 
@@ -2295,6 +2296,24 @@ namespace SollaVex.Prots.ViewModels
                 EventHelper.ShowError(_eventAggregator, ex.Message, Title);
             }
             return result;
+        }
+
+        private async Task<List<p_type>> GetProtTypesAsync()
+        {
+            using (var unitOfWork = new UnitOfWork(ProtonContextHelper.CreateProtonContext(_protonConnection)))
+            {
+                _pTypes = (await unitOfWork.Prottypes.GetSortedAsync()).ToList();
+            }
+            return _pTypes;
+        }
+
+        private async Task<List<p_status>> GetProtStatusesAsync()
+        {
+            using (var unitOfWork = new UnitOfWork(ProtonContextHelper.CreateProtonContext(_protonConnection)))
+            {
+                _pStatuses = (await unitOfWork.Statuses.GetSortedAsync()).ToList();
+            }
+            return _pStatuses;
         }
 
         private async Task<int> CheckAlarmsAsync()
