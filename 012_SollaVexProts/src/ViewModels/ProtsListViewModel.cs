@@ -98,7 +98,9 @@ namespace SollaVex.Prots.ViewModels
         private bool _isSearching;
         private bool _isGrouping;
         private ProtDeletedType _protDeleted;
-        private List<MenuItem> _statusItems;
+        // Typed IList so that the class loads where WPF is missing (Mono runs the list's data jobs);
+        // it always holds the List<MenuItem> that GetRelatedDataAsync builds.
+        private System.Collections.IList _statusItems;
         #endregion
 
         #region Constructors
@@ -340,7 +342,7 @@ namespace SollaVex.Prots.ViewModels
                 // The getter returns the list from the last completed load. The reload started
                 // here fills _statusItems only for a later read.
                 Task.Run(async () => await GetRelatedDataAsync());
-                return _statusItems;
+                return (List<MenuItem>)_statusItems;
             }
         }
 
