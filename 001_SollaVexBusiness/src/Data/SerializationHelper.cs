@@ -47,12 +47,25 @@ namespace SollaVex.Business.Data
             var ignored = new HashSet<Tuple<Type, string>>();
             foreach (var property in ProtGraph.SelectMany(t => t.GetProperties()))
             {
-                var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
-                bool simple = type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(DateTime) || type == typeof(decimal) || type == typeof(byte[]);
-                if (!simple && !ProtGraphCollections.Contains(property.Name) && ignored.Add(Tuple.Create(property.DeclaringType, property.Name)))
+                if (!IsSimple(property.PropertyType) && !ProtGraphCollections.Contains(property.Name) && ignored.Add(Tuple.Create(property.DeclaringType, property.Name)))
                     overrides.Add(property.DeclaringType, property.Name, new XmlAttributes { XmlIgnore = true });
             }
             return new XmlSerializer(typeof(List<prot>), overrides);
+        }
+
+        private static bool IsSimple(Type type)
+        {
+            type = Nullable.GetUnderlyingType(type) ?? type;
+            return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(DateTime) || type == typeof(decimal) || type == typeof(byte[]);
+        }
+
+        /// <summary>A plain T (not a database proxy, which the serializer refuses) with the simple values of source.</summary>
+        private static T Plain<T>(T source) where T : new()
+        {
+            var copy = new T();
+            foreach (var property in typeof(T).GetProperties().Where(e => e.CanRead && e.CanWrite && IsSimple(e.PropertyType)))
+                property.SetValue(copy, property.GetValue(source));
+            return copy;
         }
 
         /// <summary>
@@ -63,9 +76,21 @@ namespace SollaVex.Business.Data
         {
             LicenseHelper.ExceptionIfDemo(licenseType == LicenseType.Demo, p.prot_struct.Any(s => s.m_values?.Count > 5),
                 Language.Resources.string_common_demo_edit_only_5);
+            var copy = Plain(p);
+            foreach (var node in p.prot_struct)
+            {
+                var nodeCopy = Plain(node);
+                foreach (var value in node.m_values)
+                    nodeCopy.m_values.Add(Plain(value));
+                copy.prot_struct.Add(nodeCopy);
+            }
+            foreach (var e in p.p_meters) copy.p_meters.Add(Plain(e));
+            foreach (var e in p.p_users) copy.p_users.Add(Plain(e));
+            foreach (var e in p.p_nextdates) copy.p_nextdates.Add(Plain(e));
+            foreach (var e in p.documents) copy.documents.Add(Plain(e));
             using (var stream = File.Create(fileName))
             {
-                ProtSerializer().Serialize(stream, new List<prot> { p });
+                ProtSerializer().Serialize(stream, new List<prot> { copy });
             }
         }
 

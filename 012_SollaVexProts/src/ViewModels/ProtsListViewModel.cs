@@ -1737,7 +1737,7 @@ namespace SollaVex.Prots.ViewModels
                                 // used.
                                 if (prot.type_id == null || protTypes?.Select(e => e.id).Contains(prot.type_id.GetValueOrDefault()) == false)
                                 {
-                                    prot.type_id = protTypes?.OrderBy(e => e.id)?.Where(e => e.active == true)?.Select(e => e.id)?.FirstOrDefault();
+                                    prot.type_id = protTypes?.OrderBy(e => e.id)?.Where(e => e.active == true)?.Select(e => (int?)e.id)?.FirstOrDefault();
                                     if (prot.type_id == null)
                                         prot.type_id = protTypes?.OrderBy(e => e.id).Select(e => e.id).FirstOrDefault();
                                 }

@@ -1,24 +1,39 @@
 using System;
+using System.Collections.Generic;
+using System.Data.Entity;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using Prism.Events;
 using Prism.Regions;
 using Prism.Services.Dialogs;
 using SollaVex.Business.ApplicationSettings;
 using SollaVex.Business.Core;
+using SollaVex.Business.Data;
 using SollaVex.Business.Domain;
+using SollaVex.Business.Dto;
 using SollaVex.Business.Helpers;
 using SollaVex.Data;
 using SollaVex.Data.Helpers;
+using SollaVex.Infrastructure.Events;
 using SollaVex.Prots.ViewModels;
 using SollaVex.Tests.Data;
+using Telerik.Windows.Controls;
 using Xunit;
 
 namespace SollaVex.Tests.Prots
 {
+    /// <summary>
+    /// The protocol list's data jobs through ProtsListViewModel on the SQLite stand-in. Its
+    /// commands run their work in async lambdas, so the tests wait for the database to show it;
+    /// the import and export steps behind the file dialogs are called as the commands call them.
+    /// </summary>
     [Collection(DataDb.Collection)]
     public class ProtsListTests
     {
+        private readonly List<DesktopAlertParameters> _alerts = new List<DesktopAlertParameters>();
+
         private static async Task<int> StoreReport(ProtonConnection connection, string number)
         {
             using (var context = connection.CreateProtonContext())
@@ -26,20 +41,44 @@ namespace SollaVex.Tests.Prots
                 var report = new prot { number_text = number, print_date = DateTime.Now, status_id = 1, type_id = 2, deleted = 0, printed = 0 };
                 var root = new prot_struct { type = 1000, description = "Budynek", prot = report };
                 var room = new prot_struct { type = 2, description = "Rozdzielnia", prot = report, prot_struct_parent = root };
-                room.m_values.Add(new m_values { lp = 1, description = "Gniazdo 1" });
+                room.m_values.Add(new m_values { lp = 1, description = "Gniazdo 1", value1 = 0.4 });
                 report.prot_struct.Add(root);
                 report.prot_struct.Add(room);
+                report.p_nextdates.Add(new p_nextdates { next_date = DateTime.Today.AddYears(5) });
                 context.prots.Add(report);
                 await context.SaveChangesAsync();
                 return report.id;
             }
         }
 
-        private static ProtsListViewModel List(ProtonConnection connection)
+        private ProtsListViewModel List(ProtonConnection connection, IDialogService dialogs = null, params int[] selected)
         {
             var appSettings = new AppSettings();
             appSettings.Settings.LastConnections.Add(connection);
-            return new ProtsListViewModel(new RegionManager(), new EventAggregator(), appSettings, new DialogService());
+            var events = new EventAggregator();
+            events.GetEvent<DesktopAlertEvent>().Subscribe(_alerts.Add);
+            var list = new ProtsListViewModel(new RegionManager(), events, appSettings, dialogs ?? new DialogService());
+            foreach (var id in selected)
+                list.SelectedProts.Add(new ProtlistItem { id = id });
+            list.SelectedProt = list.SelectedProts.FirstOrDefault();
+            return list;
+        }
+
+        private static Task<T> Call<T>(ProtsListViewModel list, string method, params object[] args) =>
+            (Task<T>)typeof(ProtsListViewModel).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, args);
+
+        private static async Task<List<prot>> Prots(ProtonConnection connection)
+        {
+            using (var context = connection.CreateProtonContext())
+            {
+                return await context.prots.Include(e => e.prot_struct.Select(s => s.m_values)).Include(e => e.p_nextdates).AsNoTracking().OrderBy(e => e.id).ToListAsync();
+            }
+        }
+
+        private static async Task Until(ProtonConnection connection, Func<List<prot>, bool> done)
+        {
+            for (var end = DateTime.Now.AddSeconds(20); !done(await Prots(connection)); await Task.Delay(100))
+                Assert.True(DateTime.Now < end, "the list's command did not reach the database");
         }
 
         [Fact]
@@ -47,20 +86,129 @@ namespace SollaVex.Tests.Prots
         {
             var connection = await DataDb.Seeded();
             int id = await StoreReport(connection, "7");
-            var list = List(connection);
-            list.SelectedProts.Add(new ProtlistItem { id = id });
-            list.SelectedProt = list.SelectedProts[0];
 
-            await list.DuplicateProtAsyncCommand.ExecuteAsync();
+            await List(connection, null, id).DuplicateProtAsyncCommand.ExecuteAsync();
 
+            var copy = (await Prots(connection)).Single(e => e.id != id);
+            Assert.Equal("8", copy.number_text);
+            Assert.Equal((short)0, copy.printed);
+            var room = copy.prot_struct.Single(e => e.type == 2);
+            Assert.Equal(copy.prot_struct.Single(e => e.type == 1000).id, room.parent_node_id);
+            Assert.Equal("Gniazdo 1", room.m_values.Single().description);
+        }
+
+        [Fact]
+        public async Task StatusPrintedArchiveAndUndelete_ApplyToEverySelectedRow()
+        {
+            var connection = await DataDb.Seeded();
+            int first = await StoreReport(connection, "1"), second = await StoreReport(connection, "2");
+            int status;
             using (var context = connection.CreateProtonContext())
+                status = context.p_status.Max(e => e.id);
+            var list = List(connection, null, first, second);
+
+            list.SetStatusProtAcyncCommand.Execute(status);
+            await Until(connection, prots => prots.All(e => e.status_id == status));
+            list.SetPrintedProtAsyncCommand.Execute();
+            await Until(connection, prots => prots.All(e => e.printed == 1));
+            list.SetArchivedProtAsyncCommand.Execute();
+            await Until(connection, prots => prots.All(e => e.deleted == (int)ProtDeletedType.Archived));
+            list.UnDeleteProtAsyncCommand.Execute();
+            await Until(connection, prots => prots.All(e => e.deleted == (int)ProtDeletedType.Normal));
+        }
+
+        [Fact]
+        public async Task UnknownStatus_ChangesNothingAndIsReported()
+        {
+            var connection = await DataDb.Seeded();
+            int id = await StoreReport(connection, "1");
+            var list = List(connection, null, id);
+
+            list.SetStatusProtAcyncCommand.Execute(999);
+            for (var end = DateTime.Now.AddSeconds(20); _alerts.Count == 0 && DateTime.Now < end;)
+                await Task.Delay(100);
+
+            Assert.Contains(_alerts, e => (string)e.Content == SollaVex.Language.Resources.string_common_nopermission);
+            Assert.Equal(1, (await Prots(connection)).Single().status_id);
+        }
+
+        [Fact]
+        public async Task PxmlExportAndImport_BringTheProtocolBackWithItsNumberAndTree()
+        {
+            var connection = await DataDb.Seeded();
+            int id = await StoreReport(connection, "12");
+            var file = Path.Combine(DataDb.Folder, Guid.NewGuid().ToString("N") + ".pxml");
+            var appSettings = new AppSettings();
+            var report = await DataHelper.GetSelectedProtAsync(id, connection);
+
+            SerializationHelper.SerializeProt(report, appSettings, LicenseHelper.GetLicenseType(appSettings.Settings.ProtonUser), file);
+            Assert.True(await Call<bool>(List(connection), "AddProtsAsync", await SerializationHelper.DeserializeProt(file), false));
+
+            var imported = (await Prots(connection)).Single(e => e.id != id);
+            Assert.Equal("12", imported.number_text);
+            var room = imported.prot_struct.Single(e => e.type == 2);
+            Assert.Equal(imported.prot_struct.Single(e => e.type == 1000).id, room.parent_node_id);
+            Assert.Equal(0.4, room.m_values.Single().value1);
+            Assert.Single(imported.p_nextdates);
+        }
+
+        [Fact]
+        public async Task MeterFileImport_AddsTheProtocolsNumberedOnAndWorking()
+        {
+            var connection = await DataDb.Seeded();
+            await StoreReport(connection, "4");
+            var file = Path.Combine(DataDb.Folder, Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllLines(file, new[] { "Serial no;12345",
+                "Index;TestType;Rpe (Ohm);Voc (VDC);Isc (ADC);Riso (MOhm);Viso (V);Iclamp (Amp);ac/dc;Irr (W/m2);Ta (C);Tpv (C);HH:MM:SS;DD/MM/YYYY;FF;Vmpp (V);Impp(A);IVCurve",
+                "1;PV;1;600;9;40;1000;;dc;800;21;45;10:00:00;02/01/2024;;;;;" });
+            var list = List(connection);
+
+            var prots = await Call<List<prot>>(list, "GetDataFromBenningCsvFile", new AppSettings(), file);
+            Assert.True(await Call<bool>(list, "AddProtsAsync", prots, true));
+
+            var imported = (await Prots(connection)).Last();
+            Assert.Equal("5", imported.number_text);
+            Assert.Equal((int)ProtDeletedType.Normal, imported.deleted);
+            using (var context = connection.CreateProtonContext())
+                Assert.Contains(SollaVex.Language.Resources.string_protstatuses_working, context.p_status.Single(e => e.id == imported.status_id).description);
+        }
+
+        [Fact]
+        public async Task BrokenMeterFile_IsReportedAndAddsNothing()
+        {
+            var connection = await DataDb.Seeded();
+            var file = Path.Combine(DataDb.Folder, Guid.NewGuid().ToString("N") + ".zst");
+            File.WriteAllText(file, "not a meter file");
+
+            Assert.Null(await Call<List<prot>>(List(connection), "GetDataFromZstFile", new AppSettings(), file));
+
+            Assert.Single(_alerts);
+            Assert.Empty(await Prots(connection));
+        }
+
+        /// <summary>Answers the selection dialog with every item offered.</summary>
+        private sealed class SelectAll : IDialogService
+        {
+            public void ShowDialog(string name, IDialogParameters parameters, Action<IDialogResult> callback)
             {
-                var copy = context.prots.Include("prot_struct.m_values").Single(e => e.id != id);
-                Assert.Equal("8", copy.number_text);
-                var room = copy.prot_struct.Single(e => e.type == 2);
-                Assert.Equal(copy.prot_struct.Single(e => e.type == 1000).id, room.parent_node_id);
-                Assert.Equal("Gniazdo 1", room.m_values.Single().description);
+                var result = new DialogResult(ButtonResult.OK);
+                result.Parameters.Add("selectedItems", parameters.GetValue<List<SelectionItem>>("items"));
+                callback(result);
             }
+        }
+
+        [Fact]
+        public async Task MdfImport_BringsTheChosenProtocolsOfTheOtherDatabase()
+        {
+            var connection = await DataDb.Seeded();
+            var other = new ProtonConnection(ProtonConnectionType.BackUp) { DbFileName = Path.Combine(DataDb.Folder, Guid.NewGuid().ToString("N") + ".mdf") };
+            using (var context = other.CreateProtonContext())
+                await DataSeeder.SeedDefaultData(context);
+            await StoreReport(other, "31");
+
+            await Call<bool>(List(connection, new SelectAll()), "GetDataFromMdfFile", new AppSettings(), other.DbFileName);
+
+            await Until(connection, prots => prots.Any(e => e.number_text == "31"));
         }
     }
 }
