@@ -28,7 +28,8 @@ namespace SollaVex.Prots.ViewModels
     /// <summary>
     /// The protocol editor: loads the protocol named by the "id" parameter (-1 makes a new one),
     /// shows its structure tree beside three nodes of its own (header, summary, documents; types
-    /// 0, -1, -2), opens the node picked in ProtContentRegion, edits the tree and saves the whole
+    /// 0, -1, -2), opens the node picked in ProtContentRegion (the root's text in EditorDoc, other
+    /// containers in AddResultEditor, tables in EditorUni), edits the tree and saves the whole
     /// protocol.
     /// </summary>
     public class ProtEditorViewModel : BindableBase, INavigationAware, IDisposable
@@ -345,7 +346,8 @@ namespace SollaVex.Prots.ViewModels
             string view = node.type == HeaderNode ? "EditorHeader"
                 : node.type == SummaryNode ? "EditorSummary"
                 : node.type == DocumentsNode ? "EditorDocuments"
-                : node.type >= (int)ProtKind.StructTypeRoot ? "EditorDoc"
+                : node.type == (int)ProtKind.StructTypeRoot ? "EditorDoc"
+                : node.type > (int)ProtKind.StructTypeRoot ? "AddResultEditor"
                 : "EditorUni";
             var param = new NavigationParameters();
             param.Add("prot", _selectedProt);

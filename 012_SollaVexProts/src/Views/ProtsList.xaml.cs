@@ -134,6 +134,16 @@ namespace SollaVex.Prots.Views
             }
         }
 
+        private void dgProtocols_SelectionChanged(object sender, SelectionChangeEventArgs e)
+        {
+            // The list's commands act on every selected row, so the grid's selection is handed on.
+            if (!(DataContext is ProtsListViewModel viewModel))
+                return;
+            viewModel.SelectedProts.Clear();
+            foreach (var item in dgProtocols.SelectedItems.OfType<ProtlistItem>())
+                viewModel.SelectedProts.Add(item);
+        }
+
         private void isFilteredButton_Click(object sender, RoutedEventArgs e)
         {
             // Unchecking the toggle clears every filter on the grid; checking it changes nothing
