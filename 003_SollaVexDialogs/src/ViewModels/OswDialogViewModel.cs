@@ -33,7 +33,8 @@ namespace SollaVex.Dialogs.ViewModels
 
         private bool _isBusy;
         private string _busyText = Language.Resources.string_common_busy;
-        private IEnumerable<object> _verifications = VerificationHelper.Get();
+        private IEnumerable<object> _verifications = Enum.GetValues(typeof(VerificationType)).Cast<VerificationType>()
+            .Select(v => new { Id = v, Name = v.GetDescription() }).ToList();
         private ObservableCollection<circut> _circuits;
         private circut _selectedCircuit;
         private OswMeasType _selectedMeasType;
@@ -246,7 +247,7 @@ namespace SollaVex.Dialogs.ViewModels
                     _selectedMeasType.RefValue = selectedOswValue?.ValueId ?? -1;
                     _selectedMeasType.Description = selectedOswValue?.NormDescription;
 
-                    // LT and CP append the correction cause to the description unless the
+                    // The task area and the general work place append the correction cause to the description unless the
                     // correction level is Vs.
                     if (_selectedMeasType.Id == OswMeasTypesType.MiejscePracyObszarZadania || _selectedMeasType.Id == OswMeasTypesType.MiejscePracyOgolne)
                     {
@@ -257,7 +258,7 @@ namespace SollaVex.Dialogs.ViewModels
                         }
                     }
 
-                    // For LT, HT and CAtHT, Uy is fixed here and overrides the uniformity taken
+                    // For the task area, its surrounding and the background, Uy is fixed here and overrides the uniformity taken
                     // from the chosen standard.
                     if (_selectedMeasType.Id == OswMeasTypesType.MiejscePracyObszarZadania)
                     {
