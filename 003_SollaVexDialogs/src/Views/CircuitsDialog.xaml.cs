@@ -17,7 +17,7 @@ namespace SollaVex.Dialogs.Views
         private void CircuitsGridView_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             if (DataContext is CircuitsDialogViewModel vm)
-                vm.SelectedCircuits = new ObservableCollection<circut>(((DataGrid)sender).SelectedItems.OfType<circut>());
+                vm.SelectedCircuits = new ObservableCollection<circut>(((Telerik.Windows.Controls.RadGridView)sender).SelectedItems.OfType<circut>());
         }
     }
 }

@@ -11,7 +11,7 @@ namespace SollaVex.Dialogs.Views
         }
 
         /// <summary>A row edited in the grid is marked for saving.</summary>
-        private void TypesGridView_RowEditEnding(object sender, DataGridRowEditEndingEventArgs e)
+        private void TypesGridView_RowEditEnded(object sender, Telerik.Windows.Controls.GridView.GridViewRowEditEndedEventArgs e)
         {
             (DataContext as ProtTypesDialogViewModel)?.ItemEditedCommand.Execute(e.Row.Item);
         }

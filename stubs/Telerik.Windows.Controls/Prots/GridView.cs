@@ -296,6 +296,11 @@ namespace Telerik.Windows.Controls.GridView
         public bool Cancel { get; set; }
     }
 
+    public partial class GridViewRowEditEndedEventArgs : EventArgs
+    {
+        public GridViewRow Row { get; set; }
+    }
+
     public partial class GridViewCellValidationResult
     {
         public string ErrorMessage { get; set; }
@@ -401,6 +406,8 @@ namespace Telerik.Windows.Controls.GridView
 
         public event EventHandler<GridViewCellValidatedEventArgs> CellValidated;
 
+        public event EventHandler<GridViewRowEditEndedEventArgs> RowEditEnded;
+
         /// <summary>Starts editing the current cell unless a BeginningEdit handler cancels it.</summary>
         public bool BeginEdit()
         {
@@ -428,6 +435,7 @@ namespace Telerik.Windows.Controls.GridView
             if (CurrentCell != null)
                 CurrentCell.IsInEditMode = false;
             RowInEditMode = null;
+            RowEditEnded?.Invoke(this, new GridViewRowEditEndedEventArgs { Row = row });
             return true;
         }
     }
