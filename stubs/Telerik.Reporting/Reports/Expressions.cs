@@ -373,7 +373,7 @@ namespace Telerik.Reporting.Processing
                 {
                     types = e.Types.Where(t => t != null).ToArray();
                 }
-                foreach (var method in types.SelectMany(t => t.GetMethods(BindingFlags.Public | BindingFlags.Static)))
+                foreach (var method in types.SelectMany(StaticMethods))
                 {
                     var attribute = method.GetCustomAttribute<FunctionAttribute>();
                     if (attribute != null)
@@ -381,6 +381,19 @@ namespace Telerik.Reporting.Processing
                 }
             }
             return _functions = found;
+        }
+
+        /// <summary>The type's report functions; none for a type that can't load here (a WPF control's stand-in under Mono).</summary>
+        private static MethodInfo[] StaticMethods(Type type)
+        {
+            try
+            {
+                return type.GetMethods(BindingFlags.Public | BindingFlags.Static).Where(m => m.GetCustomAttribute<FunctionAttribute>() != null).ToArray();
+            }
+            catch (Exception e) when (e is TypeLoadException || e is System.IO.FileNotFoundException)
+            {
+                return new MethodInfo[0];
+            }
         }
 
         /// <summary>Forgets the user functions found, so assemblies loaded since are searched.</summary>
