@@ -219,10 +219,12 @@ namespace SollaVex.Prots.ViewModels
             if (navigationContext?.Parameters?.ContainsKey("id") == true)
                 id = navigationContext.Parameters.GetValue<int?>("id") ?? -1;
             LoadAsync(id).GetAwaiter();
-            // Saves every AutoSaveTime seconds while the backup settings ask for it.
+            // Saves every AutoSaveTime seconds while the backup settings ask for it, on the thread
+            // that shows the protocol.
             var backup = _appSettings?.Settings?.ProgramSettings?.BackupSettings;
-            if (backup?.AutoSave == true && backup.AutoSaveTime > 0)
-                _autoSaveTimer = new Timer(_ => { if (CanReportEdit) SaveAsync().GetAwaiter(); }, null,
+            var context = SynchronizationContext.Current;
+            if (backup?.AutoSave == true && backup.AutoSaveTime > 0 && context != null)
+                _autoSaveTimer = new Timer(_ => context.Post(__ => { if (CanReportEdit) SaveAsync().GetAwaiter(); }, null), null,
                     TimeSpan.FromSeconds(backup.AutoSaveTime), TimeSpan.FromSeconds(backup.AutoSaveTime));
         }
         #endregion
