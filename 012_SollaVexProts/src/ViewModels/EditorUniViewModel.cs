@@ -20,8 +20,8 @@ namespace SollaVex.Prots.ViewModels
 {
     /// <summary>
     /// The measurement grid of one table (a prot_struct below 1000): its rows, adding, deleting
-    /// and undoing rows, random insulation values, checklist rows and filling a value from the
-    /// tools dialog. A demo licence edits at most 5 rows.
+    /// and undoing rows, random insulation values, checklist rows, filling a value from the tools
+    /// dialog and editing the rows in the table dialog. A demo licence edits at most 5 rows.
     /// </summary>
     public class EditorUniViewModel : BindableBase, INavigationAware, IRegionMemberLifetime
     {
@@ -128,6 +128,20 @@ namespace SollaVex.Prots.ViewModels
                 }
             });
         }, () => CanReportEdit && _selectedMValue != null).ObservesProperty(() => CanReportEdit).ObservesProperty(() => SelectedMValue));
+
+        private DelegateCommand _tableCommand;
+        /// <summary>Edits the table's rows in the table dialog.</summary>
+        public DelegateCommand TableCommand => _tableCommand ?? (_tableCommand = new DelegateCommand(() =>
+        {
+            var parameters = new DialogParameters();
+            parameters.Add("items", MValues);
+            _dialogService.ShowDialog("TableDialog", parameters, r =>
+            {
+                if (r.Result == ButtonResult.OK)
+                    foreach (var value in MValues.Where(v => v.id > 0))
+                        value.DirtyFlag = DirtyFlagType.Modified;
+            });
+        }, () => CanReportEdit).ObservesProperty(() => CanReportEdit));
 
         private DelegateCommand<WizardType?> _randCommand;
         /// <summary>Random insulation values for the named wiring, from the base, deviation and decimals the rand dialog asks for.</summary>
