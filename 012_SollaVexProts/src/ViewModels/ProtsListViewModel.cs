@@ -739,8 +739,8 @@ namespace SollaVex.Prots.ViewModels
         {
             var message = Resources.string_protlist_delete_confirm + "?";
             // The chosen action follows the state of the focused row, but it is applied to every
-            // selected row. Rows already in the Removed state are deleted for good; all other rows
-            // are moved to Removed.
+            // selected row. Rows already in the Deleted state are deleted for good; all other rows
+            // are moved to Deleted.
             if (_selectedProt.deleted.GetValueOrDefault() == (int)ProtDeletedType.Deleted)
                 message = Resources.string_protlist_remove_confirm + "?";
             // Only Yes goes ahead. No and Cancel both leave the data untouched.
