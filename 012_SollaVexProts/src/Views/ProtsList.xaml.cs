@@ -10,7 +10,6 @@ using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Controls.GridView.SearchPanel;
 using Telerik.Windows.Data;
-using SollaVex.Data.Models.Overview;
 using SollaVex.Prots.ViewModels;
 using SollaVex.Infrastructure.Events;
 using SollaVex.Business.Domain;
@@ -19,6 +18,7 @@ using SollaVex.Business.ApplicationSettings;
 using System.Windows.Threading;
 using System.Windows.Controls.Primitives;
 using System.IO;
+using GridViewColumn = Telerik.Windows.Controls.GridViewColumn;
 
 namespace SollaVex.Prots.Views
 {
@@ -132,6 +132,16 @@ namespace SollaVex.Prots.Views
             {
                 dropDownButton.IsOpen = false;
             }
+        }
+
+        private void dgProtocols_SelectionChanged(object sender, SelectionChangeEventArgs e)
+        {
+            // The list's commands act on every selected row, so the grid's selection is handed on.
+            if (!(DataContext is ProtsListViewModel viewModel))
+                return;
+            viewModel.SelectedProts.Clear();
+            foreach (var item in dgProtocols.SelectedItems.OfType<ProtlistItem>())
+                viewModel.SelectedProts.Add(item);
         }
 
         private void isFilteredButton_Click(object sender, RoutedEventArgs e)
