@@ -12,6 +12,7 @@ using SollaVex.Business.Domain;
 using SollaVex.Business.Helpers;
 using SollaVex.Business.ProtDefinition;
 using SollaVex.Data.Helpers;
+using SollaVex.Prots.Helpers;
 using SollaVex.Reports.ViewModels;
 using SollaVex.Tests.Data;
 using Xunit;
@@ -20,8 +21,8 @@ using Res = SollaVex.Language.Resources;
 namespace SollaVex.Tests.Reports
 {
     /// <summary>
-    /// Exports and prints go through ReportPrintViewModel as the protocol list navigates to it, with a
-    /// protocol stored in and read back from the database stand-in.
+    /// Exports and prints go through ReportPrintViewModel as the protocol list navigates to it
+    /// (PrintHelper), with a protocol stored in and read back from the database stand-in.
     /// </summary>
     [Collection(DataDb.Collection)]
     public class ReportExportTests : IDisposable
@@ -70,16 +71,20 @@ namespace SollaVex.Tests.Reports
             return appSettings;
         }
 
-        private static NavigationContext Export(prot prot, LicenseType licenseType, string format, string fileName)
+        /// <summary>The shell's content region: the navigation to ReportPrint reaches the given view model.</summary>
+        private class ContentRegion : IRegionManager
         {
-            var parameters = new NavigationParameters();
-            parameters.Add("licenseType", licenseType);
-            parameters.Add("id", prot?.id);
-            parameters.Add("printFormat", prot?.printformat);
-            parameters.Add("selectedProt", prot);
-            parameters.Add("export", format);
-            parameters.Add("fileName", fileName);
-            return new NavigationContext(parameters);
+            private readonly INavigationAware _view;
+
+            public ContentRegion(INavigationAware view) => _view = view;
+
+            public IRegionCollection Regions => null;
+
+            public void RequestNavigate(string regionName, string source, NavigationParameters navigationParameters)
+            {
+                if (regionName == "ContentRegion" && source == "ReportPrint")
+                    _view.OnNavigatedTo(new NavigationContext(navigationParameters));
+            }
         }
 
         [Fact]
@@ -88,7 +93,7 @@ namespace SollaVex.Tests.Reports
             var prot = await StoredProt();
             var viewModel = new ReportPrintViewModel(Settings(), new EventAggregator());
 
-            viewModel.OnNavigatedTo(Export(prot, LicenseType.Pro, "PDF", null));
+            PrintHelper.Export(new ContentRegion(viewModel), prot, LicenseType.Pro, "PDF", null);
 
             var file = Directory.GetFiles(_folder).Single();
             Assert.Equal(Path.Combine(_folder, $"{Res.string_report_reportname} 7_{DateTime.Now.Year}.pdf"), file);
@@ -111,8 +116,8 @@ namespace SollaVex.Tests.Reports
             var prot = await StoredProt();
             var viewModel = new ReportPrintViewModel(Settings(), new EventAggregator());
 
-            viewModel.OnNavigatedTo(Export(prot, LicenseType.Demo, "PDF", Path.Combine(_folder, "demo.pdf")));
-            viewModel.OnNavigatedTo(Export(prot, LicenseType.Pro, "PDF", Path.Combine(_folder, "pro.pdf")));
+            PrintHelper.Export(new ContentRegion(viewModel), prot, LicenseType.Demo, "PDF", Path.Combine(_folder, "demo.pdf"));
+            PrintHelper.Export(new ContentRegion(viewModel), prot, LicenseType.Pro, "PDF", Path.Combine(_folder, "pro.pdf"));
 
             var demo = Read(Path.Combine(_folder, "demo.pdf"));
             var licensed = Read(Path.Combine(_folder, "pro.pdf"));
@@ -127,15 +132,11 @@ namespace SollaVex.Tests.Reports
         {
             var prot = await StoredProt();
             var viewModel = new ReportPrintViewModel(Settings(), new EventAggregator());
-            var parameters = new NavigationParameters();
-            parameters.Add("licenseType", LicenseType.Pro);
-            parameters.Add("selectedProt", prot);
-            parameters.Add("printerSettings", new PrinterSettings { PrintToFile = true });
             var printed = Path.GetFullPath($"{Res.string_report_reportname} 7_{DateTime.Now.Year}");
 
             try
             {
-                viewModel.OnNavigatedTo(new NavigationContext(parameters));
+                PrintHelper.Print(new ContentRegion(viewModel), prot, LicenseType.Pro, new PrinterSettings { PrintToFile = true });
 
                 Assert.Contains("(Firma Kowalski)", Read(printed));
                 Assert.Single(viewModel.LogList);
@@ -153,7 +154,7 @@ namespace SollaVex.Tests.Reports
             var prot = await DataHelper.GetSelectedProtAsync(12345, connection);
             var viewModel = new ReportPrintViewModel(Settings(), new EventAggregator());
 
-            viewModel.OnNavigatedTo(Export(prot, LicenseType.Pro, "PDF", null));
+            PrintHelper.Export(new ContentRegion(viewModel), prot, LicenseType.Pro, "PDF", null);
 
             Assert.Null(prot);
             Assert.Empty(Directory.GetFiles(_folder));
@@ -173,7 +174,7 @@ namespace SollaVex.Tests.Reports
             var prot = await StoredProt((int)format);
             var viewModel = new ReportPrintViewModel(Settings(), new EventAggregator());
 
-            viewModel.OnNavigatedTo(Export(prot, LicenseType.Pro, "XLS", Path.Combine(_folder, "report.xls")));
+            PrintHelper.Export(new ContentRegion(viewModel), prot, LicenseType.Pro, "XLS", Path.Combine(_folder, "report.xls"));
 
             var text = File.ReadAllText(Path.Combine(_folder, "report.xls"));
             int results = text.IndexOf(">pozytywny<"), decision = text.IndexOf(">Instalacja sprawna<");
