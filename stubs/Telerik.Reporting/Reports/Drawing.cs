@@ -85,10 +85,10 @@ namespace Telerik.Reporting.Drawing
         public Unit Bottom { get; set; }
     }
 
-    public enum BorderType { None, Solid, Dashed, Dotted }
+    public enum BorderType { None, Solid, Dashed }
     public enum HorizontalAlign { Left, Center, Right, Justify }
-    public enum VerticalAlign { Top, Middle, Bottom }
-    public enum ImageSizeMode { AutoSize, Center, Stretch, ScaleProportional, Normal }
+    public enum VerticalAlign { Top, Middle }
+    public enum ImageSizeMode { ScaleProportional }
     public enum BackgroundRepeat { Repeat, NoRepeat }
 
     /// <summary>A value per side, with Default for sides not set.</summary>

@@ -9,11 +9,11 @@ using Telerik.Reporting.Drawing;
 
 namespace Telerik.Reporting
 {
-    public enum PageBreak { None, Before, After, BeforeAndAfter }
-    public enum DockingStyle { None, Top, Bottom, Left, Right, Fill }
+    public enum PageBreak { None, Before }
+    public enum DockingStyle { None, Top, Left, Right, Fill }
 
     [Flags]
-    public enum AnchoringStyles { None = 0, Top = 1, Bottom = 2, Left = 4, Right = 8 }
+    public enum AnchoringStyles { None = 0, Left = 4, Right = 8 }
 
     public enum TocPosition { Before, AfterReportHeader }
 
