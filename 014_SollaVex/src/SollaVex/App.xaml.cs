@@ -1,5 +1,6 @@
 using Prism.Ioc;
 using Prism.Modularity;
+using Prism.Regions;
 using Prism.Unity;
 using SollaVex.Business.ApplicationSettings;
 using SollaVex.Business.Helpers;
@@ -73,6 +74,46 @@ namespace SollaVex
             containerRegistry.RegisterDialog<OswDialog, OswDialogViewModel>("OswDialog");
             containerRegistry.RegisterDialog<OswlDialog, OswlDialogViewModel>("OswlDialog");
             containerRegistry.RegisterForNavigation<DocsEditor>();
+            containerRegistry.RegisterForNavigation<Prots.Views.ProtsList>();
+            containerRegistry.RegisterForNavigation<Prots.Views.ProtEditor>();
+            containerRegistry.RegisterForNavigation<Prots.Views.CostCalc>();
+            containerRegistry.RegisterForNavigation<Prots.Views.ObjectsList>();
+            containerRegistry.RegisterForNavigation<Prots.Views.GridView.AlarmsListView, Prots.ViewModels.AlarmsListViewModel>("AlarmsList");
+            containerRegistry.RegisterForNavigation<Prots.Views.EditorHeader>();
+            containerRegistry.RegisterForNavigation<Prots.Views.EditorSummary>();
+            containerRegistry.RegisterForNavigation<Prots.Views.EditorDocuments>();
+            containerRegistry.RegisterForNavigation<Prots.Views.EditorDoc>();
+            containerRegistry.RegisterForNavigation<Prots.Views.EditorUni>();
+            containerRegistry.RegisterForNavigation<Prots.Views.AddResultEditor>();
+        }
+
+        /// <summary>
+        /// The shell opens on the protocol list.
+        /// </summary>
+        protected override void OnInitialized()
+        {
+            base.OnInitialized();
+            Container.Resolve<IRegionManager>().RequestNavigate("ContentRegion", "ProtsList", new NavigationParameters());
+        }
+
+        /// <summary>
+        /// On closing, the active database is backed up when the backup settings say it is due.
+        /// </summary>
+        protected override void OnExit(ExitEventArgs e)
+        {
+            var connection = ProtonConnectionHelper.GetActive(_appSettings?.Settings?.LastConnections);
+            try
+            {
+                if (connection != null && BackupHelper.IsBackupNeeded(_appSettings))
+                {
+                    AsyncHelpers.RunSync(() => BackupHelper.CreateBackup(connection, _appSettings));
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
+            base.OnExit(e);
         }
 
         protected override void ConfigureModuleCatalog(IModuleCatalog moduleCatalog)

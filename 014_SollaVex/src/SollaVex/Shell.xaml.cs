@@ -1,6 +1,9 @@
 using Prism.Events;
+using Prism.Regions;
 using Prism.Services.Dialogs;
 using SollaVex.Business.ApplicationSettings;
+using SollaVex.Business.Helpers;
+using SollaVex.Data.Helpers;
 using SollaVex.Infrastructure.Events;
 using SollaVex.Infrastructure.Helpers;
 using SollaVex.Internet;
@@ -23,9 +26,10 @@ namespace SollaVex
         private readonly IDialogService _dialogService;
         private readonly IEventAggregator _eventAggregator;
         private readonly AppSettings _appSettings;
+        private readonly IRegionManager _regionManager;
         private readonly DispatcherTimer _alertTimer;
 
-        public Shell(IEventAggregator eventAggregator, IDialogService dialogService, AppSettings appSettings)
+        public Shell(IEventAggregator eventAggregator, IDialogService dialogService, AppSettings appSettings, IRegionManager regionManager)
         {
             InitializeComponent();
             Title = GlobalHelper.GetApplicationName(isLongVersion: true);
@@ -33,6 +37,7 @@ namespace SollaVex
             _dialogService = dialogService;
             _eventAggregator = eventAggregator;
             _appSettings = appSettings;
+            _regionManager = regionManager;
             _alertTimer = new DispatcherTimer { Interval = AlertTime };
             _alertTimer.Tick += (s, e) => HideAlert();
 
@@ -66,6 +71,59 @@ namespace SollaVex
             else if (command == "metersDialog")
             {
                 Dispatcher.Invoke(() => _dialogService.ShowDialog("MetersDialog", r => { }));
+            }
+        }
+
+        /// <summary>
+        /// A main menu item shows the view named in its Tag.
+        /// </summary>
+        private void NavigateMenuItem_Click(object sender, RoutedEventArgs e)
+        {
+            _regionManager.RequestNavigate("ContentRegion", (string)((FrameworkElement)sender).Tag, new NavigationParameters());
+        }
+
+        private async void MenuBackup_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                if (await BackupHelper.CreateBackup(ProtonConnectionHelper.GetActive(_appSettings.Settings.LastConnections), _appSettings))
+                {
+                    EventHelper.ShowInfo(_eventAggregator, LanguageResources.string_menu_database_backup);
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+                _eventAggregator.ShowError(ex.Message, LanguageResources.string_menu_database_backup);
+            }
+        }
+
+        /// <summary>
+        /// Restores the active database from a backup file the user picks; the views then read it anew.
+        /// </summary>
+        private async void MenuRestore_Click(object sender, RoutedEventArgs e)
+        {
+            var dialog = new Microsoft.Win32.OpenFileDialog
+            {
+                Filter = "*.bak;*.gz|*.bak;*.gz",
+                InitialDirectory = _appSettings.Settings.ProgramSettings.FoldersSettings.BackupFolder
+            };
+            if (dialog.ShowDialog(this) != true)
+            {
+                return;
+            }
+            try
+            {
+                if (await BackupHelper.RestoreBackup(ProtonConnectionHelper.GetActive(_appSettings.Settings.LastConnections), dialog.FileName))
+                {
+                    EventHelper.ShowInfo(_eventAggregator, LanguageResources.string_menu_database_restore);
+                    _eventAggregator.GetEvent<CommonInfoEvent>().Publish(CommandEventType.DbRefresh.ToString());
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+                _eventAggregator.ShowError(ex.Message, LanguageResources.string_menu_database_restore);
             }
         }
 

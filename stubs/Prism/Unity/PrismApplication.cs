@@ -1,6 +1,6 @@
 // Stand-in for Prism's application base on Unity (Prism is not served here): builds the container
 // with the stand-in's services, lets the application register its types, then creates the shell
-// with the region manager on it and shows it. The modules the application lists in
+// with the region manager on it and shows it (OnInitialized). The modules the application lists in
 // ConfigureModuleCatalog register their types before the shell is made and are initialised after.
 using System;
 using System.Collections.Generic;
@@ -45,7 +45,12 @@ namespace Prism.Unity
             RegionManager.SetRegionManager(shell, container.Resolve<IRegionManager>());
             modules.ForEach(m => m.OnInitialized(container));
             MainWindow = shell;
-            shell.Show();
+            OnInitialized();
+        }
+
+        protected virtual void OnInitialized()
+        {
+            MainWindow.Show();
         }
 
         protected abstract Window CreateShell();
