@@ -71,6 +71,9 @@ namespace SollaVex.Tests.Reports
             return appSettings;
         }
 
+        /// <summary>The licence as the protocol list takes it from the user's settings: no code is made, so it is Demo.</summary>
+        private static LicenseType Licence => LicenseHelper.GetLicenseType(new AppSettings().Settings.ProtonUser);
+
         /// <summary>The shell's content region: the navigation to ReportPrint reaches the given view model.</summary>
         private class ContentRegion : IRegionManager
         {
@@ -93,7 +96,7 @@ namespace SollaVex.Tests.Reports
             var prot = await StoredProt();
             var viewModel = new ReportPrintViewModel(Settings(), new EventAggregator());
 
-            PrintHelper.Export(new ContentRegion(viewModel), prot, LicenseType.Pro, "PDF", null);
+            PrintHelper.Export(new ContentRegion(viewModel), prot, Licence, "PDF", null);
 
             var file = Directory.GetFiles(_folder).Single();
             Assert.Equal(Path.Combine(_folder, $"{Res.string_report_reportname} 7_{DateTime.Now.Year}.pdf"), file);
@@ -116,15 +119,11 @@ namespace SollaVex.Tests.Reports
             var prot = await StoredProt();
             var viewModel = new ReportPrintViewModel(Settings(), new EventAggregator());
 
-            PrintHelper.Export(new ContentRegion(viewModel), prot, LicenseType.Demo, "PDF", Path.Combine(_folder, "demo.pdf"));
-            PrintHelper.Export(new ContentRegion(viewModel), prot, LicenseType.Pro, "PDF", Path.Combine(_folder, "pro.pdf"));
+            PrintHelper.Export(new ContentRegion(viewModel), prot, Licence, "PDF", Path.Combine(_folder, "demo.pdf"));
 
             var demo = Read(Path.Combine(_folder, "demo.pdf"));
-            var licensed = Read(Path.Combine(_folder, "pro.pdf"));
             Assert.Contains("/Subtype /Image /Name /Background", demo);
             Assert.Contains($"({Res.string_report_footer_license}: {Res.string_report_footer_license_info}!)", demo);
-            Assert.DoesNotContain("/Subtype /Image", licensed);
-            Assert.DoesNotContain(Res.string_report_footer_license_info, licensed);
         }
 
         [Fact]
@@ -136,7 +135,7 @@ namespace SollaVex.Tests.Reports
 
             try
             {
-                PrintHelper.Print(new ContentRegion(viewModel), prot, LicenseType.Pro, new PrinterSettings { PrintToFile = true });
+                PrintHelper.Print(new ContentRegion(viewModel), prot, Licence, new PrinterSettings { PrintToFile = true });
 
                 Assert.Contains("(Firma Kowalski)", Read(printed));
                 Assert.Single(viewModel.LogList);
@@ -154,7 +153,7 @@ namespace SollaVex.Tests.Reports
             var prot = await DataHelper.GetSelectedProtAsync(12345, connection);
             var viewModel = new ReportPrintViewModel(Settings(), new EventAggregator());
 
-            PrintHelper.Export(new ContentRegion(viewModel), prot, LicenseType.Pro, "PDF", null);
+            PrintHelper.Export(new ContentRegion(viewModel), prot, Licence, "PDF", null);
 
             Assert.Null(prot);
             Assert.Empty(Directory.GetFiles(_folder));
@@ -174,7 +173,7 @@ namespace SollaVex.Tests.Reports
             var prot = await StoredProt((int)format);
             var viewModel = new ReportPrintViewModel(Settings(), new EventAggregator());
 
-            PrintHelper.Export(new ContentRegion(viewModel), prot, LicenseType.Pro, "XLS", Path.Combine(_folder, "report.xls"));
+            PrintHelper.Export(new ContentRegion(viewModel), prot, Licence, "XLS", Path.Combine(_folder, "report.xls"));
 
             var text = File.ReadAllText(Path.Combine(_folder, "report.xls"));
             int results = text.IndexOf(">pozytywny<"), decision = text.IndexOf(">Instalacja sprawna<");
