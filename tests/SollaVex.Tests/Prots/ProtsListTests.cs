@@ -198,17 +198,52 @@ namespace SollaVex.Tests.Prots
         }
 
         [Fact]
-        public async Task MdfImport_BringsTheChosenProtocolsOfTheOtherDatabase()
+        public async Task MdfImport_BringsTheChosenProtocolsOfTheOtherDatabaseWithTheirDictionariesAndTree()
         {
             var connection = await DataDb.Seeded();
             var other = new ProtonConnection(ProtonConnectionType.BackUp) { DbFileName = Path.Combine(DataDb.Folder, Guid.NewGuid().ToString("N") + ".mdf") };
             using (var context = other.CreateProtonContext())
+            {
                 await DataSeeder.SeedDefaultData(context);
-            await StoreReport(other, "31");
+                var customer = new customer { firm = "Inna Firma", id_txt = "INNA" };
+                customer.objects.Add(new _object { description = "Magazyn", id_txt = "MAG" });
+                context.customers.Add(customer);
+                var user = context.users.Add(new user { firstname = "Anna", lastname = "Nowak", leg_name = "E/9" });
+                var meter = context.meters.Add(new meter { description = "Miernik", type = "MRU-200", serial = "X1" });
+                await context.SaveChangesAsync();
+                var report = new prot { number_text = "31", customer_id = customer.id, object_id = customer.objects.Single().id, type_id = context.p_type.First().id, user_createdby_id = user.id };
+                report.p_users.Add(new p_users { user_id = user.id });
+                report.p_meters.Add(new p_meters { meter_id = meter.id });
+                var root = new prot_struct { type = 1000, description = "Protokół" };
+                var table = new prot_struct { type = 5, description = "Pętla zwarcia" };
+                table.m_values.Add(new m_values { type_id = 5, lp = 1, value1 = 0.3 });
+                root.prot_struct_childs.Add(table);
+                report.prot_struct.Add(root);
+                report.prot_struct.Add(table);
+                context.prots.Add(report);
+                await context.SaveChangesAsync();
+            }
+            int statuses;
+            using (var context = connection.CreateProtonContext())
+                statuses = context.p_status.Count();
 
             await Call<bool>(List(connection, new SelectAll()), "GetDataFromMdfFile", new AppSettings(), other.DbFileName);
 
             await Until(connection, prots => prots.Any(e => e.number_text == "31"));
+            using (var context = connection.CreateProtonContext())
+            {
+                Assert.Equal(statuses, context.p_status.Count());
+                var imported = context.prots.Include(e => e.p_users).Include(e => e.p_meters).Include(e => e.prot_struct.Select(s => s.m_values)).Single(e => e.number_text == "31");
+                Assert.Equal(context.customers.Single(e => e.id_txt == "INNA").id, imported.customer_id);
+                Assert.Equal(context.objects.Single(e => e.id_txt == "MAG").id, imported.object_id);
+                var user = context.users.Single(e => e.leg_name == "E/9");
+                Assert.Equal(user.id, imported.user_createdby_id);
+                Assert.Equal(user.id, Assert.Single(imported.p_users).user_id);
+                Assert.Equal(context.meters.Single(e => e.serial == "X1").id, Assert.Single(imported.p_meters).meter_id);
+                var root = imported.prot_struct.Single(e => e.type == 1000);
+                Assert.Equal(0.3, Assert.Single(Assert.Single(root.prot_struct_childs).m_values).value1);
+                Assert.Equal(2, imported.prot_struct.Count);
+            }
         }
     }
 }
