@@ -13,7 +13,7 @@ using Telerik.Reporting;
 namespace SollaVex.Reports.Helpers {
 
     /// <summary>
-    /// Builds Telerik report sources; the licence type defaults to DEMO when a caller omits it.
+    /// Builds Telerik report sources; the licence type defaults to Demo when a caller omits it.
     /// </summary>
     public static class ReportHelper {
 

@@ -123,8 +123,8 @@ namespace SollaVex.Reports.ViewModels
                     _id = navigationContext?.Parameters.GetValue<int>("id") ?? -1;
                     Title = $"{Resources.string_prots_common_preview} #{prot?.number_calc} {prot?.object_description}";
 
-                    // Professional is used when the caller passes no license type. The cost report
-                    // always uses Professional.
+                    // Pro is used when the caller passes no license type. The cost report
+                    // always uses Pro.
                     LicenseType licenseType = LicenseType.Pro;
                     if (navigationContext.Parameters.ContainsKey("licenseType"))
                     {
