@@ -4,9 +4,7 @@ using System.Linq;
 using Prism.Commands;
 using Prism.Mvvm;
 using Prism.Regions;
-using SollaVex.Business.ApplicationSettings;
 using SollaVex.Business.Dto;
-using SollaVex.Business.Helpers;
 using SollaVex.Language;
 
 namespace SollaVex.Prots.ViewModels
@@ -18,19 +16,15 @@ namespace SollaVex.Prots.ViewModels
     public class CostCalcViewModel : BindableBase, INavigationAware
     {
         private readonly IRegionManager _regionManager;
-        private readonly AppSettings _appSettings;
         private string _header = Resources.string_common_cost;
         private double _summary;
 
-        public CostCalcViewModel(IRegionManager regionManager, AppSettings appSettings)
+        public CostCalcViewModel(IRegionManager regionManager)
         {
             _regionManager = regionManager;
-            _appSettings = appSettings;
         }
 
         public string Title => Resources.string_common_cost;
-
-        public List<int> ProtIds { get; private set; } = new List<int>();
 
         public ObservableCollection<CostCalcItem> Items { get; } = new ObservableCollection<CostCalcItem>();
 
@@ -53,7 +47,6 @@ namespace SollaVex.Prots.ViewModels
             param.Add("selectedCosts", Items.ToList());
             param.Add("header", Header);
             param.Add("summary", Summary);
-            param.Add("licenseType", LicenseHelper.GetLicenseType(_appSettings?.Settings?.ProtonUser));
             _regionManager.RequestNavigate("ContentRegion", "ReportPreview", param);
         }));
 
@@ -69,11 +62,9 @@ namespace SollaVex.Prots.ViewModels
 
         public void OnNavigatedTo(NavigationContext navigationContext)
         {
-            ProtIds = navigationContext.Parameters.GetValue<List<int>>("items") ?? new List<int>();
             Items.Clear();
-            foreach (var id in ProtIds)
+            foreach (var id in navigationContext.Parameters.GetValue<List<int>>("items") ?? new List<int>())
                 Items.Add(new CostCalcItem());
-            RaisePropertyChanged(nameof(ProtIds));
         }
     }
 }
