@@ -49,18 +49,6 @@ namespace SollaVex.Prots.ViewModels
 
         public bool IsDemo => LicenseHelper.GetLicenseType(_appSettings?.Settings?.ProtonUser) == LicenseType.Demo;
 
-        public prot SelectedProt
-        {
-            get => _selectedProt;
-            set => SetProperty(ref _selectedProt, value);
-        }
-
-        public prot_struct SelectedStruct
-        {
-            get => _selectedStruct;
-            set => SetProperty(ref _selectedStruct, value);
-        }
-
         public ObservableCollection<m_values> MValues => _selectedStruct?.m_values;
 
         public m_values SelectedMValue
@@ -208,8 +196,6 @@ namespace SollaVex.Prots.ViewModels
                 _canReportEdit = navigationContext.Parameters.GetValue<bool>("canReportEdit");
                 _historyManager = new HistoryManager(_selectedStruct.m_values);
                 _selectedMValue = MValues.FirstOrDefault();
-                RaisePropertyChanged(nameof(SelectedProt));
-                RaisePropertyChanged(nameof(SelectedStruct));
                 RaisePropertyChanged(nameof(MValues));
                 RaisePropertyChanged(nameof(SelectedMValue));
                 RaisePropertyChanged(nameof(CanReportEdit));

@@ -32,7 +32,7 @@ namespace SollaVex.Prots.ViewModels
     /// containers in AddResultEditor, tables in EditorUni), edits the tree and saves the whole
     /// protocol.
     /// </summary>
-    public class ProtEditorViewModel : BindableBase, INavigationAware, IDisposable
+    public class ProtEditorViewModel : BindableBase, INavigationAware
     {
         public const int HeaderNode = 0, SummaryNode = -1, DocumentsNode = -2;
 
@@ -417,12 +417,6 @@ namespace SollaVex.Prots.ViewModels
                     tables.Items.Add(new ProtMenuItem { Text = text, Kind = ProtMenuItemKind.Peripheral, Type = (int)kind });
             }
             return new ObservableCollection<ProtMenuItem> { structures, tables };
-        }
-
-        public void Dispose()
-        {
-            _autoSaveTimer?.Dispose();
-            _eventAggregator.GetEvent<CommonInfoEvent>().Unsubscribe(OnCommonInfoEvent);
         }
         #endregion
     }
