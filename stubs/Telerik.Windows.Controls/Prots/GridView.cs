@@ -1,7 +1,8 @@
 // Stand-in for Telerik UI for WPF (not served here): the grid and tree list as plain WPF controls
 // over their ItemsSource, with columns, rows, cells, descriptors, events, grid commands and the
-// keyboard command provider that the protocol list and editor use. The stand-in draws no rows: it
-// keeps the data, the selection and the descriptors, and filters and sorts the items' view.
+// keyboard command provider that the protocol list and editor use. It keeps the data, the selection
+// and the descriptors, and filters and sorts the items' view; its default template shows that view's
+// rows in a WPF DataGrid (the tree list as the flat list of its top items).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,6 +11,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
 using Telerik.Windows.Controls.GridView;
@@ -20,7 +22,7 @@ namespace Telerik.Windows.Controls
     public partial class SelectionChangeEventArgs : SelectionChangedEventArgs
     {
         public SelectionChangeEventArgs(IList removedItems, IList addedItems)
-            : base(System.Windows.Controls.Primitives.Selector.SelectionChangedEvent, removedItems, addedItems)
+            : base(Selector.SelectionChangedEvent, removedItems, addedItems)
         {
         }
     }
@@ -34,6 +36,20 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register(
             nameof(SelectedItem), typeof(object), typeof(DataControl),
             new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnSelectedItemChanged));
+
+        internal const string GridPartName = "PART_Grid";
+
+        static DataControl()
+        {
+            // The rows: a DataGrid over ItemsSource (its default view is the items' view the descriptors
+            // filter and sort), its selected item bound to the control's.
+            var grid = new FrameworkElementFactory(typeof(DataGrid), GridPartName);
+            grid.SetValue(DataGrid.CanUserAddRowsProperty, false);
+            grid.SetValue(DataGrid.CanUserDeleteRowsProperty, false);
+            grid.SetBinding(ItemsControl.ItemsSourceProperty, new Binding(nameof(ItemsSource)) { RelativeSource = RelativeSource.TemplatedParent });
+            grid.SetBinding(Selector.SelectedItemProperty, new Binding(nameof(SelectedItem)) { RelativeSource = RelativeSource.TemplatedParent, Mode = BindingMode.TwoWay });
+            TemplateProperty.OverrideMetadata(typeof(DataControl), new FrameworkPropertyMetadata(new ControlTemplate(typeof(DataControl)) { VisualTree = grid }));
+        }
 
         public DataControl()
         {
@@ -71,6 +87,27 @@ namespace Telerik.Windows.Controls
             foreach (var item in Items)
                 if (!SelectedItems.Contains(item))
                     SelectedItems.Add(item);
+            (GetTemplateChild(GridPartName) as DataGrid)?.SelectAll();
+        }
+
+        /// <summary>Keeps SelectedItems in step with the rows selected in the grid and tells of the change.</summary>
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            if (!(GetTemplateChild(GridPartName) is DataGrid grid))
+                return;
+            grid.SelectionChanged += (s, e) =>
+            {
+                if (e.OriginalSource != grid)
+                    return;
+                e.Handled = true;
+                foreach (var item in e.RemovedItems)
+                    SelectedItems.Remove(item);
+                foreach (var item in e.AddedItems)
+                    if (!SelectedItems.Contains(item))
+                        SelectedItems.Add(item);
+                SelectionChanged?.Invoke(this, new SelectionChangeEventArgs(e.RemovedItems, e.AddedItems));
+            };
         }
 
         private static void OnSelectedItemChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -407,6 +444,31 @@ namespace Telerik.Windows.Controls.GridView
         public event EventHandler<GridViewCellValidatedEventArgs> CellValidated;
 
         public event EventHandler<GridViewRowEditEndedEventArgs> RowEditEnded;
+
+        /// <summary>Shows a column for each column with a DataMemberBinding; generates them from the items when there is none.</summary>
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            if (!(GetTemplateChild(GridPartName) is DataGrid grid))
+                return;
+            grid.IsReadOnly = IsReadOnly;
+            foreach (var column in Columns.OfType<GridViewBoundColumnBase>().Where(c => c.DataMemberBinding != null))
+            {
+                DataGridColumn shown = column.CellTemplate != null
+                    ? new DataGridTemplateColumn { CellTemplate = column.CellTemplate }
+                    : new DataGridTextColumn { Binding = column.DataMemberBinding };
+                shown.Header = column.Header;
+                shown.IsReadOnly = column.IsReadOnly;
+                shown.Visibility = column.IsVisible ? Visibility.Visible : Visibility.Collapsed;
+                shown.Width = column.Width.IsStar ? new DataGridLength(column.Width.Value, DataGridLengthUnitType.Star)
+                    : column.Width.IsAbsolute ? new DataGridLength(column.Width.Value) : DataGridLength.Auto;
+                grid.Columns.Add(shown);
+            }
+            grid.AutoGenerateColumns = AutoGenerateColumns && grid.Columns.Count == 0;
+            // A property without a setter is not edited: its two-way editor would throw.
+            grid.BeginningEdit += (s, e) => e.Cancel |= (e.Column as DataGridBoundColumn)?.Binding is Binding binding
+                && TypeDescriptor.GetProperties(e.Row.Item).Find(binding.Path.Path, false)?.IsReadOnly == true;
+        }
 
         /// <summary>Starts editing the current cell unless a BeginningEdit handler cancels it.</summary>
         public bool BeginEdit()
