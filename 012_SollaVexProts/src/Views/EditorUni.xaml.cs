@@ -1,8 +1,10 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using System.Windows.Input;
 using Telerik.Windows.Controls;
 using Telerik.Windows;
@@ -21,6 +23,8 @@ using SollaVex.Prots.ViewModels;
 using SollaVex.Business.Domain;
 using SollaVex.Data;
 using SollaVex.Prots.Providers;
+using SollaVex.Prots.CustomColumns;
+using SollaVex.Business.ProtDefinition;
 using System.Printing;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Documents.Model;
@@ -49,7 +53,84 @@ namespace SollaVex.Prots.Views
             _eventAggregator = eventAggregator;
             _eventAggregator.GetEvent<ProtCommandEvent>().Subscribe(OnProtCommandEvent);
             this.Loaded += UserControl_Loaded;
+            this.DataContextChanged += UserControl_DataContextChanged;
             _appSettings = appSettings;
+        }
+        /// <summary>
+        /// The columns follow the table the view model is navigated to.
+        /// </summary>
+        private void UserControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        {
+            if (e.NewValue is EditorUniViewModel vm)
+            {
+                vm.PropertyChanged += (s, args) =>
+                {
+                    if (args.PropertyName == nameof(EditorUniViewModel.SelectedStruct))
+                    {
+                        SetColumns(vm.SelectedStruct, vm.SelectedProt);
+                    }
+                };
+            }
+        }
+        /// <summary>
+        /// One column per visible column of the table's definition, defined as for the printed
+        /// table (the table's kind, the protocol's net): a drop-down where the definition gives
+        /// a list of items, an ellipsis editor where it names an editor dialog, else a plain data
+        /// column. The editor style carries the dialog names ProtKeyboardCommandProvider reads.
+        /// </summary>
+        private void SetColumns(prot_struct protStruct, prot selectedProt)
+        {
+            dgMeas.AutoGenerateColumns = false;
+            dgMeas.Columns.Clear();
+            ProtDefinition definition = null;
+            try
+            {
+                definition = ProtDefinition.Define(protStruct?.type, selectedProt?.net_id, null, _appSettings);
+            }
+            catch (Exception ex)
+            {
+                // A kind without a generator (a document table) has no columns to show; its rows still load.
+                Logger.Error(ex);
+            }
+            if (definition?.Columns == null)
+            {
+                return;
+            }
+            foreach (ProtColumn protColumn in definition.Columns.Where(c => c.IsVisible))
+            {
+                GridViewBoundColumnBase column;
+                if (protColumn.IsDropDown)
+                {
+                    column = new ProtGridViewDropDownColumn { Items = protColumn.ItemsSource };
+                }
+                else if (!string.IsNullOrEmpty(protColumn.EditorName))
+                {
+                    column = new ProtGridViewEllipseColumnColumn();
+                }
+                else
+                {
+                    column = new GridViewDataColumn();
+                }
+                // Headers hold HTML tags (I<sub>a</sub>) for the printed table; the grid shows their text.
+                string header = Regex.Replace(protColumn.Header ?? string.Empty, "<.*?>", string.Empty);
+                column.Header = string.IsNullOrEmpty(protColumn.Unit) ? header : $"{header} [{protColumn.Unit}]";
+                column.UniqueName = protColumn.FieldName;
+                column.DataMemberBinding = new Binding(protColumn.FieldName);
+                column.IsReadOnly = !protColumn.IsEditable;
+                if (!string.IsNullOrEmpty(protColumn.EditorName) || !string.IsNullOrEmpty(protColumn.GroupEditorName))
+                {
+                    column.EditorStyle = new Style();
+                    if (!string.IsNullOrEmpty(protColumn.EditorName))
+                    {
+                        column.EditorStyle.Resources.Add("editorName", protColumn.EditorName);
+                    }
+                    if (!string.IsNullOrEmpty(protColumn.GroupEditorName))
+                    {
+                        column.EditorStyle.Resources.Add("groupEditorName", protColumn.GroupEditorName);
+                    }
+                }
+                dgMeas.Columns.Add(column);
+            }
         }
         void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
