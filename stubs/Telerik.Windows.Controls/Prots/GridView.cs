@@ -452,6 +452,7 @@ namespace Telerik.Windows.Controls.GridView
             if (!(GetTemplateChild(GridPartName) is DataGrid grid))
                 return;
             grid.IsReadOnly = IsReadOnly;
+            var shownColumns = new Dictionary<DataGridColumn, GridViewColumn>();
             foreach (var column in Columns.OfType<GridViewBoundColumnBase>().Where(c => c.DataMemberBinding != null))
             {
                 DataGridColumn shown = column.CellTemplate != null
@@ -463,11 +464,29 @@ namespace Telerik.Windows.Controls.GridView
                 shown.Width = column.Width.IsStar ? new DataGridLength(column.Width.Value, DataGridLengthUnitType.Star)
                     : column.Width.IsAbsolute ? new DataGridLength(column.Width.Value) : DataGridLength.Auto;
                 grid.Columns.Add(shown);
+                shownColumns[shown] = column;
             }
             grid.AutoGenerateColumns = AutoGenerateColumns && grid.Columns.Count == 0;
-            // A property without a setter is not edited: its two-way editor would throw.
-            grid.BeginningEdit += (s, e) => e.Cancel |= (e.Column as DataGridBoundColumn)?.Binding is Binding binding
-                && TypeDescriptor.GetProperties(e.Row.Item).Find(binding.Path.Path, false)?.IsReadOnly == true;
+            // An edit in the rows goes through BeginEdit and CommitRowEdit, so the BeginningEdit handlers can
+            // cancel it and RowEditEnded tells of the edited row. A property without a setter is not edited:
+            // its two-way editor would throw.
+            grid.BeginningEdit += (s, e) =>
+            {
+                shownColumns.TryGetValue(e.Column, out var column);
+                SelectedItem = e.Row.Item;
+                CurrentColumn = column;
+                CurrentCell = new GridViewCell { Column = column };
+                e.Cancel = (e.Column as DataGridBoundColumn)?.Binding is Binding binding
+                    && TypeDescriptor.GetProperties(e.Row.Item).Find(binding.Path.Path, false)?.IsReadOnly == true
+                    || !BeginEdit();
+            };
+            grid.RowEditEnding += (s, e) =>
+            {
+                if (e.EditAction == DataGridEditAction.Commit)
+                    CommitRowEdit(RowInEditMode);
+                else
+                    RowInEditMode = null;
+            };
         }
 
         /// <summary>Starts editing the current cell unless a BeginningEdit handler cancels it.</summary>
