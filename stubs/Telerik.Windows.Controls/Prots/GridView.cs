@@ -445,7 +445,7 @@ namespace Telerik.Windows.Controls.GridView
 
         public event EventHandler<GridViewRowEditEndedEventArgs> RowEditEnded;
 
-        /// <summary>Shows a column for each column with a DataMemberBinding; generates them from the items when there is none.</summary>
+        /// <summary>Shows the columns in the grid, kept in step with Columns, and routes its edits through the control.</summary>
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
@@ -453,20 +453,8 @@ namespace Telerik.Windows.Controls.GridView
                 return;
             grid.IsReadOnly = IsReadOnly;
             var shownColumns = new Dictionary<DataGridColumn, GridViewColumn>();
-            foreach (var column in Columns.OfType<GridViewBoundColumnBase>().Where(c => c.DataMemberBinding != null))
-            {
-                DataGridColumn shown = column.CellTemplate != null
-                    ? new DataGridTemplateColumn { CellTemplate = column.CellTemplate }
-                    : new DataGridTextColumn { Binding = column.DataMemberBinding };
-                shown.Header = column.Header;
-                shown.IsReadOnly = column.IsReadOnly;
-                shown.Visibility = column.IsVisible ? Visibility.Visible : Visibility.Collapsed;
-                shown.Width = column.Width.IsStar ? new DataGridLength(column.Width.Value, DataGridLengthUnitType.Star)
-                    : column.Width.IsAbsolute ? new DataGridLength(column.Width.Value) : DataGridLength.Auto;
-                grid.Columns.Add(shown);
-                shownColumns[shown] = column;
-            }
-            grid.AutoGenerateColumns = AutoGenerateColumns && grid.Columns.Count == 0;
+            ShowColumns(grid, shownColumns);
+            Columns.CollectionChanged += (s, e) => ShowColumns(grid, shownColumns);
             // An edit in the rows goes through BeginEdit and CommitRowEdit, so the BeginningEdit handlers can
             // cancel it and RowEditEnded tells of the edited row. A property without a setter is not edited:
             // its two-way editor would throw.
@@ -487,6 +475,27 @@ namespace Telerik.Windows.Controls.GridView
                 else
                     RowInEditMode = null;
             };
+        }
+
+        /// <summary>Shows the columns that have a DataMemberBinding in the grid; it generates them from the items when there is none.</summary>
+        private void ShowColumns(DataGrid grid, Dictionary<DataGridColumn, GridViewColumn> shownColumns)
+        {
+            grid.Columns.Clear();
+            shownColumns.Clear();
+            foreach (var column in Columns.OfType<GridViewBoundColumnBase>().Where(c => c.DataMemberBinding != null))
+            {
+                DataGridColumn shown = column.CellTemplate != null
+                    ? new DataGridTemplateColumn { CellTemplate = column.CellTemplate }
+                    : new DataGridTextColumn { Binding = column.DataMemberBinding };
+                shown.Header = column.Header;
+                shown.IsReadOnly = column.IsReadOnly;
+                shown.Visibility = column.IsVisible ? Visibility.Visible : Visibility.Collapsed;
+                shown.Width = column.Width.IsStar ? new DataGridLength(column.Width.Value, DataGridLengthUnitType.Star)
+                    : column.Width.IsAbsolute ? new DataGridLength(column.Width.Value) : DataGridLength.Auto;
+                grid.Columns.Add(shown);
+                shownColumns[shown] = column;
+            }
+            grid.AutoGenerateColumns = AutoGenerateColumns && grid.Columns.Count == 0;
         }
 
         /// <summary>Starts editing the current cell unless a BeginningEdit handler cancels it.</summary>
