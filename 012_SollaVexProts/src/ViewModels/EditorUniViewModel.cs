@@ -79,11 +79,8 @@ namespace SollaVex.Prots.ViewModels
         /// <summary>Adds a row after the last one, with the table's default values.</summary>
         public DelegateCommand<object> AddMValueCommand => _addMValueCommand ?? (_addMValueCommand = new DelegateCommand<object>(o =>
         {
-            if (IsDemo && MValues.Count >= DemoRows)
-            {
-                EventHelper.ShowError(_eventAggregator, Resources.string_common_demo_edit_only_5, Title);
+            if (DemoLimit(MValues.Count + 1))
                 return;
-            }
             var value = new m_values
             {
                 prot_struct = _selectedStruct,
@@ -116,6 +113,8 @@ namespace SollaVex.Prots.ViewModels
         /// <summary>Fills the selected row from the tools dialog.</summary>
         public DelegateCommand EditCommand => _editCommand ?? (_editCommand = new DelegateCommand(() =>
         {
+            if (DemoLimit(MValues.Count))
+                return;
             var parameters = new DialogParameters();
             parameters.Add("selectedMValue", _selectedMValue);
             _dialogService.ShowDialog("ToolsDialog", parameters, r =>
@@ -133,6 +132,8 @@ namespace SollaVex.Prots.ViewModels
         /// <summary>Edits the table's rows in the table dialog.</summary>
         public DelegateCommand TableCommand => _tableCommand ?? (_tableCommand = new DelegateCommand(() =>
         {
+            if (DemoLimit(MValues.Count))
+                return;
             var parameters = new DialogParameters();
             parameters.Add("items", MValues);
             _dialogService.ShowDialog("TableDialog", parameters, r =>
@@ -147,6 +148,8 @@ namespace SollaVex.Prots.ViewModels
         /// <summary>Random insulation values for the named wiring, from the base, deviation and decimals the rand dialog asks for.</summary>
         public DelegateCommand<WizardType?> RandCommand => _randCommand ?? (_randCommand = new DelegateCommand<WizardType?>(wizard =>
         {
+            if (DemoLimit(MValues.Count))
+                return;
             _dialogService.ShowDialog("RandDialog", new DialogParameters(), r =>
             {
                 if (r.Result != ButtonResult.OK)
@@ -172,8 +175,11 @@ namespace SollaVex.Prots.ViewModels
         /// <summary>Appends the checklist rows of the wizard type.</summary>
         public DelegateCommand<WizardType?> WizardCommand => _wizardCommand ?? (_wizardCommand = new DelegateCommand<WizardType?>(wizard =>
         {
+            var values = WizardHelper.GetValues(wizard ?? WizardType.None);
+            if (DemoLimit(MValues.Count + values.Count))
+                return;
             int lp = MValues.Max(v => v.lp) ?? 0;
-            foreach (var value in WizardHelper.GetValues(wizard ?? WizardType.None))
+            foreach (var value in values)
             {
                 value.prot_struct = _selectedStruct;
                 value.struct_id = _selectedStruct.id;
@@ -185,6 +191,18 @@ namespace SollaVex.Prots.ViewModels
             if (string.IsNullOrEmpty(_selectedStruct.description))
                 _selectedStruct.description = WizardHelper.GetTitle(wizard ?? WizardType.None, _selectedStruct.description);
         }, wizard => CanReportEdit).ObservesProperty(() => CanReportEdit));
+
+        /// <summary>
+        /// A demo licence edits a table of at most 5 rows, as the grid's own edit check says: true
+        /// (and the demo message shown) when the table would hold more.
+        /// </summary>
+        private bool DemoLimit(int rows)
+        {
+            if (!IsDemo || rows <= DemoRows)
+                return false;
+            EventHelper.ShowError(_eventAggregator, Resources.string_common_demo_edit_only_5, Title);
+            return true;
+        }
 
         private static m_values Copy(m_values source)
         {
