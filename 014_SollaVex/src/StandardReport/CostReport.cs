@@ -10,7 +10,8 @@ using Telerik.Reporting.Drawing;
 namespace StandardReport
 {
     /// <summary>
-    /// Cost summary: the header, one line per cost item (CostsDataSource) and the total.
+    /// Cost summary: the header, a line of column titles, one row per cost item
+    /// (CostsDataSource: description, count, unit price, value) and the total.
     /// </summary>
     public class CostReport : Report
     {
@@ -24,9 +25,15 @@ namespace StandardReport
             var reportHeader = new ReportHeaderSection();
             reportHeader.Items.Add(new TextBox { Name = "HeaderTextBox", Value = header, StyleName = "ProtNumber", Size = new SizeU(Width, Unit.Cm(1)) });
             var detail = new DetailSection();
-            detail.Items.Add(new TextBox { Name = "ItemTextBox", Value = "= Fields.Item", StyleName = "ProtStandardText", Size = new SizeU(Width, Unit.Cm(0.5)) });
+            string[] names = { nameof(Resources.string_cost_calc_description), nameof(Resources.string_cost_calc_count), nameof(Resources.string_cost_calc_price), nameof(Resources.string_cost_calc_value) };
+            string[] fields = { "description", "count", "price", "value" };
+            for (int i = 0; i < fields.Length; i++)
+            {
+                reportHeader.Items.Add(new TextBox { Name = fields[i] + "HeaderTextBox", Value = ProtReportFunctions.Translate(names[i], lang1, lang2), StyleName = "ProtPoint", Location = new PointU(Unit.Cm(4.5 * i), Unit.Cm(1)), Size = new SizeU(Unit.Cm(4.5), Unit.Cm(0.5)) });
+                detail.Items.Add(new TextBox { Name = fields[i] + "TextBox", Value = "= Fields." + fields[i], Format = i < 2 ? null : "{0:N2}", StyleName = "ProtStandardText", Location = new PointU(Unit.Cm(4.5 * i), Unit.Cm(0)), Size = new SizeU(Unit.Cm(4.5), Unit.Cm(0.5)) });
+            }
             var reportFooter = new ReportFooterSection();
-            reportFooter.Items.Add(new TextBox { Name = "SummaryTextBox", Value = $"{DocumentName}: {summary:N2}", StyleName = "ProtPoint", Size = new SizeU(Width, Unit.Cm(0.5)) });
+            reportFooter.Items.Add(new TextBox { Name = "SummaryTextBox", Value = $"{ProtReportFunctions.Translate(nameof(Resources.string_costs_total), lang1, lang2)}: {summary:N2}", StyleName = "ProtPoint", Size = new SizeU(Width, Unit.Cm(0.5)) });
             Items.AddRange(new ReportItemBase[] { reportHeader, detail, reportFooter });
         }
     }
