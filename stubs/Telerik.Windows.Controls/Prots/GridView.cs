@@ -445,7 +445,7 @@ namespace Telerik.Windows.Controls.GridView
 
         public event EventHandler<GridViewRowEditEndedEventArgs> RowEditEnded;
 
-        /// <summary>Shows the columns in the grid, kept in step with Columns, and routes its edits through the control.</summary>
+        /// <summary>Shows the columns in the grid, kept in step with Columns, and routes its edits and sorting through the control.</summary>
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
@@ -467,6 +467,18 @@ namespace Telerik.Windows.Controls.GridView
                 e.Cancel = (e.Column as DataGridBoundColumn)?.Binding is Binding binding
                     && TypeDescriptor.GetProperties(e.Row.Item).Find(binding.Path.Path, false)?.IsReadOnly == true
                     || !BeginEdit();
+            };
+            // A click on a column's header sorts by that column through SortDescriptors, and Sorted tells of it.
+            grid.Sorting += (s, e) =>
+            {
+                if (!shownColumns.TryGetValue(e.Column, out var column))
+                    return;
+                e.Handled = true;
+                var direction = e.Column.SortDirection == ListSortDirection.Ascending ? ListSortDirection.Descending : ListSortDirection.Ascending;
+                SortDescriptors.Clear();
+                SortDescriptors.Add(new ColumnSortDescriptor { Column = column, SortDirection = direction });
+                e.Column.SortDirection = direction;
+                Sorted?.Invoke(this, new GridViewSortedEventArgs());
             };
             grid.RowEditEnding += (s, e) =>
             {
