@@ -85,6 +85,12 @@ namespace SollaVex.Data.Helpers
                 throw new Exception($"Backup for {protonConnection.Type} not implemantd");
             }
 
+            // IsBackupNeeded measures the backup period from this date.
+            if (isSuccess)
+            {
+                appSettings.Settings.ProgramSettings.BackupSettings.LastBackupBackupDate = DateTime.Now;
+            }
+
             return isSuccess;
         }
 

@@ -66,6 +66,18 @@ namespace SollaVex.Tests.Data
         }
 
         [Fact]
+        public async Task CreateBackup_RecordsItsDate_SoNoBackupIsNeededWithinThePeriod()
+        {
+            var connection = await DataDb.Seeded();
+            var appSettings = Settings(connection, Directory.CreateDirectory(Path.Combine(DataDb.Folder, Guid.NewGuid().ToString("N"))).FullName);
+            Assert.True(BackupHelper.IsBackupNeeded(appSettings));
+
+            Assert.True(await BackupHelper.CreateBackup(connection, appSettings));
+
+            Assert.False(BackupHelper.IsBackupNeeded(appSettings));
+        }
+
+        [Fact]
         public async Task CreateBackup_Server_WritesTheBackupFileOnTheServer()
         {
             var connection = DataDb.Server();
