@@ -3,6 +3,7 @@ using Prism.Modularity;
 using Prism.Regions;
 using Prism.Unity;
 using SollaVex.Business.ApplicationSettings;
+using SollaVex.Business.Core;
 using SollaVex.Business.Helpers;
 using SollaVex.Data;
 using SollaVex.Data.Authentication;
@@ -14,6 +15,7 @@ using SollaVex.Infrastructure.Helpers;
 using SollaVex.Infrastructure.Localization;
 using System;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows;
@@ -97,7 +99,8 @@ namespace SollaVex
         }
 
         /// <summary>
-        /// On closing, the active database is backed up when the backup settings say it is due.
+        /// On closing, the active database is backed up when the backup settings say it is due,
+        /// then the settings (changed in memory while the program ran) are saved.
         /// </summary>
         protected override void OnExit(ExitEventArgs e)
         {
@@ -108,6 +111,14 @@ namespace SollaVex
                 {
                     AsyncHelpers.RunSync(() => BackupHelper.CreateBackup(connection, _appSettings));
                 }
+            }
+            catch (Exception ex)
+            {
+                Logger.Error(ex);
+            }
+            try
+            {
+                _appSettings?.SaveSettingsToFile();
             }
             catch (Exception ex)
             {
@@ -124,16 +135,21 @@ namespace SollaVex
         /// <summary>
         /// Opens the database of the active connection once, so its schema and default data are in
         /// place before the views use it, and sets the principal whose rights the views check. A failure is logged and shown; the program still starts.
+        /// On a first start, with no active connection, the default LocalDb database becomes the active one.
         /// </summary>
         private void OpenActiveConnection()
         {
             var connection = ProtonConnectionHelper.GetActive(_appSettings.Settings?.LastConnections);
-            if (connection == null)
-            {
-                return;
-            }
             try
             {
+                if (connection == null)
+                {
+                    connection = new ProtonConnection(ProtonConnectionType.MsSqlLocalDb) { IsActive = true };
+                    // LocalDb creates the .mdf only in a folder that exists.
+                    Directory.CreateDirectory(Path.GetDirectoryName(connection.DbFileName));
+                    _appSettings.Settings.LastConnections.Add(connection);
+                    _appSettings.SaveSettingsToFile();
+                }
                 using (var context = ProtonContextHelper.CreateProtonContext(connection))
                 {
                     context.Database.Initialize(false);
