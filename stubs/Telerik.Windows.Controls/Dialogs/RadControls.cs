@@ -1,12 +1,14 @@
-// Stand-in for Telerik UI's menus, pickers and navigator (Telerik is not served here): plain WPF
+// Stand-in for Telerik UI's menus, pickers, navigator and property grid (Telerik is not served here): plain WPF
 // controls with the members the dialogs and their XAML use.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Data;
 using System.Windows.Media;
 
 namespace Telerik.Windows.Controls
@@ -163,10 +165,81 @@ namespace Telerik.Windows.Controls
     {
     }
 
-    /// <summary>The property grid's definitions, which the options dialog expands.</summary>
-    public partial class RadPropertyGrid : Control
+    /// <summary>
+    /// The property grid: Item's browsable properties as definitions, nested for class-typed ones, shown as rows of
+    /// a name and a text box editing the value; a nested definition is an expander holding its rows.
+    /// </summary>
+    public partial class RadPropertyGrid : ContentControl
     {
+        public static readonly DependencyProperty ItemProperty = DependencyProperty.Register(
+            nameof(Item), typeof(object), typeof(RadPropertyGrid), new PropertyMetadata(null, (d, e) => ((RadPropertyGrid)d).Define()));
+
+        public RadPropertyGrid()
+        {
+            PropertyDefinitions.CollectionChanged += (s, e) => Content = Rows(PropertyDefinitions);
+        }
+
+        public object Item
+        {
+            get => GetValue(ItemProperty);
+            set => SetValue(ItemProperty, value);
+        }
+
         public Data.PropertyGrid.PropertyDefinitionCollection PropertyDefinitions { get; } = new Data.PropertyGrid.PropertyDefinitionCollection();
+
+        private void Define()
+        {
+            PropertyDefinitions.SuspendNotifications();
+            PropertyDefinitions.Clear();
+            foreach (var definition in Definitions(Item))
+                PropertyDefinitions.Add(definition);
+            PropertyDefinitions.ResumeNotifications();
+        }
+
+        /// <summary>A class-typed property (not a string) has no binding of its own, only its value's definitions.</summary>
+        private static IEnumerable<Data.PropertyGrid.PropertyDefinition> Definitions(object item)
+        {
+            if (item == null)
+                yield break;
+            foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(item))
+            {
+                if (!property.IsBrowsable)
+                    continue;
+                var definition = new Data.PropertyGrid.PropertyDefinition { DisplayName = property.DisplayName };
+                if (property.PropertyType.IsClass && property.PropertyType != typeof(string))
+                {
+                    foreach (var nested in Definitions(property.GetValue(item)))
+                        definition.NestedProperties.Add(nested);
+                }
+                else
+                {
+                    definition.Binding = new Binding(property.Name) { Source = item, Mode = property.IsReadOnly ? BindingMode.OneWay : BindingMode.TwoWay };
+                }
+                yield return definition;
+            }
+        }
+
+        private static StackPanel Rows(IEnumerable<Data.PropertyGrid.PropertyDefinition> definitions)
+        {
+            var rows = new StackPanel();
+            foreach (var definition in definitions)
+            {
+                if (definition.Binding == null)
+                {
+                    var expander = new Expander { Header = definition.DisplayName, Content = Rows(definition.NestedProperties) };
+                    expander.SetBinding(Expander.IsExpandedProperty, new Binding(nameof(definition.IsExpanded)) { Source = definition, Mode = BindingMode.TwoWay });
+                    rows.Children.Add(expander);
+                    continue;
+                }
+                var value = new TextBox();
+                value.SetBinding(TextBox.TextProperty, definition.Binding);
+                var row = new DockPanel();
+                row.Children.Add(new TextBlock { Text = definition.DisplayName, Width = 240 });
+                row.Children.Add(value);
+                rows.Children.Add(row);
+            }
+            return rows;
+        }
     }
 
     /// <summary>Finds elements around one in the element tree.</summary>
@@ -203,6 +276,11 @@ namespace Telerik.Windows.Controls.Data.PropertyGrid
 {
     public partial class PropertyDefinition
     {
+        internal string DisplayName { get; set; }
+
+        /// <summary>The binding of the value's row; null for a definition of nested ones.</summary>
+        internal System.Windows.Data.Binding Binding { get; set; }
+
         public bool IsExpanded { get; set; }
 
         public PropertyDefinitionCollection NestedProperties { get; } = new PropertyDefinitionCollection();
