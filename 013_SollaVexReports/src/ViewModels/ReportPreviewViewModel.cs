@@ -152,6 +152,7 @@ namespace SollaVex.Reports.ViewModels
 
         public void ConfirmNavigationRequest(NavigationContext navigationContext, Action<bool> continuationCallback)
         {
+            continuationCallback(true);
         }
 
         public void Dispose()
