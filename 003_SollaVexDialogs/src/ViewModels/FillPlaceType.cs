@@ -17,7 +17,7 @@ namespace SollaVex.Dialogs.ViewModels
   /// Tells which grid rows a fill operation acts on. The numeric values are explicit, so keep them
   /// when reordering.
   /// </summary>
-  internal enum FillPlaceType
+  public enum FillPlaceType
   {
     SelectedRows = 0,
     AllRows = 1,

@@ -8,6 +8,7 @@ using Prism.Mvvm;
 using Prism.Services.Dialogs;
 
 using SollaVex.Business.Domain;
+using SollaVex.Business.Helpers;
 using SollaVex.Language;
 using SollaVex.Infrastructure;
 using SollaVex.Infrastructure.Events;
@@ -91,8 +92,12 @@ namespace SollaVex.Dialogs.ViewModels
         public void OnDialogOpened(IDialogParameters parameters)
         {
             // IsClassI and IsClassII are computed from this field and have no setters, so their
-            // notifications are raised by hand.
-            _selectedMValue = parameters.GetValue<m_values>("selectedMValue");
+            // notifications are raised by hand. The dialog edits a copy of the record, so the row
+            // stays as it was unless Save hands the copy back.
+            var selectedMValue = parameters.GetValue<m_values>("selectedMValue");
+            _selectedMValue = selectedMValue == null ? null : new m_values();
+            if (selectedMValue != null)
+                ObjectHelper.CopyProperties(selectedMValue, _selectedMValue);
 
             RaisePropertyChanged("SelectedMValue");
             RaisePropertyChanged("IsClassI");

@@ -1,7 +1,7 @@
 using System;
+using System.Collections;
 using System.Collections.ObjectModel;
 using System.Linq;
-using System.Windows.Input;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Mvvm;
@@ -11,6 +11,7 @@ using SollaVex.Business.ApplicationSettings;
 using SollaVex.Business.Core;
 using SollaVex.Business.Domain;
 using SollaVex.Business.Helpers;
+using SollaVex.Dialogs.ViewModels;
 using SollaVex.Infrastructure.Helpers;
 using SollaVex.Language;
 using SollaVex.Prots.Helpers;
@@ -21,7 +22,8 @@ namespace SollaVex.Prots.ViewModels
     /// <summary>
     /// The measurement grid of one table (a prot_struct below 1000): its rows, adding, deleting
     /// and undoing rows, random insulation values, checklist rows, filling a value from the tools
-    /// dialog and editing the rows in the table dialog. A demo licence edits at most 5 rows.
+    /// dialog and editing the rows in the table dialog. A demo licence edits at most 5 rows. Added,
+    /// edited and filled rows get their verdicts and computed columns (Calculate).
     /// </summary>
     public class EditorUniViewModel : BindableBase, INavigationAware, IRegionMemberLifetime
     {
@@ -93,6 +95,7 @@ namespace SollaVex.Prots.ViewModels
             DefaultValuesHelper.SetDefaultMValues(value, _appSettings, _selectedProt, _selectedStruct);
             MValues.Add(value);
             _historyManager.LogInsertAction(value);
+            Calculate();
             SelectedMValue = value;
         }, o => CanReportEdit).ObservesProperty(() => CanReportEdit));
 
@@ -129,23 +132,58 @@ namespace SollaVex.Prots.ViewModels
         }, () => CanReportEdit && _selectedMValue != null).ObservesProperty(() => CanReportEdit).ObservesProperty(() => SelectedMValue));
 
         private DelegateCommand _tableCommand;
-        /// <summary>Edits the table's rows in the table dialog.</summary>
+        /// <summary>
+        /// Edits copies of the table's rows in the table dialog; only OK puts them in (kept rows
+        /// updated and marked Modified, removed rows deleted, new rows added), each change undoable.
+        /// </summary>
         public DelegateCommand TableCommand => _tableCommand ?? (_tableCommand = new DelegateCommand(() =>
         {
             if (DemoLimit(MValues.Count))
                 return;
+            var rows = MValues.ToList();
+            var copies = rows.Select(Copy).ToList();
             var parameters = new DialogParameters();
-            parameters.Add("items", MValues);
+            parameters.Add("items", new ObservableCollection<m_values>(copies));
             _dialogService.ShowDialog("TableDialog", parameters, r =>
             {
-                if (r.Result == ButtonResult.OK)
-                    foreach (var value in MValues.Where(v => v.id > 0))
-                        value.DirtyFlag = DirtyFlagType.Modified;
+                if (r.Result != ButtonResult.OK)
+                    return;
+                var items = r.Parameters.GetValue<IList>("items").Cast<m_values>().ToList();
+                if (DemoLimit(items.Count))
+                    return;
+                for (int i = 0; i < rows.Count; i++)
+                {
+                    int index = MValues.IndexOf(rows[i]);
+                    if (!items.Contains(copies[i]))
+                    {
+                        _historyManager.LogDeleteAction(index, rows[i]);
+                        MValues.RemoveAt(index);
+                        continue;
+                    }
+                    _historyManager.LogUpdateAction(index, Copy(rows[i]));
+                    ObjectHelper.CopyProperties(copies[i], rows[i]);
+                    if (rows[i].id > 0)
+                        rows[i].DirtyFlag = DirtyFlagType.Modified;
+                }
+                foreach (var value in items.Except(copies))
+                {
+                    value.prot_struct = _selectedStruct;
+                    value.struct_id = _selectedStruct.id;
+                    value.type_id = _selectedStruct.type;
+                    value.DirtyFlag = DirtyFlagType.Added;
+                    MValues.Add(value);
+                    _historyManager.LogInsertAction(value);
+                }
+                Calculate();
             });
         }, () => CanReportEdit).ObservesProperty(() => CanReportEdit));
 
         private DelegateCommand<WizardType?> _randCommand;
-        /// <summary>Random insulation values for the named wiring, from the base, deviation and decimals the rand dialog asks for.</summary>
+        /// <summary>
+        /// Random insulation values for the named wiring, from the base, deviation and decimals the
+        /// rand dialog asks for, in the rows it names: the selected row, all rows, or the added
+        /// (not yet saved) rows.
+        /// </summary>
         public DelegateCommand<WizardType?> RandCommand => _randCommand ?? (_randCommand = new DelegateCommand<WizardType?>(wizard =>
         {
             if (DemoLimit(MValues.Count))
@@ -157,17 +195,21 @@ namespace SollaVex.Prots.ViewModels
                 double baseValue = r.Parameters.GetValue<double>("baseValue");
                 double devValue = r.Parameters.GetValue<double>("devValue");
                 int decimals = r.Parameters.GetValue<int>("decimalValue");
+                var fillPlace = r.Parameters.GetValue<FillPlaceType>("fillPlace");
+                var rows = new ObservableCollection<m_values>(MValues.Where(v => fillPlace == FillPlaceType.AllRows
+                    || (fillPlace == FillPlaceType.SelectedRows ? v == _selectedMValue : v.id <= 0)));
                 switch (wizard)
                 {
-                    case WizardType.Isolation1Phase: RisoHelper.Rand1Phase(MValues, baseValue, devValue, decimals); break;
-                    case WizardType.Isolation1PhaseL1N: RisoHelper.Rand1PhaseL1N(MValues, baseValue, devValue, decimals); break;
-                    case WizardType.Isolation1PhaseL1PE: RisoHelper.Rand1PhaseL1PE(MValues, baseValue, devValue, decimals); break;
-                    case WizardType.Isolation2Phase: RisoHelper.Rand2Phase(MValues, baseValue, devValue, decimals); break;
-                    case WizardType.Isolation3PhaseNoN: RisoHelper.Rand3PhaseNoN(MValues, baseValue, devValue, decimals); break;
-                    default: RisoHelper.Rand3Phase(MValues, baseValue, devValue, decimals); break;
+                    case WizardType.Isolation1Phase: RisoHelper.Rand1Phase(rows, baseValue, devValue, decimals); break;
+                    case WizardType.Isolation1PhaseL1N: RisoHelper.Rand1PhaseL1N(rows, baseValue, devValue, decimals); break;
+                    case WizardType.Isolation1PhaseL1PE: RisoHelper.Rand1PhaseL1PE(rows, baseValue, devValue, decimals); break;
+                    case WizardType.Isolation2Phase: RisoHelper.Rand2Phase(rows, baseValue, devValue, decimals); break;
+                    case WizardType.Isolation3PhaseNoN: RisoHelper.Rand3PhaseNoN(rows, baseValue, devValue, decimals); break;
+                    default: RisoHelper.Rand3Phase(rows, baseValue, devValue, decimals); break;
                 }
-                foreach (var value in MValues.Where(v => v.id > 0))
+                foreach (var value in rows.Where(v => v.id > 0))
                     value.DirtyFlag = DirtyFlagType.Modified;
+                Calculate();
             });
         }, wizard => CanReportEdit).ObservesProperty(() => CanReportEdit));
 
@@ -190,7 +232,18 @@ namespace SollaVex.Prots.ViewModels
             }
             if (string.IsNullOrEmpty(_selectedStruct.description))
                 _selectedStruct.description = WizardHelper.GetTitle(wizard ?? WizardType.None, _selectedStruct.description);
+            Calculate();
         }, wizard => CanReportEdit).ObservesProperty(() => CanReportEdit));
+
+        /// <summary>
+        /// The table's verdicts, computed columns and numbering, worked out as the meter imports do;
+        /// the grid calls it when a row's edit ends.
+        /// </summary>
+        public void Calculate()
+        {
+            _selectedStruct?.SetProtStructInMValue();
+            _selectedStruct?.CalculateLp();
+        }
 
         /// <summary>
         /// A demo licence edits a table of at most 5 rows, as the grid's own edit check says: true
@@ -236,7 +289,6 @@ namespace SollaVex.Prots.ViewModels
             {
                 Logger.Error(ex);
             }
-            Mouse.OverrideCursor = null;
         }
     }
 }

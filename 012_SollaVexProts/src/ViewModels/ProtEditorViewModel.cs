@@ -30,7 +30,7 @@ namespace SollaVex.Prots.ViewModels
     /// shows its structure tree beside three nodes of its own (header, summary, documents; types
     /// 0, -1, -2), opens the node picked in ProtContentRegion (the root's text in EditorDoc, other
     /// containers in AddResultEditor, tables in EditorUni), edits the tree and saves the whole
-    /// protocol.
+    /// protocol with its rows' verdicts worked out.
     /// </summary>
     public class ProtEditorViewModel : BindableBase, INavigationAware
     {
@@ -288,9 +288,12 @@ namespace SollaVex.Prots.ViewModels
             {
                 p.lastedit_date = DateTime.Now;
                 var structs = AllNodes().ToList();
+                // Every node's rows get their verdicts and computed columns, as the meter imports give them.
                 foreach (var s in structs)
                 {
                     s.prot = p;
+                    s.SetProtStructInMValue();
+                    s.CalculateLp();
                     if (s.id <= 0)
                         s.id = 0;
                 }

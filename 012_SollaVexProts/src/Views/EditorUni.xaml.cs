@@ -134,6 +134,8 @@ namespace SollaVex.Prots.Views
         }
         void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
+            // The wait cursor of the navigation ends when the grid is shown.
+            Mouse.OverrideCursor = null;
             // Falls back to false when any settings level is null. The provider is created on
             // Loaded, after InitializeComponent has built dgMeas.
             bool addNewRowInGridOnArrowDown = _appSettings?.Settings?.ProgramSettings?.ProgramCommonSettings?.AddNewRowInGridOnArrowDown ?? false;
@@ -313,6 +315,23 @@ namespace SollaVex.Prots.Views
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// A row's edit ended: the table's verdicts and computed columns are worked out, and the rows
+        /// are shown again once the grid has closed the edit (and begun no other), since a row tells
+        /// of no change itself.
+        /// </summary>
+        private void dgMeas_RowEditEnded(object sender, GridViewRowEditEndedEventArgs e)
+        {
+            (this.DataContext as EditorUniViewModel)?.Calculate();
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
+                if (CollectionViewSource.GetDefaultView(dgMeas.ItemsSource) is ListCollectionView view && !view.IsEditingItem && !view.IsAddingNew)
+                {
+                    view.Refresh();
+                }
+            }));
         }
 
         private void dgMeas_CellValidated(object sender, GridViewCellValidatedEventArgs e)
