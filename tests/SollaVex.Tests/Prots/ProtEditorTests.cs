@@ -18,14 +18,20 @@ namespace SollaVex.Tests.Prots
     [Collection(DataDb.Collection)]
     public class ProtEditorTests
     {
-        /// <summary>Records where the editor sends its detail views.</summary>
-        private sealed class Navigations : IRegionManager
+        /// <summary>Records where the editor sends its detail views, and the parameters of the last.</summary>
+        internal sealed class Navigations : IRegionManager
         {
             public List<string> Sources { get; } = new List<string>();
 
+            public NavigationParameters Parameters { get; private set; }
+
             public IRegionCollection Regions => null;
 
-            public void RequestNavigate(string regionName, string source, NavigationParameters navigationParameters) => Sources.Add(source);
+            public void RequestNavigate(string regionName, string source, NavigationParameters navigationParameters)
+            {
+                Sources.Add(source);
+                Parameters = navigationParameters;
+            }
         }
 
         [Fact]
