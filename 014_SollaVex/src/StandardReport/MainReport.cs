@@ -525,7 +525,7 @@ namespace StandardReport
 
                 sr.Name = $"SubReport_{s.id}";
                 // An empty TocText keeps this subreport out of the table of contents.
-                if (s.printintoc != 1)
+                if (s.printintoc != (int)PrintTOC.print)
                 {
                     sr.TocText = string.Empty;
                 }
@@ -556,7 +556,7 @@ namespace StandardReport
             // location and pageBreak belong to the next subreport actually added. Each is cleared
             // once consumed, so only the first printed item under a group shows the group path or
             // breaks the page.
-            foreach (prot_struct s in protStruct.prot_struct_childs.Where(e => e.printtitle != 1).OrderBy(e => e.sort))
+            foreach (prot_struct s in protStruct.prot_struct_childs.Where(e => e.printtitle != (int)PrintTitlePosition.print).OrderBy(e => e.sort))
             {
                 SubReport sr = null;
                 bool isError = false;
@@ -581,7 +581,7 @@ namespace StandardReport
 
                         sr.Name = $"SubReport_{s.id}";
                         sr.KeepTogether = false;
-                        if (s.printintoc != 1)
+                        if (s.printintoc != (int)PrintTOC.print)
                         {
                             sr.TocText = String.Empty;
                         }
@@ -627,7 +627,7 @@ namespace StandardReport
 
                         sr.Name = $"SubReport_{s.id}";
                         sr.KeepTogether = false;
-                        if (s.printintoc != 1)
+                        if (s.printintoc != (int)PrintTOC.print)
                         {
                             sr.TocText = String.Empty;
                         }
