@@ -214,8 +214,29 @@ namespace SollaVex.Import.Helpers
                     accessContext.Configuration.ProxyCreationEnabled = false;
                     accessContext.Database.Connection.ConnectionString = ProtonConnectionHelper.GetConnectionString(accessConnection);
                     accessContext.Database.Connection.Open();
-                    var sql = "SELECT id, nonoparse, number_text, printed, deleted, print_date, customer_firm, customer_address, object_description, object_address, number_sort, NULL AS status_description, NULL AS type_description, NULL AS user_lastname, NULL AS status_color, NULL AS c_id_txt, NULL AS o_id_txt FROM prot ORDER BY number_sort DESC";
-                    result = await accessContext.Database.SqlQuery<Business.Domain.ProtlistItem>(sql).ToListAsync();
+                    var sql = "SELECT id, nonoparse, number_text, printed, deleted, print_date, customer_firm, customer_address, object_description, object_address, number_sort FROM prot ORDER BY number_sort DESC";
+                    // The old table lacks some of ProtlistItem's columns, which SqlQuery would demand:
+                    // each row sets the members named by the columns the query returns.
+                    using (var command = accessContext.Database.Connection.CreateCommand())
+                    {
+                        command.CommandText = sql;
+                        using (var reader = await command.ExecuteReaderAsync())
+                        {
+                            while (await reader.ReadAsync())
+                            {
+                                var item = new Business.Domain.ProtlistItem();
+                                for (var i = 0; i < reader.FieldCount; i++)
+                                {
+                                    var property = typeof(Business.Domain.ProtlistItem).GetProperty(reader.GetName(i));
+                                    if (!reader.IsDBNull(i))
+                                    {
+                                        property.SetValue(item, Convert.ChangeType(reader.GetValue(i), Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType));
+                                    }
+                                }
+                                result.Add(item);
+                            }
+                        }
+                    }
                 }
             }
             catch (Exception)
