@@ -27,6 +27,10 @@ namespace Telerik.Windows.Controls
         }
     }
 
+    public partial class GridViewAutoGeneratingColumnEventArgs : CancelEventArgs
+    {
+    }
+
     /// <summary>A data control over ItemsSource: items, selection and the descriptors applied to the items' view.</summary>
     public partial class DataControl : Control
     {
@@ -435,6 +439,8 @@ namespace Telerik.Windows.Controls.GridView
 
         public event EventHandler<GridViewGroupingEventArgs> Grouping;
 
+        public event EventHandler<GridViewAutoGeneratingColumnEventArgs> AutoGeneratingColumn;
+
         public event EventHandler<FilterOperatorsLoadingEventArgs> FilterOperatorsLoading;
 
         public event EventHandler<RowLoadedEventArgs> RowLoaded;
@@ -455,6 +461,13 @@ namespace Telerik.Windows.Controls.GridView
             var shownColumns = new Dictionary<DataGridColumn, GridViewColumn>();
             ShowColumns(grid, shownColumns);
             Columns.CollectionChanged += (s, e) => ShowColumns(grid, shownColumns);
+            // Each column generated from the items goes through AutoGeneratingColumn, whose handlers can cancel it.
+            grid.AutoGeneratingColumn += (s, e) =>
+            {
+                var args = new GridViewAutoGeneratingColumnEventArgs();
+                AutoGeneratingColumn?.Invoke(this, args);
+                e.Cancel = args.Cancel;
+            };
             // An edit in the rows goes through BeginEdit and CommitRowEdit, so the BeginningEdit handlers can
             // cancel it and RowEditEnded tells of the edited row. A property without a setter is not edited:
             // its two-way editor would throw.

@@ -6,6 +6,7 @@ using Prism.Events;
 using SollaVex.Business.Core;
 using SollaVex.Infrastructure.Events;
 using SollaVex.Prots.ViewModels;
+using Telerik.Windows.Controls;
 
 namespace SollaVex.Prots.Views.GridView
 {
@@ -31,6 +32,14 @@ namespace SollaVex.Prots.Views.GridView
             ViewModel.SelectedAlarms.Clear();
             foreach (Alarm item in items)
                 ViewModel.SelectedAlarms.Add(item);
+        }
+
+        /// <summary>
+        /// Keeps the grid to the columns this view defines: no other Alarm property gets a column.
+        /// </summary>
+        private void OnAutoGeneratingColumn(object sender, GridViewAutoGeneratingColumnEventArgs e)
+        {
+            e.Cancel = true;
         }
     }
 }
