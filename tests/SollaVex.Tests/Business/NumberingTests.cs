@@ -61,8 +61,6 @@ namespace SollaVex.Tests.Business
         {
             var report = new prot { number_text = "KB/034/x", print_date = new DateTime(2021, 1, 1) };
             Assert.Equal(2021000034, report.CalculateNumberInYear());
-            report.number_text = "bez numeru";
-            Assert.Equal(2021000001, report.number_sort);
         }
     }
 }

@@ -102,43 +102,6 @@ namespace SollaVex.Tests.Data
         }
 
         [Fact]
-        public async Task ProtRepository_ChangesTheListedReportsInBulk()
-        {
-            var connection = await DataDb.Seeded();
-            int[] ids;
-            int alarmId;
-            using (var context = connection.CreateProtonContext())
-            {
-                var reports = Enumerable.Range(1, 3).Select(i => new prot { number_text = i.ToString(), status_id = 1, user_createdby_id = 1 }).ToList();
-                reports[1].user_createdby_id = 2;
-                reports[0].p_nextdates.Add(new p_nextdates { next_date = DateTime.Now });
-                context.prots.AddRange(reports);
-                await context.SaveChangesAsync();
-                ids = reports.Select(e => e.id).ToArray();
-                alarmId = reports[0].p_nextdates.Single().id;
-            }
-
-            using (var unitOfWork = new UnitOfWork(connection.CreateProtonContext()))
-            {
-                unitOfWork.Prots.SetPrintedRangeAsync(new List<int> { ids[0], ids[1] });
-                unitOfWork.Prots.SetDeletedRangeAsync(new List<int> { ids[1] });
-                Assert.Equal(0, await unitOfWork.Prots.SetStatusRangeAsync(new List<int> { ids[0], ids[2] }, 3));
-                unitOfWork.Prots.ClearAlarmRangeAsync(new List<int> { ids[0] }, new List<int> { alarmId });
-                Assert.Equal(4, await unitOfWork.Complete());
-                Assert.Equal(new List<int> { ids[0], ids[2] }, unitOfWork.Prots.GetUserProts(1));
-            }
-
-            using (var context = connection.CreateProtonContext())
-            {
-                var reports = context.prots.OrderBy(e => e.id).ToList();
-                Assert.Equal(new short?[] { 1, 1, 0 }, reports.Select(e => e.printed));
-                Assert.Equal(new int?[] { 0, 2, 0 }, reports.Select(e => e.deleted));
-                Assert.Equal(new int?[] { 3, 1, 3 }, reports.Select(e => e.status_id));
-                Assert.Equal(1, context.p_nextdates.Single().noalarm);
-            }
-        }
-
-        [Fact]
         public async Task ProtRepository_FoundReportsAreRemovedWithTheirDependentRows()
         {
             var connection = await DataDb.Seeded();

@@ -6,6 +6,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Prism.Events;
+using SollaVex.Business.ApplicationSettings;
+using SollaVex.Business.Helpers;
 using SollaVex.Internet;
 using SollaVex.Internet.Rest;
 using Xunit;
@@ -78,9 +80,9 @@ namespace SollaVex.Tests.Internet
         {
             var appSettings = _local.Settings();
 
-            var refusal = await Assert.ThrowsAnyAsync<Exception>(() => new LicenseProgram(appSettings).Activate());
+            await Assert.ThrowsAnyAsync<Exception>(() => new LicenseProgram(appSettings).Activate());
 
-            Assert.Contains("nie może zostać aktywowana", refusal.Message);
+            Assert.Equal(LicenseType.Demo, LicenseHelper.GetLicenseType(appSettings.Settings.ProtonUser));
             Assert.Equal(new[] { "GET /wp-json/pelrivik/v2/license/proton" }, _local.Service.Requests);
             Assert.Null(appSettings.Settings.ProtonUser.ProtonCode);
         }
