@@ -10,16 +10,10 @@ namespace Telerik.Windows.Data
 {
     public enum FilterOperator
     {
-        IsEqualTo,
         IsNotEqualTo,
-        IsLessThan,
         IsLessThanOrEqualTo,
         IsGreaterThanOrEqualTo,
-        IsGreaterThan,
-        StartsWith,
-        EndsWith,
-        Contains,
-        DoesNotContain
+        Contains
     }
 
     public partial interface ISortDescriptor
@@ -44,23 +38,15 @@ namespace Telerik.Windows.Data
             var value = item?.GetType().GetProperty(Member)?.GetValue(item);
             var text = value?.ToString() ?? string.Empty;
             var wanted = Value?.ToString() ?? string.Empty;
-            switch (Operator)
-            {
-                case FilterOperator.Contains: return text.IndexOf(wanted, StringComparison.OrdinalIgnoreCase) >= 0;
-                case FilterOperator.DoesNotContain: return text.IndexOf(wanted, StringComparison.OrdinalIgnoreCase) < 0;
-                case FilterOperator.StartsWith: return text.StartsWith(wanted, StringComparison.OrdinalIgnoreCase);
-                case FilterOperator.EndsWith: return text.EndsWith(wanted, StringComparison.OrdinalIgnoreCase);
-            }
+            if (Operator == FilterOperator.Contains)
+                return text.IndexOf(wanted, StringComparison.OrdinalIgnoreCase) >= 0;
             int order = value is IComparable comparable && Value != null && value.GetType() == Value.GetType()
                 ? comparable.CompareTo(Value)
                 : string.Compare(text, wanted, StringComparison.OrdinalIgnoreCase);
             switch (Operator)
             {
-                case FilterOperator.IsEqualTo: return order == 0;
                 case FilterOperator.IsNotEqualTo: return order != 0;
-                case FilterOperator.IsLessThan: return order < 0;
                 case FilterOperator.IsLessThanOrEqualTo: return order <= 0;
-                case FilterOperator.IsGreaterThan: return order > 0;
                 default: return order >= 0;
             }
         }
