@@ -129,7 +129,8 @@ namespace SollaVex.Data
             modelBuilder.Entity<prot_struct>()
                 .HasMany(e => e.m_values)
                 .WithOptional(e => e.prot_struct)
-                .HasForeignKey(e => e.struct_id);
+                .HasForeignKey(e => e.struct_id)
+                .WillCascadeOnDelete(true);
 
             modelBuilder.Entity<prot_struct>()
                 .HasMany(e => e.prot_struct_childs)

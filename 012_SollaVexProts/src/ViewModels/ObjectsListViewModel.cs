@@ -206,7 +206,11 @@ namespace SollaVex.Prots.ViewModels
 
             try
             {
-                using (UnitOfWork unitOfWork = new UnitOfWork(ProtonContextHelper.CreateProtonContext(_protonConnection)))
+                var context = ProtonContextHelper.CreateProtonContext(_protonConnection);
+                // Plain entities: the edit copies every property, which on a proxy would lazy-load
+                // through this context after it is disposed.
+                context.Configuration.ProxyCreationEnabled = false;
+                using (UnitOfWork unitOfWork = new UnitOfWork(context))
                 {
                     var data = await unitOfWork.Objectlist.GetObjectWithCustomerlistAsync();
                     // Assigning the field skips change notification, so the caller raises "Objs"

@@ -145,6 +145,10 @@ namespace SollaVex.Prots.ViewModels
                 }
                 RefreshAsyncCommand.ExecuteAsync().GetAwaiter();
             }
+            else if (parameter.Command == CommandEventType.SetPrinted.ToString())
+            {
+                SetPrintedAsync(parameter.Id).GetAwaiter();
+            }
         }
 
         private void OnCommonInfoEvent(string command)
@@ -806,6 +810,21 @@ namespace SollaVex.Prots.ViewModels
         private bool CanExecuteSetPrintedProtAsyncCommand()
         {
             return true;
+        }
+
+        /// <summary>
+        /// Marks one printed protocol (the list's print and the preview publish SetPrinted) as the
+        /// command above marks the selected ones.
+        /// </summary>
+        private async Task SetPrintedAsync(int id)
+        {
+            using (var unitOfWork = new UnitOfWork(ProtonContextHelper.CreateProtonContext(_protonConnection)))
+            {
+                unitOfWork.Prots.SetPrintedRangeAsync(new List<int> { id }, (short)(1));
+                await unitOfWork.Complete();
+
+                _eventAggregator.GetEvent<CommonInfoEvent>().Publish(CommandEventType.DbRefresh.ToString());
+            }
         }
         #endregion
 
@@ -1692,6 +1711,7 @@ namespace SollaVex.Prots.ViewModels
                     {
                         try
                         {
+                            int offset = 0;
                             foreach (var prot in prots)
                             {
                                 prot.lastedit_date = DateTime.Now;
@@ -1749,7 +1769,9 @@ namespace SollaVex.Prots.ViewModels
                                 }
                                 if (changeNumber)
                                 {
-                                    ProtHelper.SetNewProtNumber(context, prot);
+                                    // None of the batch is saved before SaveChanges, so the offset
+                                    // numbers them on one after another, as the duplicate does.
+                                    ProtHelper.SetNewProtNumber(context, prot, offset++);
                                 }
                                 else
                                 {
@@ -1943,6 +1965,7 @@ namespace SollaVex.Prots.ViewModels
                         CancellationToken token = _cancellationTokenSource.Token;
                         var selectedItems = r.Parameters.GetValue<List<SelectionItem>>("selectedItems");
                         await Task.Run(() => DoProcessingGetDataFromMdfFile(token, progress, mdfImport, selectedItems));
+                        result = true;
                         _eventAggregator.GetEvent<CommonInfoEvent>().Publish(CommandEventType.DbRefresh.ToString());
                         if (result)
                             EventHelper.ShowInfo(_eventAggregator, "Import został zakończony", Title);

@@ -17,8 +17,10 @@ using SollaVex.Business.Helpers;
 using SollaVex.Data;
 using SollaVex.Data.Helpers;
 using SollaVex.Infrastructure.Events;
+using SollaVex.Infrastructure.Payloads;
 using SollaVex.Prots.ViewModels;
 using SollaVex.Tests.Data;
+using SollaVex.Tests.Dialogs;
 using Telerik.Windows.Controls;
 using Xunit;
 
@@ -33,6 +35,9 @@ namespace SollaVex.Tests.Prots
     public class ProtsListTests
     {
         private readonly List<DesktopAlertParameters> _alerts = new List<DesktopAlertParameters>();
+        private readonly EventAggregator _events = new EventAggregator();
+
+        public ProtsListTests() => _events.GetEvent<DesktopAlertEvent>().Subscribe(_alerts.Add);
 
         private static async Task<int> StoreReport(ProtonConnection connection, string number)
         {
@@ -55,9 +60,7 @@ namespace SollaVex.Tests.Prots
         {
             var appSettings = new AppSettings();
             appSettings.Settings.LastConnections.Add(connection);
-            var events = new EventAggregator();
-            events.GetEvent<DesktopAlertEvent>().Subscribe(_alerts.Add);
-            var list = new ProtsListViewModel(new RegionManager(), events, appSettings, dialogs ?? new DialogService());
+            var list = new ProtsListViewModel(new RegionManager(), _events, appSettings, dialogs ?? new DialogService());
             foreach (var id in selected)
                 list.SelectedProts.Add(new ProtlistItem { id = id });
             list.SelectedProt = list.SelectedProts.FirstOrDefault();
@@ -118,6 +121,33 @@ namespace SollaVex.Tests.Prots
         }
 
         [Fact]
+        public async Task SetPrintedOfThePrintOrThePreview_MarksThatProtocolPrinted()
+        {
+            var connection = await DataDb.Seeded();
+            int first = await StoreReport(connection, "1"), second = await StoreReport(connection, "2");
+            var list = List(connection);
+
+            _events.GetEvent<ProtCommandEvent>().Publish(new ProtCommandPayload { Command = CommandEventType.SetPrinted.ToString(), Id = second });
+
+            await Until(connection, prots => prots.Single(e => e.id == second).printed == 1);
+            Assert.Equal((short)0, (await Prots(connection)).Single(e => e.id == first).printed);
+            GC.KeepAlive(list);
+        }
+
+        [Fact]
+        public async Task DeleteForGood_RemovesTheProtocolWithItsTreeAndValues()
+        {
+            var connection = await DataDb.Seeded();
+            int id = await StoreReport(connection, "1");
+
+            Assert.True(await Call<bool>(List(connection, null, id), "RemoveDataAsync"));
+
+            Assert.Empty(await Prots(connection));
+            using (var context = connection.CreateProtonContext())
+                Assert.Empty(context.m_values);
+        }
+
+        [Fact]
         public async Task UnknownStatus_ChangesNothingAndIsReported()
         {
             var connection = await DataDb.Seeded();
@@ -163,11 +193,13 @@ namespace SollaVex.Tests.Prots
                 "1;PV;1;600;9;40;1000;;dc;800;21;45;10:00:00;02/01/2024;;;;;" });
             var list = List(connection);
 
+            // two files, as the import of several files gathers them
             var prots = await Call<List<prot>>(list, "GetDataFromBenningCsvFile", new AppSettings(), file);
+            prots.AddRange(await Call<List<prot>>(list, "GetDataFromBenningCsvFile", new AppSettings(), file));
             Assert.True(await Call<bool>(list, "AddProtsAsync", prots, true));
 
+            Assert.Equal(new[] { "4", "5", "6" }, (await Prots(connection)).Select(e => e.number_text));
             var imported = (await Prots(connection)).Last();
-            Assert.Equal("5", imported.number_text);
             Assert.Equal((int)ProtDeletedType.Normal, imported.deleted);
             using (var context = connection.CreateProtonContext())
                 Assert.Contains(SollaVex.Language.Resources.string_protstatuses_working, context.p_status.Single(e => e.id == imported.status_id).description);
@@ -230,6 +262,9 @@ namespace SollaVex.Tests.Prots
             await Call<bool>(List(connection, new SelectAll()), "GetDataFromMdfFile", new AppSettings(), other.DbFileName);
 
             await Until(connection, prots => prots.Any(e => e.number_text == "31"));
+            for (var end = DateTime.Now.AddSeconds(20); !_alerts.Any(e => (string)e.Content == "Import został zakończony") && DateTime.Now < end;)
+                await Task.Delay(100);
+            Assert.Contains(_alerts, e => (string)e.Content == "Import został zakończony");
             using (var context = connection.CreateProtonContext())
             {
                 Assert.Equal(statuses, context.p_status.Count());
@@ -244,6 +279,25 @@ namespace SollaVex.Tests.Prots
                 Assert.Equal(0.3, Assert.Single(Assert.Single(root.prot_struct_childs).m_values).value1);
                 Assert.Equal(2, imported.prot_struct.Count);
             }
+        }
+
+        [Fact]
+        public async Task ObjectsList_EditOpensTheObjectDialogWithACopyOfTheSelectedObject()
+        {
+            var connection = await DataDb.Seeded();
+            var appSettings = new AppSettings();
+            appSettings.Settings.LastConnections.Add(connection);
+            var dialogs = new AnsweringDialogService();
+            _object edited = null;
+            dialogs.Answers["ObjectEditDialog"] = p => { edited = p.GetValue<_object>("object"); return new DialogResult(ButtonResult.Cancel); };
+            var list = new ObjectsListViewModel(new RegionManager(), _events, appSettings, dialogs);
+            await list.LoadAsyncCommand.ExecuteAsync();
+
+            list.SelectedObject = list.Objs.Single();
+            list.ObjectEditCommand.Execute(null);
+
+            Assert.Equal("Biuro Główne", edited.description);
+            Assert.Equal("PRIVIREX", edited.customer.firm);
         }
     }
 }
