@@ -84,6 +84,8 @@ namespace SollaVex.Data.Repositories
 
 		public async Task<IEnumerable<circut>> GetAllAsync(bool autoFilter, int? kind)
         {
+            // Each circuit comes with its kind: saving an edited one maps the kind, read after this
+            // context is disposed.
             if (autoFilter == true)
             {
                 // kind_id 1 is always included along with the requested kind.
@@ -91,6 +93,7 @@ namespace SollaVex.Data.Repositories
                 .Where(c => c.kind_id == kind || c.kind_id == 1)
                 .OrderBy(m => m.kind_id)
                 .ThenBy(m => m.description)
+                .Include(m => m.kind)
                 .AsNoTracking()
                 .ToListAsync();
             }
@@ -99,6 +102,7 @@ namespace SollaVex.Data.Repositories
                 return await ProtonContext.circuts
                 .OrderBy(m => m.kind_id)
                 .ThenBy(m => m.description)
+                .Include(m => m.kind)
                 .AsNoTracking()
                 .ToListAsync();
             }

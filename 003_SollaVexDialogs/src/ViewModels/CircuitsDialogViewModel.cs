@@ -405,6 +405,17 @@ namespace SollaVex.Dialogs.ViewModels
         }
 
         /// <summary>
+        /// A circuit edited in the grid is marked for saving; an added one stays Added.
+        /// </summary>
+        private DelegateCommand<object> _itemEditedCommand;
+        public DelegateCommand<object> ItemEditedCommand => _itemEditedCommand ??= new DelegateCommand<object>(ExecuteItemEditedCommand);
+        private void ExecuteItemEditedCommand(object item)
+        {
+            if (item is circut circuit && circuit.DirtyFlag != DirtyFlagType.Added)
+                circuit.DirtyFlag = DirtyFlagType.Modified;
+        }
+
+        /// <summary>
         /// Događaj obrisivanje strujnog kruga
         /// </summary>
         public DelegateCommand DeleteCircuitCommand => _deleteCircuitCommand ?? (_deleteCircuitCommand = new DelegateCommand(ExecuteDeleteCircuitCommand, CanExecuteDeleteCircuitCommand).ObservesProperty(() => SelectedCircuit));

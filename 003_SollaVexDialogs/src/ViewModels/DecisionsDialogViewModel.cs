@@ -6,6 +6,7 @@ using Prism.Events;
 using Prism.Services.Dialogs;
 using SollaVex.Business.ApplicationSettings;
 using SollaVex.Business.Domain;
+using SollaVex.Business.Helpers;
 using SollaVex.Data;
 using SollaVex.Infrastructure.Helpers;
 using SollaVex.Language;
@@ -21,7 +22,7 @@ namespace SollaVex.Dialogs.ViewModels
         private int _decisionKind;
 
         public DecisionsDialogViewModel(AppSettings appSettings, IEventAggregator eventAggregator)
-            : base(appSettings, eventAggregator)
+            : base(appSettings, eventAggregator, AccessActionType.DecisionsEdit)
         {
         }
 

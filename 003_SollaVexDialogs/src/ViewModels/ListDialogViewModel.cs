@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Prism.Commands;
 using Prism.Events;
@@ -11,6 +12,7 @@ using SollaVex.Business.ApplicationSettings;
 using SollaVex.Business.Core;
 using SollaVex.Business.Helpers;
 using SollaVex.Data;
+using SollaVex.Data.Authentication;
 using SollaVex.Data.Helpers;
 using SollaVex.Infrastructure.Async;
 using SollaVex.Infrastructure.Helpers;
@@ -21,11 +23,13 @@ namespace SollaVex.Dialogs.ViewModels
     /// <summary>
     /// A dictionary dialog (users, meters, decisions): the list of the active database, add, delete,
     /// save; opened with "addingToProt" it hands the selected row back as "selectedItem" on save.
+    /// Adding and writing the list take the dialog's edit right; picking does not.
     /// </summary>
     public abstract class ListDialogViewModel<T> : BindableBase, IDialogAware where T : class, new()
     {
         private readonly ProtonConnection _protonConnection;
         private readonly IEventAggregator _eventAggregator;
+        private readonly bool _canEdit;
         private ObservableCollection<T> _items;
         private T _selectedItem;
         private bool _isBusy;
@@ -35,10 +39,12 @@ namespace SollaVex.Dialogs.ViewModels
         private AsyncCommand _loadAsyncCommand;
         private AsyncCommand _saveAsyncCommand;
 
-        protected ListDialogViewModel(AppSettings appSettings, IEventAggregator eventAggregator)
+        protected ListDialogViewModel(AppSettings appSettings, IEventAggregator eventAggregator, AccessActionType editAction)
         {
             _protonConnection = ProtonConnectionHelper.GetActive(appSettings?.Settings?.LastConnections);
             _eventAggregator = eventAggregator;
+            // Anything other than a CustomPrincipal on the current thread counts as no permission.
+            _canEdit = (Thread.CurrentPrincipal as CustomPrincipal)?.CanDoIt(editAction) ?? false;
         }
 
         public abstract string Title { get; }
@@ -68,7 +74,7 @@ namespace SollaVex.Dialogs.ViewModels
             var item = NewItem();
             Items?.Add(item);
             SelectedItem = item;
-        });
+        }, () => _canEdit);
 
         public DelegateCommand DeleteCommand => _deleteCommand ??= new DelegateCommand(() =>
         {
@@ -100,13 +106,16 @@ namespace SollaVex.Dialogs.ViewModels
             IsBusy = true;
             try
             {
-                using (var context = ProtonContextHelper.CreateProtonContext(_protonConnection))
-                using (var unitOfWork = new UnitOfWork(context))
+                if (_canEdit)
                 {
-                    await SaveAsync(context, unitOfWork, Items.ToList());
-                    await unitOfWork.Complete();
+                    using (var context = ProtonContextHelper.CreateProtonContext(_protonConnection))
+                    using (var unitOfWork = new UnitOfWork(context))
+                    {
+                        await SaveAsync(context, unitOfWork, Items.ToList());
+                        await unitOfWork.Complete();
+                    }
+                    EventHelper.ShowInfo(_eventAggregator, Resources.string_common_msg_saved, Title);
                 }
-                EventHelper.ShowInfo(_eventAggregator, Resources.string_common_msg_saved, Title);
                 var result = new DialogResult(ButtonResult.OK);
                 if (AddingToProt)
                     result.Parameters.Add("selectedItem", SelectedItem);
@@ -139,6 +148,9 @@ namespace SollaVex.Dialogs.ViewModels
         {
             AddingToProt = parameters.GetValue<bool>("addingToProt");
             LoadAsyncCommand.ExecuteAsync().FireAndForgetSafeAsync();
+            // Opened to edit the list rather than to pick from it, the missing right is told.
+            if (!_canEdit && !AddingToProt)
+                EventHelper.ShowError(_eventAggregator, Resources.string_common_no_edit_permission, Title);
         }
     }
 }

@@ -630,12 +630,13 @@ namespace SollaVex.Dialogs.ViewModels
             }
 
             // The copy goes directly after its source and gets a " - kopia" suffix and a fresh
-            // negative id. Each of its limit rows is pointed at the copy and flagged as new, so
-            // the save inserts it.
+            // negative id. It gets copies of the source's limit rows, each pointed at the copy and
+            // flagged as new, so the save inserts them and the source keeps its own.
             var newProtection = new protection();
             var currIndex = protections.IndexOf(protection);
 
             ObjectHelper.CopyProperties(protection, newProtection);
+            newProtection.protections_ia = protection.protections_ia.Select(e => { var ia = new protections_ia(); ObjectHelper.CopyProperties(e, ia); return ia; }).ToList();
             
             newProtection.description = $"{newProtection.description} - kopia";
             newProtection.DirtyFlag = DirtyFlagType.Added;            

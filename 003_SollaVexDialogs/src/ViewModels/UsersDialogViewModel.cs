@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Prism.Events;
 using SollaVex.Business.ApplicationSettings;
 using SollaVex.Business.Domain;
+using SollaVex.Business.Helpers;
 using SollaVex.Data;
 using SollaVex.Infrastructure.Helpers;
 using SollaVex.Language;
@@ -15,7 +16,7 @@ namespace SollaVex.Dialogs.ViewModels
     public class UsersDialogViewModel : ListDialogViewModel<user>
     {
         public UsersDialogViewModel(AppSettings appSettings, IEventAggregator eventAggregator)
-            : base(appSettings, eventAggregator)
+            : base(appSettings, eventAggregator, AccessActionType.UsersEdit)
         {
         }
 

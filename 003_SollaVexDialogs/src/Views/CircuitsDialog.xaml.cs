@@ -19,5 +19,11 @@ namespace SollaVex.Dialogs.Views
             if (DataContext is CircuitsDialogViewModel vm)
                 vm.SelectedCircuits = new ObservableCollection<circut>(((Telerik.Windows.Controls.RadGridView)sender).SelectedItems.OfType<circut>());
         }
+
+        /// <summary>A row edited in the grid is marked for saving.</summary>
+        private void CircuitsGridView_RowEditEnded(object sender, Telerik.Windows.Controls.GridView.GridViewRowEditEndedEventArgs e)
+        {
+            (DataContext as CircuitsDialogViewModel)?.ItemEditedCommand.Execute(e.Row.Item);
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System.Data.Entity;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using Prism.Events;
 using Prism.Services.Dialogs;
@@ -102,41 +103,92 @@ namespace SollaVex.Tests.Dialogs
         {
             var connection = await DataDb.Seeded();
             var settings = DialogsDb.Settings(connection);
+            using (DialogsDb.RunAs(connection, "Admin"))
+            {
+                var users = new UsersDialogViewModel(settings, new EventAggregator());
+                IDialogResult picked = null;
+                users.RequestClose += r => picked = r;
+                users.OnDialogOpened(DialogsDb.Parameters(("addingToProt", true)));
+                await DialogsDb.Loaded(users.LoadAsyncCommand);
+                users.SelectedItem = users.Items.Single(e => e.lastname == "Adam Przykładowy");
+                users.DeleteCommand.Execute();
+                users.AddCommand.Execute();
+                users.SelectedItem.lastname = "Nowak";
+                await users.SaveAsyncCommand.ExecuteAsync();
+                Assert.Equal("Nowak", picked.Parameters.GetValue<user>("selectedItem").lastname);
 
-            var users = new UsersDialogViewModel(settings, new EventAggregator());
-            IDialogResult picked = null;
-            users.RequestClose += r => picked = r;
-            users.OnDialogOpened(DialogsDb.Parameters(("addingToProt", true)));
-            await DialogsDb.Loaded(users.LoadAsyncCommand);
-            users.SelectedItem = users.Items.Single(e => e.lastname == "Adam Przykładowy");
-            users.DeleteCommand.Execute();
-            users.AddCommand.Execute();
-            users.SelectedItem.lastname = "Nowak";
-            await users.SaveAsyncCommand.ExecuteAsync();
-            Assert.Equal("Nowak", picked.Parameters.GetValue<user>("selectedItem").lastname);
+                var meters = new MetersDialogViewModel(settings, new EventAggregator());
+                meters.OnDialogOpened(new DialogParameters());
+                await DialogsDb.Loaded(meters.LoadAsyncCommand);
+                meters.AddCommand.Execute();
+                meters.SelectedItem.description = "MPI-530";
+                meters.SelectedItem.notactive = 1;
+                await meters.SaveAsyncCommand.ExecuteAsync();
 
-            var meters = new MetersDialogViewModel(settings, new EventAggregator());
-            meters.OnDialogOpened(new DialogParameters());
-            await DialogsDb.Loaded(meters.LoadAsyncCommand);
-            meters.AddCommand.Execute();
-            meters.SelectedItem.description = "MPI-530";
-            meters.SelectedItem.notactive = 1;
-            await meters.SaveAsyncCommand.ExecuteAsync();
-
-            var notes = new DecisionsDialogViewModel(settings, new EventAggregator());
-            notes.OnDialogOpened(DialogsDb.Parameters(("decisionKind", (int)DecisionKind.NOTES)));
-            await DialogsDb.Loaded(notes.LoadAsyncCommand);
-            Assert.Empty(notes.Items);
-            notes.AddCommand.Execute();
-            notes.SelectedItem.description = "Brak uwag";
-            await notes.SaveAsyncCommand.ExecuteAsync();
-
+                var notes = new DecisionsDialogViewModel(settings, new EventAggregator());
+                notes.OnDialogOpened(DialogsDb.Parameters(("decisionKind", (int)DecisionKind.NOTES)));
+                await DialogsDb.Loaded(notes.LoadAsyncCommand);
+                Assert.Empty(notes.Items);
+                notes.AddCommand.Execute();
+                notes.SelectedItem.description = "Brak uwag";
+                await notes.SaveAsyncCommand.ExecuteAsync();
+            }
             using (var context = connection.CreateProtonContext())
             {
                 Assert.Equal(new[] { "Admin", "Nowak" }, context.users.Select(e => e.lastname).OrderBy(e => e).ToArray());
                 Assert.Equal(1, context.meters.Single(e => e.description == "MPI-530").notactive);
                 Assert.Equal("Brak uwag", context.decisions.Single(e => e.kind_id == (int)DecisionKind.NOTES).description);
                 Assert.Equal(3, context.decisions.Count(e => e.kind_id == 0));
+            }
+        }
+
+        [Fact]
+        public async Task UsersMetersAndDecisions_WithoutTheirEditRight_AddAndStoreNothing_ButPickForAProtocol()
+        {
+            var connection = await DataDb.Seeded();
+            var settings = DialogsDb.Settings(connection);
+            using (DialogsDb.RunAs(connection, "Adam Przykładowy"))
+            {
+                var users = new UsersDialogViewModel(settings, new EventAggregator());
+                IDialogResult picked = null;
+                users.RequestClose += r => picked = r;
+                users.OnDialogOpened(DialogsDb.Parameters(("addingToProt", true)));
+                await DialogsDb.Loaded(users.LoadAsyncCommand);
+                Assert.False(((System.Windows.Input.ICommand)users.AddCommand).CanExecute(null));
+                users.SelectedItem = users.Items.Single(e => e.lastname == "Admin");
+                users.SelectedItem.leg_name = "E 1/2024";
+                await users.SaveAsyncCommand.ExecuteAsync();
+                Assert.Equal("Admin", picked.Parameters.GetValue<user>("selectedItem").lastname);
+
+                Assert.False(((System.Windows.Input.ICommand)new MetersDialogViewModel(settings, new EventAggregator()).AddCommand).CanExecute(null));
+                Assert.False(((System.Windows.Input.ICommand)new DecisionsDialogViewModel(settings, new EventAggregator()).AddCommand).CanExecute(null));
+            }
+            using (var context = connection.CreateProtonContext())
+                Assert.Null(context.users.Single(e => e.lastname == "Admin").leg_name);
+        }
+
+        [Fact]
+        public async Task Circuits_ARenamedCircuitIsSaved()
+        {
+            var connection = await DataDb.Seeded();
+            using (var context = connection.CreateProtonContext())
+            {
+                context.circuts.Add(new circut { description = "Gniazda", kind_id = 1 });
+                await context.SaveChangesAsync();
+            }
+            var vm = new CircuitsDialogViewModel(new EventAggregator(), DialogsDb.Settings(connection)) { StartupCircuit = new circut { kind_id = 1 } };
+            // the load and save commands set WPF's wait cursor, which Mono lacks: their steps are called as the commands call them
+            Task<bool> Step(string name) => (Task<bool>)typeof(CircuitsDialogViewModel).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(vm, null);
+            await Step("GetDataAsync");
+
+            vm.Circuits.Single().description = "Gniazda kuchnia";
+            vm.ItemEditedCommand.Execute(vm.Circuits.Single());
+            Assert.True(await Step("SaveDataAsync"));
+
+            using (var context = connection.CreateProtonContext())
+            {
+                Assert.Equal("Gniazda kuchnia", context.circuts.Single().description);
+                Assert.Equal(1, context.circuts.Single().kind_id);
             }
         }
     }

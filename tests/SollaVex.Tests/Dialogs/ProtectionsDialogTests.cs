@@ -63,5 +63,29 @@ namespace SollaVex.Tests.Dialogs
                 Assert.Equal(new double?[] { 10, 16 }, stored.Single(e => e.description == "S301B").protections_ia.Select(e => e._in).OrderBy(e => e));
             }
         }
+
+        [Fact]
+        public async Task CopyOfAProtectionEditedInTheSameOpening_IsSavedWithItsOwnIaTable()
+        {
+            var connection = await DataDb.Seeded();
+            using (DialogsDb.RunAs(connection, "Admin"))
+            {
+                var vm = new ProtectionsDialogViewModel(DialogsDb.Settings(connection), Editor(null, 25, 125), new EventAggregator());
+                vm.RequestClose += r => { };
+                vm.OnDialogOpened(new DialogParameters());
+                await DialogsDb.Loaded(vm.LoadAsyncCommand);
+
+                vm.SelectedProtectionOvercurrent = vm.ProtectionsOvercurrent.Single(e => e.description == "S301B");
+                vm.ProtectionEditCommand.Execute();
+                vm.CopyCommand.Execute();
+                await vm.SaveAsyncCommand.ExecuteAsync();
+            }
+            using (var context = connection.CreateProtonContext())
+            {
+                var stored = await context.protections.Include(e => e.protections_ia).Where(e => e.type == 0).ToListAsync();
+                Assert.Equal(new double?[] { 16, 25 }, stored.Single(e => e.description == "S301B").protections_ia.Select(e => e._in).OrderBy(e => e));
+                Assert.Equal(new double?[] { 16, 25 }, stored.Single(e => e.description == "S301B - kopia").protections_ia.Select(e => e._in).OrderBy(e => e));
+            }
+        }
     }
 }
