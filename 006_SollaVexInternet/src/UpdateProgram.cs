@@ -76,7 +76,7 @@ namespace SollaVex.Internet
             {
                 return 0;
             }
-            else if(assemblyVersion == 0 || remoteVersion == 0)
+            else if(assemblyVersion <= 0 || remoteVersion <= 0)
             {
                 return -1;
             }

@@ -43,6 +43,14 @@ namespace SollaVex.Tests.Internet
         }
 
         [Fact]
+        public async Task IsCurrentVersion_AnswersMinusOneWhenTheServiceGivesNoVersion()
+        {
+            File.WriteAllText(Path.Combine(_local.Folder, "version.json"), JsonConvert.SerializeObject(new { status = "error", app = "proton" }));
+
+            Assert.Equal(-1, await new UpdateProgram(new EventAggregator(), _local.Settings()).IsCurrentVersion());
+        }
+
+        [Fact]
         public async Task SendProtection_TheServiceKeepsWhatItGot()
         {
             var pelrivik = new PelrivikService(_local.Service.Address, LocalService.User, LocalService.Password);
