@@ -73,6 +73,11 @@ namespace SollaVex
             containerRegistry.RegisterDialog<TableDialog, TableDialogViewModel>("TableDialog");
             containerRegistry.RegisterDialog<OswDialog, OswDialogViewModel>("OswDialog");
             containerRegistry.RegisterDialog<OswlDialog, OswlDialogViewModel>("OswlDialog");
+            containerRegistry.RegisterDialog<SelectDialog, SelectDialogViewModel>("RcdSelectTypeDialog");
+            containerRegistry.RegisterDialog<SelectImageDialog, SelectImageDialogViewModel>("SelectImageDialog");
+            containerRegistry.RegisterDialog<NumberEditDialog, NumberEditDialogViewModel>("OdgrKrDialog");
+            containerRegistry.RegisterDialog<NumberEditDialog, NumberEditDialogViewModel>("OdgrRwDialog");
+            containerRegistry.RegisterDialog<NumberEditDialog, NumberEditDialogViewModel>("R6015Editor");
             containerRegistry.RegisterForNavigation<DocsEditor>();
             containerRegistry.RegisterForNavigation<Prots.Views.ProtsList>();
             containerRegistry.RegisterForNavigation<Prots.Views.ProtEditor>();
