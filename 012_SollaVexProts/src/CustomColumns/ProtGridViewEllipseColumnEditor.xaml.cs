@@ -1,6 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
+using SollaVex.Prots.ViewModels;
 using Telerik.Windows.Controls;
+using Telerik.Windows.Controls.GridView;
 
 namespace SollaVex.Prots.CustomColumns {
 
@@ -25,9 +28,21 @@ namespace SollaVex.Prots.CustomColumns {
             set { SetValue(TextValueProperty, value); }
         }
 
+        /// <summary>
+        /// Runs the measurement grid's EditCommand for the cell the editor is in, as Enter in an
+        /// empty cell does: it opens the dialog the cell's column names.
+        /// </summary>
         private void EditButton_Click(object sender, RoutedEventArgs e) {
             var button = sender as RadButton;
             var grid = button.Parent;
+            var cell = grid.ParentOfType<GridViewCell>();
+            var vm = grid.ParentOfType<GridViewDataControl>()?.DataContext as EditorUniViewModel;
+            if (vm == null || cell == null)
+                return;
+            vm.EditFieldName = cell.Column?.UniqueName;
+            ICommand command = vm.EditCommand;
+            if (command.CanExecute(null))
+                command.Execute(null);
         }
     }
 }

@@ -78,7 +78,8 @@ namespace SollaVex.Prots.Providers
                             {
 
                                 // Enter on a read-only column cannot edit, so it moves to the next
-                                // cell instead.
+                                // cell instead, or opens the dialog the column names (a path or a
+                                // value its dialog sets) through the view model's EditCommand.
                                 if (!parentGrid.CurrentColumn.IsReadOnly)
 
                                 {
@@ -95,7 +96,16 @@ namespace SollaVex.Prots.Providers
 
                                     result.Clear();
 
-                                    result.Add(RadGridViewCommands.MoveNext);
+                                    GridViewBoundColumnBase readOnlyColumn = parentGrid.CurrentColumn as GridViewBoundColumnBase;
+                                    if ((readOnlyColumn?.EditorStyle?.Resources?.Contains("editorName") ?? false) ||
+                                        (readOnlyColumn?.EditorStyle?.Resources?.Contains("groupEditorName") ?? false))
+                                    {
+                                        EditorUniViewModel vm = ((FrameworkElement)parentGrid).DataContext as EditorUniViewModel;
+                                        vm.EditFieldName = readOnlyColumn.UniqueName;
+                                        result.Add(vm.EditCommand);
+                                    }
+                                    else
+                                        result.Add(RadGridViewCommands.MoveNext);
 
                                 }
 
@@ -114,17 +124,16 @@ namespace SollaVex.Prots.Providers
 
 
                                 // notEmptyEditor is true only when the committed value is null or
-                                // empty and the column's editor style has neither the editorName
-                                // nor the groupEditorName resource; such a cell opens the view
-                                // model's EditCommand instead of moving on.
+                                // empty and the column's editor style has the editorName or the
+                                // groupEditorName resource; such a cell opens the view model's
+                                // EditCommand (the dialog the column names) instead of moving on.
                                 bool notEmptyEditor = false;
-                                // The cast assumes the cell value is a string or null; any other
-                                // value type throws here.
-                                if (string.IsNullOrEmpty((string)parentGrid.CurrentCell.Value))
+                                // A number is read as its text, so a filled number cell moves on.
+                                if (string.IsNullOrEmpty(parentGrid.CurrentCell.Value?.ToString()))
                                 {
                                     GridViewBoundColumnBase column = parentGrid.CurrentCell.Column as GridViewBoundColumnBase;
-                                    if (!(column?.EditorStyle?.Resources?.Contains("editorName") ?? false) &&
-                                         !(column?.EditorStyle?.Resources?.Contains("groupEditorName") ?? false))
+                                    if ((column?.EditorStyle?.Resources?.Contains("editorName") ?? false) ||
+                                         (column?.EditorStyle?.Resources?.Contains("groupEditorName") ?? false))
                                     {
                                         notEmptyEditor = true;
                                     }
@@ -183,6 +192,7 @@ namespace SollaVex.Prots.Providers
 
                                     EditorUniViewModel vm = ((FrameworkElement)parentGrid).DataContext as EditorUniViewModel;
 
+                                    vm.EditFieldName = parentGrid.CurrentCell.Column.UniqueName;
                                     result.Add(vm.EditCommand);
 
                                 }

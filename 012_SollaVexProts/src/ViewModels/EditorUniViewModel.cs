@@ -75,6 +75,17 @@ namespace SollaVex.Prots.ViewModels
             set => SetProperty(ref _canReportEdit, value);
         }
 
+        private string _editFieldName;
+        /// <summary>
+        /// The field of the grid's current column, whose editor EditCommand opens: the grid's
+        /// keyboard provider and the ellipsis editor's "..." button set it.
+        /// </summary>
+        public string EditFieldName
+        {
+            get => _editFieldName;
+            set => SetProperty(ref _editFieldName, value);
+        }
+
         private DelegateCommand<object> _addMValueCommand;
         /// <summary>Adds a row after the last one, with the table's default values.</summary>
         public DelegateCommand<object> AddMValueCommand => _addMValueCommand ?? (_addMValueCommand = new DelegateCommand<object>(o =>
@@ -110,10 +121,12 @@ namespace SollaVex.Prots.ViewModels
             () => _historyManager.Undo(), () => CanReportEdit).ObservesProperty(() => CanReportEdit));
 
         private DelegateCommand _editCommand;
-        /// <summary>Fills the selected row from the tools dialog.</summary>
+        /// <summary>Opens the dialog the current column names (ShowColumnEditor), else fills the selected row from the tools dialog.</summary>
         public DelegateCommand EditCommand => _editCommand ?? (_editCommand = new DelegateCommand(() =>
         {
             if (DemoLimit(MValues.Count))
+                return;
+            if (ShowColumnEditor())
                 return;
             var parameters = new DialogParameters();
             parameters.Add("selectedMValue", _selectedMValue);
@@ -193,6 +206,145 @@ namespace SollaVex.Prots.ViewModels
         }, wizard => CanReportEdit).ObservesProperty(() => CanReportEdit));
 
         /// <summary>
+        /// Opens the dialog that the current column of the table's definition names for the
+        /// selected row (the group editor on a group row, else the column's editor) with what its
+        /// OnDialogOpened reads, and puts what it hands back into the row through the fields of the
+        /// columns that name that dialog (the one-value dialogs: the current column's field).
+        /// OswDialog's and OswlDialog's new rows go below the row or at the end, as "place" says;
+        /// editing a group they change the row itself. False, and nothing opened, for a column that
+        /// names no dialog or the tools dialog.
+        /// </summary>
+        private bool ShowColumnEditor()
+        {
+            var row = _selectedMValue;
+            var columns = new System.Collections.Generic.List<Business.ProtDefinition.ProtColumn>();
+            try
+            {
+                columns = Business.ProtDefinition.ProtDefinition.Define(_selectedStruct?.type, _selectedProt?.net_id, null, _appSettings)?.Columns?.ToList() ?? columns;
+            }
+            catch (Exception ex)
+            {
+                // A kind without a definition (a document table) has no columns, as in the grid.
+                Logger.Error(ex);
+            }
+            var column = columns.FirstOrDefault(c => c.FieldName == _editFieldName);
+            string editorName = row.isgroup == 1 ? column?.GroupEditorName ?? column?.EditorName : column?.EditorName ?? column?.GroupEditorName;
+            if (string.IsNullOrEmpty(editorName) || editorName == "ToolsDialog")
+                return false;
+
+            var fields = columns.Where(c => c.EditorName == editorName || c.GroupEditorName == editorName).Select(c => c.FieldName).ToList();
+            var field = typeof(m_values).GetProperty(column.FieldName);
+            // The protections dialog gives currents in A; the RCD table keeps its IΔN in mA.
+            double currentScale = columns.FirstOrDefault(c => c.FieldName == nameof(m_values.value1))?.Unit == "mA" ? 1000 : 1;
+            var parameters = new DialogParameters();
+            switch (editorName)
+            {
+                case "CircuitsDialog":
+                    parameters.Add("addingToProt", true);
+                    parameters.Add("selectedItem", new circut { description = row.circuit, kind_id = row.type_id ?? _selectedStruct.type });
+                    break;
+                case "ProtectionsDialog":
+                    parameters.Add("addingToProt", true);
+                    parameters.Add("selectedItem", new protection { id = row.ref1 ?? 0, description = row.string1, type = _selectedStruct.type == (int)Business.ProtDefinition.ProtKind.ProtKindRCD ? 1 : (int?)null });
+                    parameters.Add("selectedCurrent", (row.value1 ?? 0) / currentScale);
+                    parameters.Add("selectedTime", row.value6 ?? 0);
+                    parameters.Add("rcdIa", row.value2 ?? 0);
+                    parameters.Add("manualZs", row.vinteger2 == 1 ? row.value4 : null);
+                    break;
+                case "OswDialog":
+                case "OswlDialog":
+                    parameters.Add("selectedStruct", _selectedStruct);
+                    parameters.Add("selectedMValue", row);
+                    break;
+                case "RcdSelectTypeDialog":
+                    parameters.Add("title", Resources.string_prots_rcd_type_header);
+                    parameters.Add("items", Enum.GetValues(typeof(RcdType)).Cast<RcdType>().Select(e => new Business.Dto.SelectionItem { Id = (int)e, Description = e.ToString() }).ToList());
+                    parameters.Add("selectedItem", (int?)row.value8);
+                    break;
+                case "SelectImageDialog":
+                    parameters.Add("path", field.GetValue(row));
+                    break;
+                default:
+                    parameters.Add("column", column);
+                    parameters.Add("value", field.GetValue(row));
+                    break;
+            }
+            var original = Copy(row);
+            _dialogService.ShowDialog(editorName, parameters, r =>
+            {
+                if (r.Result != ButtonResult.OK)
+                    return;
+                var added = r.Parameters.GetValue<System.Collections.Generic.List<m_values>>("mvalues");
+                if (added != null)
+                {
+                    if (DemoLimit(MValues.Count + added.Count))
+                        return;
+                    int index = r.Parameters.GetValue<string>("place") == "below" ? MValues.IndexOf(row) + 1 : MValues.Count;
+                    foreach (var value in added)
+                    {
+                        value.prot_struct = _selectedStruct;
+                        value.struct_id = _selectedStruct.id;
+                        value.type_id = value.type_id ?? _selectedStruct.type;
+                        value.isgroup = value.isgroup ?? 0;
+                        value.DirtyFlag = DirtyFlagType.Added;
+                        MValues.Insert(index++, value);
+                        _historyManager.LogInsertAction(value);
+                    }
+                    int lp = 0;
+                    foreach (var value in MValues)
+                        value.lp = ++lp;
+                    return;
+                }
+
+                void Set(string name, object value)
+                {
+                    if (fields.Contains(name))
+                        typeof(m_values).GetProperty(name).SetValue(row, value);
+                }
+                _historyManager.LogUpdateAction(MValues.IndexOf(row), original);
+                switch (editorName)
+                {
+                    case "CircuitsDialog":
+                        Set(nameof(m_values.circuit), r.Parameters.GetValue<circut>("selectedItem")?.description);
+                        break;
+                    case "ProtectionsDialog":
+                        var protection = r.Parameters.GetValue<protection>("selectedItem");
+                        double current = r.Parameters.GetValue<double>("selectedCurrent");
+                        double time = r.Parameters.GetValue<double>("selectedTime");
+                        double? manualZs = r.Parameters.GetValue<double?>("manualZs");
+                        Set(nameof(m_values.string1), protection?.description);
+                        if (fields.Contains(nameof(m_values.string1)))
+                            row.ref1 = protection?.id;
+                        Set(nameof(m_values.value1), current * currentScale);
+                        Set(nameof(m_values.value2), r.Parameters.GetValue<int>("protectionType") == 1 ? r.Parameters.GetValue<double>("rcdIa") : protection?.GetIa(current, time));
+                        Set(nameof(m_values.value6), time);
+                        if (fields.Contains(nameof(m_values.value4)))
+                        {
+                            // vinteger2 1 marks Zs as entered by hand, so the calculation keeps it.
+                            row.vinteger2 = manualZs.HasValue ? 1 : 0;
+                            row.value4 = manualZs ?? row.value4;
+                        }
+                        break;
+                    case "RcdSelectTypeDialog":
+                        field.SetValue(row, (double?)int.Parse(r.Parameters.GetValue<string>("selectedItemId")));
+                        break;
+                    case "SelectImageDialog":
+                        field.SetValue(row, r.Parameters.GetValue<string>("path"));
+                        break;
+                    case "OswDialog":
+                    case "OswlDialog":
+                        break;
+                    default:
+                        field.SetValue(row, r.Parameters.GetValue<double?>("value"));
+                        break;
+                }
+                if (row.id > 0)
+                    row.DirtyFlag = DirtyFlagType.Modified;
+            });
+            return true;
+        }
+
+        /// <summary>
         /// A demo licence edits a table of at most 5 rows, as the grid's own edit check says: true
         /// (and the demo message shown) when the table would hold more.
         /// </summary>
@@ -236,7 +388,6 @@ namespace SollaVex.Prots.ViewModels
             {
                 Logger.Error(ex);
             }
-            Mouse.OverrideCursor = null;
         }
     }
 }

@@ -138,6 +138,8 @@ namespace SollaVex.Prots.Views
             // Loaded, after InitializeComponent has built dgMeas.
             bool addNewRowInGridOnArrowDown = _appSettings?.Settings?.ProgramSettings?.ProgramCommonSettings?.AddNewRowInGridOnArrowDown ?? false;
             dgMeas.KeyboardCommandProvider = new ProtKeyboardCommandProvider(dgMeas, addNewRowInGridOnArrowDown);
+            // The grid is in place: the wait cursor ends here, not in the view model, whose tests run without WPF.
+            Mouse.OverrideCursor = null;
         }
         /// <summary>
         /// Commands come through the event aggregator from other views.
