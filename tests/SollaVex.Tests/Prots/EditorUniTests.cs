@@ -68,15 +68,11 @@ namespace SollaVex.Tests.Prots
         /// <summary>A dialog that loads without awaiting, opened with the caller's parameters; the user's answer once it has loaded.</summary>
         private static IDialogResult Loaded<T>(T dialog, IDialogParameters parameters, Func<T, AsyncCommand> load, Func<T, Task> user) where T : IDialogAware
         {
-            return Task.Run(async () =>
+            return Task.Run(() => AnsweringDialogService.Through(dialog, parameters, d =>
             {
-                IDialogResult result = null;
-                dialog.RequestClose += r => result = r;
-                dialog.OnDialogOpened(parameters);
-                await DialogsDb.Loaded(load(dialog));
-                await user(dialog);
-                return result;
-            }).GetAwaiter().GetResult();
+                DialogsDb.Loaded(load(d)).GetAwaiter().GetResult();
+                user(d).GetAwaiter().GetResult();
+            })).GetAwaiter().GetResult();
         }
 
         [Fact]
