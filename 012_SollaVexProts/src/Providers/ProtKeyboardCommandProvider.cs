@@ -124,16 +124,16 @@ namespace SollaVex.Prots.Providers
 
 
                                 // notEmptyEditor is true only when the committed value is null or
-                                // empty and the column's editor style has the editorName or the
-                                // groupEditorName resource; such a cell opens the view model's
-                                // EditCommand (the dialog the column names) instead of moving on.
+                                // empty and the column's editor style has neither the editorName
+                                // nor the groupEditorName resource; such a cell opens the view
+                                // model's EditCommand instead of moving on.
                                 bool notEmptyEditor = false;
                                 // A number is read as its text, so a filled number cell moves on.
                                 if (string.IsNullOrEmpty(parentGrid.CurrentCell.Value?.ToString()))
                                 {
                                     GridViewBoundColumnBase column = parentGrid.CurrentCell.Column as GridViewBoundColumnBase;
-                                    if ((column?.EditorStyle?.Resources?.Contains("editorName") ?? false) ||
-                                         (column?.EditorStyle?.Resources?.Contains("groupEditorName") ?? false))
+                                    if (!(column?.EditorStyle?.Resources?.Contains("editorName") ?? false) &&
+                                         !(column?.EditorStyle?.Resources?.Contains("groupEditorName") ?? false))
                                     {
                                         notEmptyEditor = true;
                                     }

@@ -147,8 +147,8 @@ namespace SollaVex.Prots.ViewModels
 
         private DelegateCommand _tableCommand;
         /// <summary>
-        /// Edits copies of the table's rows in the table dialog; only OK puts them in (kept rows
-        /// updated and marked Modified, removed rows deleted, new rows added), each change undoable.
+        /// Edits copies of the table's rows in the table dialog; only OK puts them in (rows the dialog
+        /// changed updated and marked Modified, removed rows deleted, new rows added), each change undoable.
         /// </summary>
         public DelegateCommand TableCommand => _tableCommand ?? (_tableCommand = new DelegateCommand(() =>
         {
@@ -174,6 +174,8 @@ namespace SollaVex.Prots.ViewModels
                         MValues.RemoveAt(index);
                         continue;
                     }
+                    if (!Changed(rows[i], copies[i]))
+                        continue;
                     _historyManager.LogUpdateAction(index, Copy(rows[i]));
                     ObjectHelper.CopyProperties(copies[i], rows[i]);
                     if (rows[i].id > 0)
@@ -302,7 +304,9 @@ namespace SollaVex.Prots.ViewModels
                     parameters.Add("selectedItem", new protection { id = row.ref1 ?? 0, description = row.string1, type = _selectedStruct.type == (int)Business.ProtDefinition.ProtKind.ProtKindRCD ? 1 : (int?)null });
                     parameters.Add("selectedCurrent", (row.value1 ?? 0) / currentScale);
                     parameters.Add("selectedTime", row.value6 ?? 0);
-                    parameters.Add("rcdIa", row.value2 ?? 0);
+                    // Only an Ia column (value2 naming this dialog) holds an RCD's Ia; the RCD table's value2 is its measured IΔ.
+                    if (fields.Contains(nameof(m_values.value2)))
+                        parameters.Add("rcdIa", row.value2 ?? 0);
                     parameters.Add("manualZs", row.vinteger2 == 1 ? row.value4 : null);
                     break;
                 case "OswDialog":
@@ -407,6 +411,14 @@ namespace SollaVex.Prots.ViewModels
                 return false;
             EventHelper.ShowError(_eventAggregator, Resources.string_common_demo_edit_only_5, Title);
             return true;
+        }
+
+        /// <summary>True when a value (a number, text or id) of the row differs from the edited copy's.</summary>
+        private static bool Changed(m_values row, m_values edited)
+        {
+            return typeof(m_values).GetProperties()
+                .Where(p => p.DeclaringType == typeof(m_values) && (p.PropertyType.IsValueType || p.PropertyType == typeof(string)))
+                .Any(p => !Equals(p.GetValue(row), p.GetValue(edited)));
         }
 
         private static m_values Copy(m_values source)

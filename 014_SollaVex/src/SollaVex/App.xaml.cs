@@ -152,6 +152,8 @@ namespace SollaVex
                     connection = new ProtonConnection(ProtonConnectionType.MsSqlLocalDb) { IsActive = true };
                     // LocalDb creates the .mdf only in a folder that exists.
                     Directory.CreateDirectory(Path.GetDirectoryName(connection.DbFileName));
+                    // The backup refuses a folder that doesn't exist, so the default one is made too.
+                    Directory.CreateDirectory(FoldersHelper.GetDefaultArchiwumFolder());
                     _appSettings.Settings.LastConnections.Add(connection);
                     _appSettings.SaveSettingsToFile();
                 }

@@ -122,6 +122,12 @@ namespace SollaVex.Tests.Prots
             grid.UndoCommand.Execute();
             grid.UndoCommand.Execute();
             Assert.Equal(new[] { "Gniazdo 1", "Gniazdo 2" }, grid.MValues.Select(e => e.description));
+
+            // The rows the dialog left as they were log no undo, so one Undo brings the edited row back.
+            _dialogs.Answers["TableDialog"] = p => AnsweringDialogService.Through(new TableDialogViewModel(), p, d => { ((m_values)d.Items[0]).description = "Oświetlenie"; d.SaveCommand.Execute(); });
+            grid.TableCommand.Execute();
+            grid.UndoCommand.Execute();
+            Assert.Equal(new[] { "Gniazdo 1", "Gniazdo 2" }, grid.MValues.Select(e => e.description));
         }
 
         [Fact]
@@ -210,6 +216,34 @@ namespace SollaVex.Tests.Prots
                 Assert.Equal(80, row.value2);
                 Assert.Equal(0.4, row.value6);
                 Assert.Equal(0, row.vinteger2);
+            }
+        }
+
+        [Fact]
+        public async Task RcdTableRow_ItsMeasuredCurrentIsNotTheIaThatALaterRcdPickGivesAnSwzRow()
+        {
+            var rcd = await Table(ProtKind.ProtKindRCD, "Gniazdo");
+            var swz = await Table(ProtKind.ProtKindSWZ, "1", "2");
+            using (DialogsDb.RunAs(_connection, "Admin"))
+            {
+                _dialogs.Answers["ProtectionsDialog"] = p => Loaded(new ProtectionsDialogViewModel(_appSettings, new AnsweringDialogService(), new EventAggregator()), p, d => d.LoadAsyncCommand, async d =>
+                {
+                    d.SelectedProtectionRcd = d.ProtectionsRcd.Single(e => e.description == "P304");
+                    d.SelectedCurrent = 0.03;
+                    await d.SaveAsyncCommand.ExecuteAsync();
+                });
+                // The RCD table's value2 is the measured IΔ in mA; an SWZ row's value2 is its Ia.
+                rcd.MValues.Single().value2 = 100;
+                swz.MValues[0].value2 = 0.5;
+                foreach (var (grid, row) in new[] { (rcd, 0), (swz, 0), (rcd, 0), (swz, 1) })
+                {
+                    grid.SelectedMValue = grid.MValues[row];
+                    grid.EditFieldName = "string1";
+                    grid.EditCommand.Execute();
+                }
+
+                Assert.Equal(new double?[] { 0.5, 0.5 }, swz.MValues.Select(e => e.value2));
+                Assert.Equal(100, rcd.MValues.Single().value2);
             }
         }
 
