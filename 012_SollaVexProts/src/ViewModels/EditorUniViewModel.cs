@@ -304,7 +304,8 @@ namespace SollaVex.Prots.ViewModels
                     parameters.Add("selectedItem", new protection { id = row.ref1 ?? 0, description = row.string1, type = _selectedStruct.type == (int)Business.ProtDefinition.ProtKind.ProtKindRCD ? 1 : (int?)null });
                     parameters.Add("selectedCurrent", (row.value1 ?? 0) / currentScale);
                     parameters.Add("selectedTime", row.value6 ?? 0);
-                    // Only an Ia column (value2 naming this dialog) holds an RCD's Ia; the RCD table's value2 is its measured IΔ.
+                    // Only an Ia column (value2 naming this dialog) holds an RCD's Ia; the RCD
+                    // table's value2 is its measured IΔ.
                     if (fields.Contains(nameof(m_values.value2)))
                         parameters.Add("rcdIa", row.value2 ?? 0);
                     parameters.Add("manualZs", row.vinteger2 == 1 ? row.value4 : null);
