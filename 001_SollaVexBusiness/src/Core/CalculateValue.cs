@@ -37,9 +37,11 @@ namespace SollaVex.Business.Core
                 return;
             }
 
-            // The flag is set before dispatch. Every early return below must clear it again, or
-            // every later call would return without doing anything.
+            // The flag is set before dispatch and cleared in the finally block, or every later
+            // call would return without doing anything.
             _calculating = true;
+            try
+            {
 
             if (mvalue?.type_id == 2 || mvalue?.type_id == 3)
             {
@@ -87,8 +89,8 @@ namespace SollaVex.Business.Core
             }
             else if (mvalue?.type_id == 13)
             {
-                // Informational protocol types have no verdict. The guard has to be cleared here
-                // because this path skips the reset at the end of the method.
+                // Informational protocol types have no verdict. The guard is cleared here
+                // before returning.
                 _calculating = false;
                 return;             // UkInformacyjne
             }
@@ -207,7 +209,11 @@ namespace SollaVex.Business.Core
                 }
             }
 
-            _calculating = false;
+            }
+            finally
+            {
+                _calculating = false;
+            }
         }
 
         /// <summary>
@@ -1019,8 +1025,7 @@ namespace SollaVex.Business.Core
             var type_items = SollaVex.Language.Resources.string_prots_kable_istype_items?
                                 .Split(',')?.ToList();
 
-            // type_items[5] is read below, so a list of exactly five items throws an exception
-            // when no earlier type matches.
+            // type_items[5] is read below only when the list has more than five items.
             if (type_items.Count < 5)
                 return result;
 
@@ -1079,7 +1084,7 @@ namespace SollaVex.Business.Core
 
                 k = (tCalc == 1 ? calcKBezhalogenek(measTemp) : 1);
             }
-            else if (mvalue.string2 == type_items[5])
+            else if (type_items.Count > 5 && mvalue.string2 == type_items[5])
             {
                 if (mvalue.value5 == null || mvalue.value5 == 1 || mvalue.value5 == 20 || mvalue.value5 == 75 || mvalue.value5 == 100)
                 {
