@@ -92,6 +92,30 @@ namespace SollaVex.Business.Core
                 IntegratedSecurity = integratedSecurity;
 
             }
+            else if (type == ProtonConnectionType.MsSqlLocalDb)
+            {
+                if (string.IsNullOrEmpty(dbName))
+                {
+                    dbName = "proton";
+                }
+
+                if (string.IsNullOrEmpty(dbServer))
+                {
+                    dbServer = @"MSSQLLocalDB";
+                }
+
+                if (string.IsNullOrEmpty(dbUser))
+                {
+                    dbUser = "sa";
+                }
+
+                DbFileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), @"Proton\protokoly.mdf");
+                DbServer = dbServer;
+                DbName = dbName;
+                DbUser = dbUser;
+                DbPassword = dbPassword;
+                IntegratedSecurity = true;
+            }
             else if (type != ProtonConnectionType.MsSqlLocalDb)
             {
                 if (string.IsNullOrEmpty(dbName))
