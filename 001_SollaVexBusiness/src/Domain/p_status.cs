@@ -122,7 +122,7 @@ namespace SollaVex.Business.Domain
             if (EqualityComparer<T>.Default.Equals(field, value))
                 return false;
             field = value;
-            this._dirtyFlag = DirtyFlagType.Modified;
+            this.DirtyFlag = DirtyFlagType.Modified;
             OnPropertyChanged(propertyName);
             return true;
         }
