@@ -169,7 +169,7 @@ namespace SollaVex.Business.Helpers
             {
                 typeList.Add(ConditionType.NetworkDescription);
                 typeList.Add(ConditionType.VoltageUo);
-                // For SWZ, the earthing factor is added only in a TT network. ODGR and ODBRCD add
+                // For SWZ and ODBRCD, the earthing factor is added only in a TT network. ODGR adds
                 // it unconditionally.
                 if (p.net_id == (int)NetKindType.TT)
                 {
@@ -188,8 +188,12 @@ namespace SollaVex.Business.Helpers
             }
             if (types.Contains((int)ProtKind.ProtKindODBRCD))
             {
-                typeList.Add(ConditionType.WeatherDescription);
-                typeList.Add(ConditionType.EarthKr);
+                typeList.Add(ConditionType.NetworkDescription);
+                typeList.Add(ConditionType.VoltageUo);
+                if (p.net_id == (int)NetKindType.TT)
+                {
+                    typeList.Add(ConditionType.EarthKr);
+                }
             }
             if (types.Contains((int)ProtKind.ProtKindKABLE))
             {
