@@ -59,7 +59,7 @@ namespace SollaVex.Business.ProtDefinition
             // to 9, the time filter 5 to 9, and emaxmin 6 to 9 only. Each filter except emaxmin
             // also requires its own value field to be set. For example, a group row with ref1 = 6
             // and value5 > 0 matches ra, and also time if value9 > 0, but never uo.
-            const string eWCategoryFilter = @"Fields.isgroup = 1 AND Fields.value16 <> 1 AND (" +
+            const string eWCategoryFilter = @"Fields.isgroup = 1 AND Fields.value16 > 0 AND Fields.value16 <> 1 AND (" +
                 "Fields.ref1 = 1 OR " +
                 "Fields.ref1 = 2 OR " +
                 "Fields.ref1 = 3 OR " +
