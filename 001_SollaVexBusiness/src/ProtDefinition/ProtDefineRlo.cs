@@ -58,9 +58,9 @@ namespace SollaVex.Business.ProtDefinition
             // result column.
             column = new ProtColumn { ProtKind = ProtKind, Header = "R<sub>z</sub>", FieldName = "value1", Unit = "Ω", LegendText = Resources.string_prots_rlo_rz_legend, Width = 20, Print = true, PrintLegend = true, DecimalPlaces = 2, IsEditable = true, Alignment = ProtColAlignment.Center, PrintWidth = 2, PrintDocking = ProtColDocking.Right };
             protDefinition.Columns.Add(column);
-            // Rw is in Ωm, unlike Rz in Ω; both are stored in the generic value1/value2 fields, so
+            // Rw is in Ω, like Rz; both are stored in the generic value1/value2 fields, so
             // the order of these lines fixes the mapping.
-            column = new ProtColumn { ProtKind = ProtKind, Header = "R<sub>w</sub>", FieldName = "value2", Unit = "Ωm", LegendText = Resources.string_prots_rlo_rw_legend, Width = 20, Print = true, PrintLegend = true, DecimalPlaces = 2, IsEditable = true, Alignment = ProtColAlignment.Center, PrintWidth = 2, PrintDocking = ProtColDocking.Right };
+            column = new ProtColumn { ProtKind = ProtKind, Header = "R<sub>w</sub>", FieldName = "value2", Unit = "Ω", LegendText = Resources.string_prots_rlo_rw_legend, Width = 20, Print = true, PrintLegend = true, DecimalPlaces = 2, IsEditable = true, Alignment = ProtColAlignment.Center, PrintWidth = 2, PrintDocking = ProtColDocking.Right };
             protDefinition.Columns.Add(column);
             column = new ProtColumn();
             column.ProtKind = ProtKind;
