@@ -33,7 +33,7 @@ namespace SollaVex.Business.ProtDefinition
 		/// </summary>
 		public override void ProtDefine(ProtDefinition protDefinition, int netId, int kableFelv, AppSettings appSettings)
 		{
-			NetId = NetId;
+			NetId = netId;
 			_appSettings = appSettings;
 			DefineColumns(protDefinition);
 			protDefinition.ShowTitle = true;
