@@ -186,7 +186,7 @@ namespace SollaVex.Business.ProtDefinition {
                 Print = true,
                 PrintLegend = true,
                 DecimalPlaces = 2,
-                IsEditable = false,
+                IsEditable = true,
                 IsDropDown = true,
                 ItemsSource = Resources.string_prots_trri_r60r15w_items?.Split(',')?.ToList(),
                 Alignment = ProtColAlignment.Center,
