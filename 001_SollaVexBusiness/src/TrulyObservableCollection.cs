@@ -48,6 +48,16 @@ namespace SollaVex.Business {
         }
 
         /// <summary>
+        /// Detaches from all items before clearing, since the Reset event carries no old items.
+        /// </summary>
+        protected override void ClearItems() {
+            foreach (var item in this) {
+                ((INotifyPropertyChanged)item).PropertyChanged -= ItemPropertyChanged;
+            }
+            base.ClearItems();
+        }
+
+        /// <summary>
         /// Turns any property change of an item into a Replace event with the same item as old and
         /// new value, at its current index.
         /// </summary>
