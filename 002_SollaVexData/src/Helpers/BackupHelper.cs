@@ -308,8 +308,8 @@ namespace SollaVex.Data.Helpers
                 // A timestamp suffix gives each restore a new database name, so an existing
                 // database is not overwritten.
                 string restoredFileName = $"{dbFileName}_odzyskana_{DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss")}";
-                // DbFileName is used here as the parent path of the restored files.
-                string restoredDatabaseFullFileName = Path.Combine(protonConnection.DbFileName, restoredFileName);
+                // The folder of DbFileName is used here as the parent path of the restored files.
+                string restoredDatabaseFullFileName = Path.Combine(Path.GetDirectoryName(protonConnection.DbFileName), restoredFileName);
 
 
                 // RESTORE must run from master on the default LocalDB instance, not from the
