@@ -109,6 +109,9 @@ namespace SollaVex.Data.Migrations
         
         public override void Down()
         {
+            DropTable("dbo.Room");
+            DropTable("dbo.Help");
+            DropTable("dbo.Player");
             // The unique index on Name is dropped before its table, the reverse of the order in
             // Up.
             DropIndex("dbo.Game", new[] { "Name" });
