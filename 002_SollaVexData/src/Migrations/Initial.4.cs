@@ -82,7 +82,7 @@ namespace SollaVex.Data.Migrations
                 .PrimaryKey(t => t.CompileOptionsId)
                 .ForeignKey("dbo.Assembly", t => t.AssemblyId)
                 .Index(t => t.AssemblyId)
-                .Index(t => t.CompileOptionsId, unique: true, name: "IDX_CompileOptions_Assembly");
+                .Index(t => t.AssemblyId, unique: true, name: "IDX_CompileOptions_Assembly");
             
             // CompileError and CompileWarning have the same shape, so a change to one usually
             // needs the same change in the other. Message is limited to 128 characters, and SQL
