@@ -54,7 +54,7 @@ namespace SollaVex.Data.Migrations
 						CreatorEmail = c.String(maxLength: 255),
 						ModifiedBy_ID = c.Int(),
 						ModifiedByName = c.String(maxLength: 64),
-						ModifiedByEmail = c.String(maxLength: 32),
+						ModifiedByEmail = c.String(maxLength: 255),
 						ModifiedAt = c.DateTime(),
 						File_ID = c.Int(),
 						FileNamePattern = c.String(maxLength: 255),
