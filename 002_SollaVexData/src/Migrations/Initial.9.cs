@@ -62,7 +62,7 @@ namespace SollaVex.Data.Migrations {
             CreateTable(
                 "dbo.Projectors",
                 c => new {
-                    Id = c.Int(nullable: false, identity: true),
+                    Id = c.Int(nullable: false),
                     MinimumBrightness = c.Int(nullable: false),
                     MaximumBrightness = c.Int(nullable: false),
                     DefaultBrightness = c.Int(nullable: false),
