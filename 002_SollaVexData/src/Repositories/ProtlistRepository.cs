@@ -46,12 +46,12 @@ namespace SollaVex.Data.Repositories
                     "FROM prot AS p LEFT JOIN p_status AS ps ON p.status_id=ps.id LEFT JOIN p_type AS pt ON p.type_id=pt.id LEFT JOIN users AS u ON p.user_createdby_id=u.id LEFT JOIN customers AS c ON p.customer_id=c.id LEFT JOIN objects AS o ON p.object_id=o.id" +
                      commwhere + " ORDER BY p.number_sort DESC";
 
-                // On any error the exception is swallowed and null is returned, not an empty list;
-                // callers must check for null.
+                // On any error the exception is passed on to the caller.
                 result = (await _context.Database.SqlQuery<ProtlistItem>(strSql).ToListAsync());
             }
             catch (Exception)
             {
+                throw;
             }
 
             return result;
