@@ -93,17 +93,17 @@ namespace SollaVex.Data.Repositories
 
         /// <summary>
         /// Syncs stored users to the given list: stored users absent from it and not referenced by
-        /// p_users are marked deleted, listed users whose id matches a stored row get its values
+        /// p_users or prots are marked deleted, listed users whose id matches a stored row get its values
         /// overwritten, others are added. Nothing is saved here; the caller must commit.
         /// </summary>
         public async Task UpdateUsersListAsync(List<user> users)
         {
             var ids = users.Select(u => u.id).ToList();
 
-            // Only p_users references are checked, not prots.user_createdby_id as IsUsed does, so
-            // a user referenced only as a prot's creator can still be deleted.
+            // Both p_users and prots.user_createdby_id references are checked, as IsUsed does.
             var idsToRemove = await _context.users
                 .Where(e => !_context.p_users.Any(ee => ee.user_id == e.id))
+                .Where(e => !_context.prots.Any(ee => ee.user_createdby_id == e.id))
                 .Select(u => u.id)
                 .Except(ids)
                 .ToListAsync();
