@@ -38,12 +38,12 @@ namespace SollaVex.Dialogs.Helpers
         Title = $"{Resources.string_osw_dialog_meas_miejscepracyogolne}",
         ShortTitle = $"{Resources.string_osw_dialog_meas_miejscepracyogolne}",
         Ku = appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultKu ?? 1,
-        UGRL_calculated = (int)appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultUgrl,
-        Ra_calculated = (int)appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultRa,
-        Lum_calculated = (int)appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultLum,
+        UGRL_calculated = (int)(appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultUgrl ?? 0),
+        Ra_calculated = (int)(appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultRa ?? 0),
+        Lum_calculated = (int)(appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultLum ?? 0),
       };
-      // Ku falls back to 1 when any settings link is null. The three casts above have no fallback,
-      // so a null settings chain throws on this object.
+      // Ku falls back to 1 when any settings link is null. The three casts above fall back to 0,
+      // the constructor default.
       list.Add(mt1);
 
       // Description and Title join the group name and the area name with " - ". ShortTitle carries
@@ -64,9 +64,9 @@ namespace SollaVex.Dialogs.Helpers
         Title = $"{Resources.string_osw_dialog_meas_miejscepracy_group} - {Resources.string_osw_dialog_meas_miejscepracyobszarzadania}",
         ShortTitle = $"{Resources.string_osw_dialog_meas_miejscepracyobszarzadania}",
         Ku = appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultKu ?? 1,
-        UGRL_calculated = (int)appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultUgrl,
-        Ra_calculated = (int)appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultRa,
-        Lum_calculated = (int)appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultLum,
+        UGRL_calculated = (int)(appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultUgrl ?? 0),
+        Ra_calculated = (int)(appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultRa ?? 0),
+        Lum_calculated = (int)(appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultLum ?? 0),
       };
       list.Add(mt2);
 
@@ -86,9 +86,9 @@ namespace SollaVex.Dialogs.Helpers
         Title = $"{Resources.string_osw_dialog_meas_miejscepracy_group} - {Resources.string_osw_dialog_meas_miejscepracyobszarotoczenia}",
         ShortTitle = $"{Resources.string_osw_dialog_meas_miejscepracyobszarotoczenia}",
         Ku = appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultKu ?? 1,
-        UGRL_calculated = (int)appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultUgrl,
-        Ra_calculated = (int)appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultRa,
-        Lum_calculated = (int)appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultLum,
+        UGRL_calculated = (int)(appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultUgrl ?? 0),
+        Ra_calculated = (int)(appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultRa ?? 0),
+        Lum_calculated = (int)(appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultLum ?? 0),
       };
       list.Add(mt3);
 
@@ -109,9 +109,9 @@ namespace SollaVex.Dialogs.Helpers
         Title = $"{Resources.string_osw_dialog_meas_miejscepracy_group} - {Resources.string_osw_dialog_meas_miejscepracyobszartla}",
         ShortTitle = $"{Resources.string_osw_dialog_meas_miejscepracyobszartla}",
         Ku = appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultKu ?? 1,
-        UGRL_calculated = (int)appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultUgrl,
-        Ra_calculated = (int)appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultRa,
-        Lum_calculated = (int)appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultLum,
+        UGRL_calculated = (int)(appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultUgrl ?? 0),
+        Ra_calculated = (int)(appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultRa ?? 0),
+        Lum_calculated = (int)(appSettings?.Settings?.MeasSettings?.MeasSettingsOsw?.DefaultLum ?? 0),
       };
       list.Add(mt4);
 
