@@ -212,6 +212,14 @@ namespace SollaVex.Dialogs.ViewModels
 
 		private void ExecuteSaveCommand()
 		{
+			// With no standard (none stored, or the stored one not found) there is no value to
+			// hand back, so the dialog closes as cancelled.
+			if (_selectedLightStandard == null)
+			{
+				RequestClose?.Invoke(new DialogResult(ButtonResult.Cancel));
+				return;
+			}
+
 			var dialogResult = new DialogResult(ButtonResult.OK);
 
 			if (_selectedValue == null)
@@ -315,13 +323,16 @@ namespace SollaVex.Dialogs.ViewModels
 
 					// FindNorm tries the value's NormId first, then the standard owning its
 					// GroupId, then the last used standard.
-					_selectedValue.NormId = FindNorm(_selectedValue);
+					if (_selectedValue != null)
+					{
+						_selectedValue.NormId = FindNorm(_selectedValue);
+					}
 
 					var groupId = _selectedValue?.GroupId;
 					var valueId = _selectedValue?.ValueId;
 
 					// A NormId of 0 selects the first standard in reference order.
-					if (_selectedValue.NormId > 0)
+					if (_selectedValue?.NormId > 0)
 					{
 						_selectedLightStandard = _lightStandards.Where(e => e.id == _selectedValue.NormId).FirstOrDefault();
 					}
