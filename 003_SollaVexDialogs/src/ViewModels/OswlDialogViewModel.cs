@@ -264,12 +264,15 @@ namespace SollaVex.Dialogs.ViewModels
 
 			// This runs after CreateMvalues, which replaces _selectedMValue with the new header.
 			// The fields below then land on the first row of the returned "mvalues" list.
-			_selectedMValue.type_id = 25;
-			_selectedMValue.circuit = _selectedCircuit.description;
-			_selectedMValue.value2 = _selectedVmStandard;
-			_selectedMValue.value8 = _selectedUStandard;
-			_selectedMValue.ref1 = (int)_selectedMeasType.Id;
-			_selectedMValue.vinteger1 = _selectedUStandardOption;
+			if (_selectedMValue != null)
+			{
+				_selectedMValue.type_id = 25;
+				_selectedMValue.circuit = _selectedCircuit?.description ?? Resources.string_osw_dialog_area;
+				_selectedMValue.value2 = _selectedVmStandard;
+				_selectedMValue.value8 = _selectedUStandard;
+				_selectedMValue.ref1 = (int)_selectedMeasType.Id;
+				_selectedMValue.vinteger1 = _selectedUStandardOption;
+			}
 
 			RequestClose?.Invoke(dialogResult);
 		}
@@ -409,7 +412,7 @@ namespace SollaVex.Dialogs.ViewModels
 			// The header row (isgroup 1) comes first, followed by one row per point named "<point>
 			// 1", "<point> 2", and so on. A count of 5 gives 6 rows, and a count of 0 or less
 			// gives only the header.
-			_selectedMValue = new m_values { circuit = _selectedCircuit.description, isgroup = 1 };
+			_selectedMValue = new m_values { circuit = _selectedCircuit?.description ?? Resources.string_osw_dialog_area, isgroup = 1 };
 			values.Add(_selectedMValue);
 
 			for (var i = 0; i < _addNewMeasCount; i++)
