@@ -106,6 +106,11 @@ namespace SollaVex.Dialogs.ViewModels
 
         private void ExecuteAddTypeCommand()
         {
+            if (_protTypes == null)
+            {
+                return;
+            }
+
             p_type type = new()
             {
                 description = Resources.string_common_noname
