@@ -78,7 +78,7 @@ namespace SollaVex.Dialogs.ViewModels
         private static double _lastSelectedRcdCurrent = 0.03;
         private static double _lastSelectedTime = 0.4;
 
-        private static double _lastRcdIa = 0.4;
+        private static double _lastRcdIa = 1;
 
         /// <summary>
         /// Temporary ids for copied devices and their limit rows. They start at -2 and count down,
