@@ -2,6 +2,7 @@ using Prism.Events;
 using SollaVex.Dialogs.ViewModels;
 using SollaVex.Infrastructure.Helpers;
 using SollaVex.Language;
+using System;
 using System.IO;
 using System.Windows;
 using System.Windows.Controls;
@@ -48,10 +49,18 @@ namespace SollaVex.Dialogs.Views
             dialog.SelectedPath = filePicker.FilePath;
             if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                // Throws if the chosen folder cannot be listed, and in that case the picker's path
-                // is not updated.
-                var files = Directory.GetFiles(dialog.SelectedPath);
-                if (filePicker != null) filePicker.FilePath = dialog.SelectedPath;
+                // If the chosen folder cannot be listed, the picker's path is not updated.
+                try
+                {
+                    var files = Directory.GetFiles(dialog.SelectedPath);
+                    if (filePicker != null) filePicker.FilePath = dialog.SelectedPath;
+                }
+                catch (UnauthorizedAccessException)
+                {
+                }
+                catch (IOException)
+                {
+                }
             }
         }
 
