@@ -142,34 +142,44 @@ namespace SollaVex.Import.Helpers
                         progress.Report(new ProgressReportModel { PercentageComplete = 0, StatusText = "Importowanie kartoteki mierników..." });
 
                         await ImportMeters(protonContext, accessContext);
+                        cancellationToken.ThrowIfCancellationRequested();
 
                         progress.Report(new ProgressReportModel { PercentageComplete = 0, StatusText = "Importowanie kartoteki użytkowników..." });
                         await ImportUsers(protonContext, accessContext);
+                        cancellationToken.ThrowIfCancellationRequested();
 
                         progress.Report(new ProgressReportModel { PercentageComplete = 0, StatusText = "Importowanie kartoteki orzeczeń..." });
                         await ImportDecisions(protonContext, accessContext);
+                        cancellationToken.ThrowIfCancellationRequested();
 
                         progress.Report(new ProgressReportModel { PercentageComplete = 0, StatusText = "Importowanie kartoteki obowdów..." });
                         await ImportCircuits(protonContext, accessContext);
+                        cancellationToken.ThrowIfCancellationRequested();
 
                         progress.Report(new ProgressReportModel { PercentageComplete = 0, StatusText = "Importowanie kartoteki szablonów..." });
                         await ImportNotes(protonContext, accessContext);
+                        cancellationToken.ThrowIfCancellationRequested();
 
                         progress.Report(new ProgressReportModel { PercentageComplete = 0, StatusText = "Importowanie kartoteki zabezpieczeń..." });
                         await ImportProtections(protonContext, accessContext);
+                        cancellationToken.ThrowIfCancellationRequested();
 
                         progress.Report(new ProgressReportModel { PercentageComplete = 0, StatusText = "Importowanie kartoteki statusów..." });
                         await ImportStatuses(protonContext, accessContext);
+                        cancellationToken.ThrowIfCancellationRequested();
 
                         progress.Report(new ProgressReportModel { PercentageComplete = 0, StatusText = "Importowanie kartoteki typów..." });
                         await ImportKinds(protonContext, accessContext);
+                        cancellationToken.ThrowIfCancellationRequested();
 
                         progress.Report(new ProgressReportModel { PercentageComplete = 0, StatusText = "Importowanie kartoteki zleceniodawców..." });
                         await ImportCustomers(protonContext, accessContext);
+                        cancellationToken.ThrowIfCancellationRequested();
 
                         progress.Report(new ProgressReportModel { PercentageComplete = 0, StatusText = "Importowanie kartoteki norm..." });
 
                         await ImportStandards(protonContext, accessContext);
+                        cancellationToken.ThrowIfCancellationRequested();
                     }
                     catch (OperationCanceledException)
                     {
@@ -278,6 +288,7 @@ namespace SollaVex.Import.Helpers
             catch (Exception)
             {
                 result = false;
+                throw;
             }
 
             return result;
@@ -310,6 +321,7 @@ namespace SollaVex.Import.Helpers
             catch (Exception)
             {
                 result = false;
+                throw;
             }
 
             return result;
@@ -339,6 +351,7 @@ namespace SollaVex.Import.Helpers
             catch (Exception)
             {
                 result = false;
+                throw;
             }
 
             return result;
@@ -368,6 +381,7 @@ namespace SollaVex.Import.Helpers
             catch (Exception)
             {
                 result = false;
+                throw;
             }
 
             return result;
@@ -397,6 +411,7 @@ namespace SollaVex.Import.Helpers
             catch (Exception)
             {
                 result = false;
+                throw;
             }
 
             return result;
@@ -435,6 +450,7 @@ namespace SollaVex.Import.Helpers
             catch (Exception)
             {
                 result = false;
+                throw;
             }
 
             return result;
@@ -464,6 +480,7 @@ namespace SollaVex.Import.Helpers
             catch (Exception)
             {
                 result = false;
+                throw;
             }
 
             return result;
@@ -493,6 +510,7 @@ namespace SollaVex.Import.Helpers
             catch (Exception)
             {
                 result = false;
+                throw;
             }
 
             return result;
@@ -548,6 +566,7 @@ namespace SollaVex.Import.Helpers
             catch (Exception)
             {
                 result = false;
+                throw;
             }
 
             return result;
@@ -599,6 +618,7 @@ namespace SollaVex.Import.Helpers
             catch (Exception)
             {
                 result = false;
+                throw;
             }
 
             return result;
