@@ -184,11 +184,11 @@ namespace SollaVex.Infrastructure.Helpers
         {
             Sort(collection, delegate (prot_struct a, prot_struct b)
             {
-                if (a.type > 1000 && b.type < 1000)
+                if (a.type > 1000 && !(b.type > 1000))
                 {
                     return -1;
                 }
-                if (a.type < 1000 && b.type > 1000)
+                if (!(a.type > 1000) && b.type > 1000)
                 {
                     return 1;
                 }
