@@ -13,11 +13,10 @@ namespace SollaVex.Language
             try
             {
                 // If either lookup throws, output stays the bare key, never a half-built pair; a
-                // missing key returns null without throwing, giving empty text around the
-                // parentheses.
+                // missing key returns null without throwing, and the key is kept then too.
                 var res1 = Language.Resources.ResourceManager.GetString(key, CultureInfo.CreateSpecificCulture(lang1));
                 var res2 = Language.Resources.ResourceManager.GetString(key, CultureInfo.CreateSpecificCulture(lang2));
-                output = $"{res1} ({res2})";
+                output = res1 == null ? key : $"{res1} ({res2})";
             }
             catch (Exception)
             {
@@ -36,9 +35,9 @@ namespace SollaVex.Language
             try
             {
 
-                // A missing key returns null here, so the key fallback holds only when the lookup
-                // throws.
-                output = Language.Resources.ResourceManager.GetString(key, CultureInfo.CreateSpecificCulture(lang1));
+                // A missing key returns null here, so the key is used as the fallback in that case
+                // as well as when the lookup throws.
+                output = Language.Resources.ResourceManager.GetString(key, CultureInfo.CreateSpecificCulture(lang1)) ?? key;
 
             }
             catch (Exception)

@@ -18,10 +18,10 @@ namespace SollaVex.Tests.Language
         }
 
         [Fact]
-        public void MissingKey_GivesNullAndEmptyPair()
+        public void MissingKey_GivesTheKey()
         {
-            Assert.Null(LanguageClass.GetString("string_no_such_key"));
-            Assert.Equal(" ()", LanguageClass.GetMultiLangString("string_no_such_key"));
+            Assert.Equal("string_no_such_key", LanguageClass.GetString("string_no_such_key"));
+            Assert.Equal("string_no_such_key", LanguageClass.GetMultiLangString("string_no_such_key"));
         }
     }
 }
