@@ -44,6 +44,8 @@ namespace SollaVex.Meters.Fluke
 
             if (OpenPort(_portName, false))
             {
+                try
+                {
                 answer = await SerialHelper.SendCommand(_serialPort, command, 5000);
 
                 if (string.IsNullOrEmpty(answer) == false)
@@ -123,6 +125,9 @@ namespace SollaVex.Meters.Fluke
                     }
                 }
 
+                }
+                finally
+                {
                 // The port is closed and disposed after each read, so this instance cannot read
                 // again without a new serial port.
                 if (_serialPort.IsOpen)
@@ -131,6 +136,7 @@ namespace SollaVex.Meters.Fluke
                 }
 
                 _serialPort.Dispose();
+                }
             }
 
             return protList;
