@@ -101,9 +101,11 @@ namespace SollaVex.Meters
             {
                 prots = await GetData(parameter);
             }
-            // Runs even when the type stays None, in which case prots is null and UpdateLp throws
-            // on the foreach.
-            UpdateLp(prots);
+            // Skipped when the type stays None, in which case prots is null.
+            if (prots != null)
+            {
+                UpdateLp(prots);
+            }
             return prots;
         }
 
