@@ -4,6 +4,7 @@ using SollaVex.Business.ProtDefinition;
 using SollaVex.Language;
 using SollaVex.Meters.Helpers;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Threading.Tasks;
 
@@ -124,10 +125,10 @@ namespace SollaVex.Meters.Meters.Benning
                 double value = -1;
                 if (!string.IsNullOrEmpty(benningResult.Rpe)) 
                 {
-                    // Parsing uses the current culture, so a decimal separator that differs from
-                    // it fails or misreads. Unparsable text and negative readings are both left
-                    // unset, because -1 is the failure marker.
-                    value = double.TryParse(benningResult.Rpe, out value) ? value : -1;
+                    // A point or a comma is read as the decimal separator, whatever the machine's
+                    // culture. Unparsable text and negative readings are both left unset, because
+                    // -1 is the failure marker.
+                    value = double.TryParse(benningResult.Rpe.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : -1;
                     if (value >= 0)
                     {
                         mValues.value1 = value;
@@ -135,7 +136,7 @@ namespace SollaVex.Meters.Meters.Benning
                 }
                 if (!string.IsNullOrEmpty(benningResult.Irr))
                 {
-                    value = double.TryParse(benningResult.Irr, out value) ? value : -1;
+                    value = double.TryParse(benningResult.Irr.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : -1;
                     if (value >= 0)
                     {
                         mValues.value2 = value;
@@ -143,7 +144,7 @@ namespace SollaVex.Meters.Meters.Benning
                 }
                 if (!string.IsNullOrEmpty(benningResult.Voc))
                 {
-                    value = double.TryParse(benningResult.Voc, out value) ? value : -1;
+                    value = double.TryParse(benningResult.Voc.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : -1;
                     if (value >= 0)
                     {
                         mValues.value3 = value;
@@ -151,7 +152,7 @@ namespace SollaVex.Meters.Meters.Benning
                 }
                 if (!string.IsNullOrEmpty(benningResult.Isc))
                 {
-                    value = double.TryParse(benningResult.Isc, out value) ? value : -1;
+                    value = double.TryParse(benningResult.Isc.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : -1;
                     if (value >= 0)
                     {
                         mValues.value4 = value;
@@ -159,7 +160,7 @@ namespace SollaVex.Meters.Meters.Benning
                 }
                 if (!string.IsNullOrEmpty(benningResult.Riso))
                 {
-                    value = double.TryParse(benningResult.Riso, out value) ? value : -1;
+                    value = double.TryParse(benningResult.Riso.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : -1;
                     if (value >= 0)
                     {
                         mValues.value5 = value;
@@ -167,7 +168,7 @@ namespace SollaVex.Meters.Meters.Benning
                 }
                 if (!string.IsNullOrEmpty(benningResult.Ta))
                 {
-                    value = double.TryParse(benningResult.Ta, out value) ? value : -1;
+                    value = double.TryParse(benningResult.Ta.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : -1;
                     if (value >= 0)
                     {
                         mValues.value6 = value;
@@ -175,7 +176,7 @@ namespace SollaVex.Meters.Meters.Benning
                 }
                 if (!string.IsNullOrEmpty(benningResult.Tpv))
                 {
-                    value = double.TryParse(benningResult.Tpv, out value) ? value : -1;
+                    value = double.TryParse(benningResult.Tpv.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : -1;
                     if (value >= 0)
                     {
                         mValues.value7 = value;
