@@ -19,7 +19,7 @@ namespace SollaVex.Meters.Meters.Kyoritsu
             DataBits = 8;
             // StopBits.None is rejected by System.IO.Ports.SerialPort when it is assigned to the
             // port.
-            StopBits = System.IO.Ports.StopBits.None;
+            StopBits = System.IO.Ports.StopBits.One;
         }
 
         public override string GetCommandId()
