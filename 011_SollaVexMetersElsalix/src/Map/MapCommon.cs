@@ -243,7 +243,7 @@ namespace SollaVex.Meters.Elsalix.Map
                     };
 
                     MapCommon.FillCommonValues(ms, mv, appSettings);
-                    MapSwz.Map(ms, result, mv);
+                    await MapSwz.Map(ms, result, mv);
 
                     res.Add(mv);
                 }
@@ -259,7 +259,7 @@ namespace SollaVex.Meters.Elsalix.Map
                     };
 
                     MapCommon.FillCommonValues(ms, mv, appSettings);
-                    MapSwz.Map(ms, result, mv);
+                    await MapSwz.Map(ms, result, mv);
 
                     res.Add(mv);
                 }
@@ -281,7 +281,7 @@ namespace SollaVex.Meters.Elsalix.Map
                     };
 
                     MapCommon.FillCommonValues(ms, mv, appSettings);
-                    MapSwz.Map(ms, result, mv);
+                    await MapSwz.Map(ms, result, mv);
 
                     res.Add(mv);
                 }
@@ -297,7 +297,7 @@ namespace SollaVex.Meters.Elsalix.Map
                     };
 
                     MapCommon.FillCommonValues(ms, mv, appSettings);
-                    MapSwz.Map(ms, result, mv);
+                    await MapSwz.Map(ms, result, mv);
 
                     res.Add(mv);
                 }
@@ -316,14 +316,19 @@ namespace SollaVex.Meters.Elsalix.Map
 
                 MapCommon.FillCommonValues(ms, mv, appSettings);
 
+                // IMD_R1, IMD_I1 and ZLN_Auto fill their own columns of the one row, which is
+                // added once when any of them is present.
+                var found = false;
                 var res0 = MapCommon.GetResult(Results, mv, "IMD_R1");
-                if (res0 != null) { MapSwz.Map(ms, res0, mv); res.Add(mv); }
+                if (res0 != null) { await MapSwz.Map(ms, res0, mv); found = true; }
 
                 res0 = MapCommon.GetResult(Results, mv, "IMD_I1");
-                if (res0 != null) { MapSwz.Map(ms, res0, mv); res.Add(mv); }
+                if (res0 != null) { await MapSwz.Map(ms, res0, mv); found = true; }
 
                 res0 = MapCommon.GetResult(Results, mv, "ZLN_Auto");
-                if (res0 != null) { MapSwz.Map(ms, res0, mv); res.Add(mv); }
+                if (res0 != null) { await MapSwz.Map(ms, res0, mv); found = true; }
+
+                if (found) { res.Add(mv); }
             }
             else if (ms?.Info?.Name == "AUTO_TN_rcd_INST")
             {
@@ -342,7 +347,7 @@ namespace SollaVex.Meters.Elsalix.Map
                     };
 
                     MapCommon.FillCommonValues(ms, mv, appSettings);
-                    MapSwz.Map(ms, result, mv);
+                    await MapSwz.Map(ms, result, mv);
 
                     res.Add(mv);
                 }
@@ -358,7 +363,7 @@ namespace SollaVex.Meters.Elsalix.Map
                     };
 
                     MapCommon.FillCommonValues(ms, mv, appSettings);
-                    MapSwz.Map(ms, result, mv);
+                    await MapSwz.Map(ms, result, mv);
 
                     res.Add(mv);
                 }
@@ -376,7 +381,7 @@ namespace SollaVex.Meters.Elsalix.Map
                     };
 
                     MapCommon.FillCommonValues(ms, mv, appSettings);
-                    MapPochr.Map(ms, result, mv);
+                    await MapPochr.Map(ms, result, mv);
 
                     res.Add(mv);
                 }
@@ -398,7 +403,7 @@ namespace SollaVex.Meters.Elsalix.Map
                     };
 
                     MapCommon.FillCommonValues(ms, mv, appSettings);
-                    MapSwz.Map(ms, result, mv);
+                    await MapSwz.Map(ms, result, mv);
 
                     res.Add(mv);
                 }
@@ -414,7 +419,7 @@ namespace SollaVex.Meters.Elsalix.Map
                     };
 
                     MapCommon.FillCommonValues(ms, mv, appSettings);
-                    MapSwz.Map(ms, result, mv);
+                    await MapSwz.Map(ms, result, mv);
 
                     res.Add(mv);
                 }
@@ -430,7 +435,7 @@ namespace SollaVex.Meters.Elsalix.Map
                     };
 
                     MapCommon.FillCommonValues(ms, mv, appSettings);
-                    MapPochr.Map(ms, result, mv);
+                    await MapPochr.Map(ms, result, mv);
 
                     res.Add(mv);
                 }
