@@ -21,8 +21,9 @@ namespace SollaVex.Meters.Elsalix.Map
             mrs.Add("THDI");
             mv.type_id = 22;
 
-            // Dereferences mr and mr.Info before the name check, so a null result throws here
-            // despite the null-conditional checks below.
+            // A null result or one without info is skipped before mr and mr.Info are dereferenced.
+            if (mr?.Info == null)
+                return null;
             double? value = ElsalixHelper.GetCleanValue(mr.Value);
             if (mrs.Contains(mr.Info.Name))
             {
@@ -30,12 +31,12 @@ namespace SollaVex.Meters.Elsalix.Map
                 {
                     mv.value1 = value;
                     mv.string2 = "<=";
-                    // Both harmonic records carry a fixed limit of at most 5 %, yet the pass flag
-                    // is always "Tak" regardless of the value.
+                    // Both harmonic records carry a fixed limit of at most 5 %, and the pass flag
+                    // reflects whether the value stays within it.
                     mv.value2 = 5;
                     mv.circuit = "Zawartość harmonicznych w napięciu";
                     mv.string1 = "%";
-                    mv.result = "Tak";
+                    mv.result = value > 5 ? "Nie" : "Tak";
                 }
                 else
                 if (mr?.Info?.Name?.Equals("THDI") ?? false)
@@ -45,7 +46,7 @@ namespace SollaVex.Meters.Elsalix.Map
                     mv.value2 = 5;
                     mv.circuit = "Zawartość harmonicznych w prądzie";
                     mv.string1 = "%";
-                    mv.result = "Tak";
+                    mv.result = value > 5 ? "Nie" : "Tak";
                 }
             }
             else
