@@ -68,7 +68,7 @@ namespace SollaVex.Meters.Elsalix.Map
             string title = "";
 
 
-            switch ((SollaVex.Business.ProtDefinition.ProtKind)type_id)
+            switch ((SollaVex.Business.ProtDefinition.ProtKind?)type_id)
             {
                 case SollaVex.Business.ProtDefinition.ProtKind.ProtKindINSP:
                     title = Language.Resources.string_prots_struct_insp;
