@@ -223,7 +223,7 @@ namespace SollaVex.Prots.Providers
                             if (parentGrid.Items.IsAddingNew)
                                 result.Add(RadGridViewCommands.CommitEdit);
 
-                            (((FrameworkElement)parentGrid).DataContext as EditorUniViewModel).AddMValueCommand.Execute(null);
+                            result.Add((((FrameworkElement)parentGrid).DataContext as EditorUniViewModel).AddMValueCommand);
 
                             if (key == Key.Tab)
                             {
