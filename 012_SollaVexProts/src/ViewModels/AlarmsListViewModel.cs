@@ -195,8 +195,14 @@ namespace SollaVex.Prots.ViewModels
 
         private void ExecuteClearCommand()
         {
-            ClearAsync();
-            LoadAsyncCommand.ExecuteAsync();
+            // The list is reloaded only once the clear is saved; a failure is logged.
+            TaskUtilities.FireAndForgetSafeAsync(ClearAndLoadAsync());
+
+            async Task ClearAndLoadAsync()
+            {
+                await ClearAsync();
+                await LoadAsyncCommand.ExecuteAsync();
+            }
         }
 
         private bool CanExecuteClearCommand()
