@@ -590,7 +590,7 @@ namespace SollaVex.Prots.ViewModels
                     // Each section is deep-copied before it goes into the other document. A
                     // section belongs to one document, so it cannot be added to a second one
                     // directly.
-                    foreach (Section section in txtForImport.Sections)
+                    foreach (Section section in txtForImport.Sections.Cast<Section>().ToList())
                     {
                         Section cloned = section.CreateDeepCopy() as Section;
                         txtForImport.Sections.Remove(section);
