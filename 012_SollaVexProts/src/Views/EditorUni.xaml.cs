@@ -224,9 +224,8 @@ namespace SollaVex.Prots.Views
         private void dgMeas_BeginningEdit(object sender, GridViewBeginningEditRoutedEventArgs e)
         {
             GridViewRow row = e?.Row;
-            // The row checked is the grid's SelectedItem, not e.Row.Item, so it depends on the
-            // selection matching the row being edited.
-            m_values m = e?.Row?.GridViewDataControl?.SelectedItem as m_values;
+            // The row checked is e.Row.Item, the row being edited, whatever the grid's selection.
+            m_values m = row?.Item as m_values;
             int? items = e?.Row?.GridViewDataControl?.Items?.Count;
 
             Telerik.Windows.Controls.GridViewColumn column = e?.Cell.Column;
