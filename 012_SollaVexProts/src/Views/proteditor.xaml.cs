@@ -153,16 +153,16 @@ namespace SollaVex.Prots.Views
 
                 dropDetails.CurrentDraggedOverItem = rowItem;
                 dropDetails.DropIndex = -1;
-                // A container row is itself the drop target. Any other row's parent is the target,
-                // so the node lands beside that row.
-                if (rowItemValue?.type >= 1000)
-                    destinationStuct = rowItemValue;
-                else
-                    destinationStuct = rowItemValue?.prot_struct_parent;
                 // Rows of type 1000 and above are containers and get three drop zones (before,
                 // inside, after). Other rows get two, so dropping on them always places the item
                 // as a sibling.
                 DropPosition position = GetPosition(rowItem, e.GetPosition(rowItem), (rowItemValue?.type >= 1000));
+                // A container row is itself the drop target when dropping inside it. Otherwise the
+                // row's parent is the target, so the node lands beside that row.
+                if (rowItemValue?.type >= 1000 && position == DropPosition.Inside)
+                    destinationStuct = rowItemValue;
+                else
+                    destinationStuct = rowItemValue?.prot_struct_parent;
                 if (position == DropPosition.Inside)
                 {
                     if (rowItemValue?.type >= 1000)
@@ -257,11 +257,11 @@ namespace SollaVex.Prots.Views
 
                 // Within one parent the item is moved rather than removed and reinserted. The
                 // target index was computed with the dragged item still in the list, so an index
-                // at or after its current slot shifts down by one. Example: children A,B,C with A
+                // after its current slot shifts down by one. Example: children A,B,C with A
                 // at 0 dropped after C gives index 3, which is decremented to 2 and clamped to
                 // Count-1 = 2.
                 var selectedIndex = destinationStuct.prot_struct_childs.IndexOf(dragged);
-                if (newIndex >= selectedIndex)
+                if (newIndex > selectedIndex)
                     newIndex--;
                 newIndex = newIndex >= destinationStuct.prot_struct_childs.Count - 1 ? destinationStuct.prot_struct_childs.Count - 1 : newIndex < 0 ? 0 : newIndex;
 
