@@ -47,11 +47,12 @@ namespace SollaVex.Reports.ViewModels
         public void OnNavigatedTo(NavigationContext navigationContext)
         {
             string printerName = null;
+            prot prot = null;
             try
             {
                 PrinterSettings printerSettings = null;
 
-                var prot = navigationContext.Parameters.GetValue<prot>("selectedProt");
+                prot = navigationContext.Parameters.GetValue<prot>("selectedProt");
 
                 LicenseType licenseType = LicenseType.Pro;
                 if (navigationContext.Parameters.ContainsKey("licenseType"))
@@ -120,8 +121,11 @@ namespace SollaVex.Reports.ViewModels
 
                 _logList.Add($"Przetworzone protokół {prot?.number_calc} {prot?.object_description} na {printerName}");
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                // A print or export that fails is logged; with no protocol there is nothing to log.
+                if (prot != null)
+                    _logList.Add(ex.Message);
             }
         }
 
