@@ -164,6 +164,7 @@ namespace StandardReport
             var reportStyles = _appSettings?.Settings?.ProgramSettings?.PrintSettings?.ReportStyles;
             // Style rules are matched by the suffix of their text form. The Left, Center and Right
             // variants of table values and table headers each share a single configured style.
+            if (reportStyles != null)
             foreach (var s in StyleSheet)
             {
                 if(s.ToString().EndsWith(".ProtNumber"))
