@@ -288,6 +288,10 @@ namespace StandardReport
             conditionsTextBox.Value = GetConditions(selectedProt);
 
             ReportStyles reportStyles = _appSettings?.Settings?.ProgramSettings?.PrintSettings?.ReportStyles;
+            if (reportStyles == null)
+            {
+                return;
+            }
 
             // Style rules are matched by the suffix of their text form. The Left/Center/Right
             // table variants share one user style, so their designer alignment is kept while size,
