@@ -371,7 +371,7 @@ public class prot : INotifyPropertyChanged
     {
         if (EqualityComparer<T>.Default.Equals(field, value)) return false;
         field = value;
-        _dirtyFlag = DirtyFlagType.Modified;
+        DirtyFlag = DirtyFlagType.Modified;
         OnPropertyChanged(propertyName);
         return true;
     }
