@@ -431,7 +431,7 @@ namespace SollaVex.Dialogs.ViewModels
             // The group header always comes first in the returned list, followed by the points. A
             // count of zero or less returns only the header.
             _selectedMValue = new m_values();
-            _selectedMValue.circuit = _selectedCircuit.description;
+            _selectedMValue.circuit = _selectedCircuit?.description ?? Language.Resources.string_osw_dialog_area;
             _selectedMValue.isgroup = (int)MeasureGroup.Yes;
             _selectedMValue.type_id = (int)Business.ProtDefinition.ProtKind.ProtKindOSW;
             _selectedMValue.ref1 = (int)_selectedMeasType.Id;
@@ -481,7 +481,7 @@ namespace SollaVex.Dialogs.ViewModels
                 return;
 
             _selectedMValue.ref1 = (int)_selectedMeasType.Id;
-            _selectedMValue.circuit = _selectedCircuit.description;
+            _selectedMValue.circuit = _selectedCircuit?.description ?? Language.Resources.string_osw_dialog_area;
             _selectedMValue.string1 = _selectedMeasType.Title;
             _selectedMeasType.SaveToMvalue(_selectedMValue);
         }
