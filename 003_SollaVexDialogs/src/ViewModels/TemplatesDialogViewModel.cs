@@ -377,6 +377,11 @@ namespace SollaVex.Dialogs.ViewModels
         /// </summary>
         private void ExecuteAddNoteCommand()
         {
+            if (_notes == null)
+            {
+                return;
+            }
+
             note n = new note();
 
             n.DirtyFlag = DirtyFlagType.Added;
