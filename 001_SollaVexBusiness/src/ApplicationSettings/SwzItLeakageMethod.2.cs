@@ -1,3 +1,0 @@
-using SollaVex.Language;
-
-namespace SollaVex.Business.ApplicationSettings;
