@@ -168,6 +168,31 @@ namespace SollaVex.Tests.Dialogs
         }
 
         [Fact]
+        public async Task Users_AUserLeftOffTheListButCreatorOfAProtocol_IsKept()
+        {
+            var connection = await DataDb.Seeded();
+            using (var context = connection.CreateProtonContext())
+            {
+                context.prots.Add(new prot { user_createdby_id = context.users.Single(e => e.lastname == "Adam Przykładowy").id });
+                await context.SaveChangesAsync();
+            }
+            using (DialogsDb.RunAs(connection, "Admin"))
+            {
+                var users = new UsersDialogViewModel(DialogsDb.Settings(connection), new EventAggregator());
+                IDialogResult closed = null;
+                users.RequestClose += r => closed = r;
+                users.OnDialogOpened(new DialogParameters());
+                await DialogsDb.Loaded(users.LoadAsyncCommand);
+                users.SelectedItem = users.Items.Single(e => e.lastname == "Adam Przykładowy");
+                users.DeleteCommand.Execute();
+                await users.SaveAsyncCommand.ExecuteAsync();
+                Assert.Equal(ButtonResult.OK, closed?.Result);
+            }
+            using (var context = connection.CreateProtonContext())
+                Assert.Single(context.users.Where(e => e.lastname == "Adam Przykładowy"));
+        }
+
+        [Fact]
         public async Task Circuits_ARenamedCircuitIsSaved()
         {
             var connection = await DataDb.Seeded();

@@ -70,6 +70,21 @@ namespace SollaVex.Tests.Dialogs
         }
 
         [Fact]
+        public async Task LightingStandard_NoStandardStored_SaveClosesAsCancel()
+        {
+            var connection = await DataDb.Seeded();
+            var vm = new OswStandardDialogViewModel(DialogsDb.Settings(connection), new EventAggregator());
+            IDialogResult closed = null;
+            vm.RequestClose += r => closed = r;
+            vm.OnDialogOpened(DialogsDb.Parameters(("selectedOswValue", new OswValue()), ("oswMeasType", new SollaVex.Dialogs.Core.OswMeasType())));
+            await DialogsDb.Loaded(vm.LoadAsyncCommand);
+
+            vm.SaveCommand.Execute();
+
+            Assert.Equal(ButtonResult.Cancel, closed?.Result);
+        }
+
+        [Fact]
         public async Task RoadLightingGroup_TheClassGivesTheStandardLuminanceAndUniformity()
         {
             var connection = await DataDb.Seeded();

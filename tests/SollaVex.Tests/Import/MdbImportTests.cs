@@ -85,6 +85,22 @@ namespace SollaVex.Tests.Import
         }
 
         [Fact]
+        public async Task ImportRepositories_Cancelled_ThrowsAndStoresNothing()
+        {
+            var (connection, fileName) = await SeededAndOldFile();
+
+            using (var context = connection.CreateProtonContext())
+            {
+                await Assert.ThrowsAnyAsync<OperationCanceledException>(() => new MdbImport(fileName).ImportRepositories(context, new Progress<ProgressReportModel>(), new CancellationToken(true)));
+            }
+
+            using (var context = connection.CreateProtonContext())
+            {
+                Assert.Empty(context.meters.Where(e => e.serial == "AB123"));
+            }
+        }
+
+        [Fact]
         public async Task ImportProtocol_AddsTheProtocolWithItsCustomerObjectTreeAndValues()
         {
             var (connection, fileName) = await SeededAndOldFile();
