@@ -14,7 +14,7 @@ namespace SollaVex.Business.Helpers
         public static void SetDafaultProt(prot selectedProt, AppSettings appSettings = null)
         {
             selectedProt.meas_weather_id = 1;
-            selectedProt.net_id = 2;
+            selectedProt.net_id = (int)NetKindType.TNS;
             selectedProt.earth_kr = 1;
             selectedProt.itneutral = 0;
             selectedProt.voltage_uo = 230;
@@ -67,7 +67,7 @@ namespace SollaVex.Business.Helpers
                 case 4:
                     // net_id.Value throws if the report is given but its net_id is null. Without a
                     // report the net kind defaults to 2, matching SetDafaultProt.
-                    var netKind = (NetKindType)(selectedProt != null ? selectedProt.net_id.Value : 2);
+                    var netKind = (NetKindType)(selectedProt != null ? selectedProt.net_id.Value : (int)NetKindType.TNS);
                     if (netKind == NetKindType.TNS || netKind == NetKindType.TNC || netKind == NetKindType.TNCS)
                     {
                         mValue.value5 = selectedProt != null ? selectedProt.voltage_uo : 230;
@@ -153,8 +153,8 @@ namespace SollaVex.Business.Helpers
                     break;
                 case 11:
                     // The first entry of the list is taken, so the resource must not be null.
-                    var aaa = Resources.string_prots_pochr_type_items?.Split(',');
-                    mValue.string3 = aaa[0];
+                    var pochrTypes = Resources.string_prots_pochr_type_items?.Split(',');
+                    mValue.string3 = pochrTypes[0];
                     mValue.value3 = 50;
                     mValue.value5 = 1;
                     mValue.value6 = 5;
