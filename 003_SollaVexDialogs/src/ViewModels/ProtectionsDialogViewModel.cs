@@ -964,16 +964,16 @@ namespace SollaVex.Dialogs.ViewModels
                                 // Marks the limit rows of each removed overcurrent device as
                                 // deleted together with the device. ToArray() forces the lazy
                                 // Select to run, and without it no state would change.
-                                var s = context.protections_ia.Where(e => e.protection_id == protection.id).ToList().Select(e => context.Entry(e).State = EntityState.Deleted).ToArray();
+                                context.protections_ia.Where(e => e.protection_id == protection.id).ToList().Select(e => context.Entry(e).State = EntityState.Deleted).ToArray();
                             }
                             // ToArray() is needed here for the same reason, since the assignments
                             // inside Select only happen when the sequence is enumerated.
-                            var x = protections.Select(e => context.Entry(e).State = EntityState.Deleted).ToArray();
+                            protections.Select(e => context.Entry(e).State = EntityState.Deleted).ToArray();
                             
                             protections = context.protections.ToList().Where(e => e.type == 1 && _protectionsRcd.All(e_upd => e_upd.id != e.id)).ToList();
                             // For RCDs only the device rows are marked as deleted, and limit rows
                             // are not looked up.
-                            var y = protections.Select(e => context.Entry(e).State = EntityState.Deleted).ToArray();
+                            protections.Select(e => context.Entry(e).State = EntityState.Deleted).ToArray();
                             
                             foreach (var protection in _protectionsOvercurrent.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Added).ToList())
                             {
