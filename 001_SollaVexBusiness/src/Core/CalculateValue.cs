@@ -931,30 +931,28 @@ namespace SollaVex.Business.Core
             if ((mvalue.value1 != null) && (mvalue.value2 != null) &&
                 mvalue.string1 != null && mvalue.string2 != null && mvalue.string3 != null && mvalue.string4 != null)
             {
-                var isSum = true;
-
-                isSum = (mvalue.value1 >= mvalue.value2);
-                isSum = isSum && IsPositive(mvalue.string2);
-                isSum = isSum && IsPositive(mvalue.string3);
-                isSum = isSum && IsPositive(mvalue.string4);
+                bool passes = (mvalue.value1 >= mvalue.value2);
+                passes = passes && IsPositive(mvalue.string2);
+                passes = passes && IsPositive(mvalue.string3);
+                passes = passes && IsPositive(mvalue.string4);
 
                 if (mvalue.string1 == "I")
                 {
                     if (mvalue.value6 != null)
                     {
-                        isSum = isSum && (mvalue.value5 <= mvalue.value6);
+                        passes = passes && (mvalue.value5 <= mvalue.value6);
                     }
                 }
                 else if (mvalue.string1 == "II")
                 {
                     if ((mvalue.value4 != null) && (mvalue.value6 != null))
                     {
-                        isSum = isSum && (mvalue.value3 >= mvalue.value4);
-                        isSum = isSum && (mvalue.value5 >= mvalue.value6);
+                        passes = passes && (mvalue.value3 >= mvalue.value4);
+                        passes = passes && (mvalue.value5 >= mvalue.value6);
                     }
                 }
 
-                result = isSum;
+                result = passes;
 
             }
 
