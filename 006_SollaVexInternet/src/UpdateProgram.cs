@@ -109,35 +109,35 @@ namespace SollaVex.Internet
 
                     if (tp != 1)
                     {
-                        foreach (var prot in protection.ias.OrEmptyIfNull())
+                        foreach (var protectionIa in protection.ias.OrEmptyIfNull())
                         {
                             var p2 = new protections_ia();
 
-                            if (double.TryParse(prot.@in?.Replace(".", ","), out var @val))
+                            if (double.TryParse(protectionIa.@in?.Replace(".", ","), out var @val))
                             {
                                 p2._in = val;
                             }
-                            if (double.TryParse(prot.t_01?.Replace(".", ","), out @val))
+                            if (double.TryParse(protectionIa.t_01?.Replace(".", ","), out @val))
                             {
                                 p2.t_01 = val;
                             }
-                            if (double.TryParse(prot.t_02?.Replace(".", ","), out @val))
+                            if (double.TryParse(protectionIa.t_02?.Replace(".", ","), out @val))
                             {
                                 p2.t_02 = val;
                             }
-                            if (double.TryParse(prot.t_04?.Replace(".", ","), out @val))
+                            if (double.TryParse(protectionIa.t_04?.Replace(".", ","), out @val))
                             {
                                 p2.t_04 = val;
                             }
-                            if (double.TryParse(prot.t_1?.Replace(".", ","), out @val))
+                            if (double.TryParse(protectionIa.t_1?.Replace(".", ","), out @val))
                             {
                                 p2.t_1 = val;
                             }
-                            if (double.TryParse(prot.t_4?.Replace(".", ","), out @val))
+                            if (double.TryParse(protectionIa.t_4?.Replace(".", ","), out @val))
                             {
                                 p2.t_4 = val;
                             }
-                            if (double.TryParse(prot.t_5?.Replace(".", ","), out @val))
+                            if (double.TryParse(protectionIa.t_5?.Replace(".", ","), out @val))
                             {
                                 p2.t_5 = val;
                             }
@@ -195,7 +195,7 @@ namespace SollaVex.Internet
         private void PrepareTemplates(List<RestTemplate> templates)
         {
             this._notes = new List<note>();
-            var ki = -1;
+            var kindId = -1;
             foreach (var template in templates.OrEmptyIfNull())
             {
                 var note = new note()
@@ -203,8 +203,8 @@ namespace SollaVex.Internet
                     firstline = template.title,
                     description = template.details,
                 };
-                ki = int.TryParse(template.kind, out ki) ? ki : -1;
-                note.kind_id = ki;
+                kindId = int.TryParse(template.kind, out kindId) ? kindId : -1;
+                note.kind_id = kindId;
 
                 this._notes.Add(note);
             }
