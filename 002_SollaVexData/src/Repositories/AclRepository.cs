@@ -13,20 +13,20 @@ namespace SollaVex.Data.Repositories {
     }
 
     /// <summary>
-    /// Only entries flagged Update are written; a null argument does nothing.
+    /// Only entries flagged Modified are written; a null argument does nothing.
     /// </summary>
     public void UpdateAclsRange(IEnumerable<acl> acls) {
-      var upds = acls
+      var modified = acls
           ?.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Modified)
           .ToList();
 
-      upds?.ForEach(e => {
+      modified?.ForEach(e => {
         // The second argument is true only for positive ids.
         ProtonContext.UpdateGraph(e, e.id > 0);
       });
 
       // Flags are cleared only after every graph is updated.
-      upds?.ForEach(e => {
+      modified?.ForEach(e => {
         e.DirtyFlag = DirtyFlagType.Clear;
       });
     }
