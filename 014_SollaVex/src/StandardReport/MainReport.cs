@@ -202,8 +202,8 @@ namespace StandardReport
             BuildSubreports(protStruct, string.Empty, 0);
             BuildLastSubreport();
 
-            ObjectDataSource measTypesodds = new ObjectDataSource();
-            ObjectDataSource getMetersodds = new ObjectDataSource();
+            ObjectDataSource measTypesDataSource = new ObjectDataSource();
+            ObjectDataSource metersDataSource = new ObjectDataSource();
             ObjectDataSource nextDataSource = new ObjectDataSource();
             ObjectDataSource usersDataSource = new ObjectDataSource();
             ObjectDataSource protStructDataSource = new ObjectDataSource();
@@ -212,13 +212,13 @@ namespace StandardReport
 
             // These sources are bound to the prepared _protDataSource instance instead of the
             // designer's typeof(ProtDataSource). The lists then read this protocol's data.
-            getMetersodds.DataSource = _protDataSource;
-            getMetersodds.DataMember = "GetMeters";
-            metersList.DataSource = getMetersodds;
+            metersDataSource.DataSource = _protDataSource;
+            metersDataSource.DataMember = "GetMeters";
+            metersList.DataSource = metersDataSource;
 
-            measTypesodds.DataSource = _protDataSource;
-            measTypesodds.DataMember = "GetMeasTypes";
-            MeasTypesList.DataSource = measTypesodds;
+            measTypesDataSource.DataSource = _protDataSource;
+            measTypesDataSource.DataMember = "GetMeasTypes";
+            MeasTypesList.DataSource = measTypesDataSource;
 
             nextDataSource.DataSource = _protDataSource;
             nextDataSource.DataMember = "GetNextDates";
