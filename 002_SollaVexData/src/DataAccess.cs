@@ -273,10 +273,10 @@ namespace SollaVex.Data
                         dbContextTransaction.Commit();
                         return result;
                     }
-                    catch (System.Data.Entity.Infrastructure.DbUpdateException ex2)
+                    catch (System.Data.Entity.Infrastructure.DbUpdateException updateException)
                     {
                         dbContextTransaction.Rollback();
-                        result = ex2.HResult;
+                        result = updateException.HResult;
                         return result;
                     }
                     catch (Exception ex)
@@ -287,9 +287,9 @@ namespace SollaVex.Data
                     }
                 }
             }
-            catch ( Exception exxx)
+            catch ( Exception ex)
             {
-                result = exxx.HResult;
+                result = ex.HResult;
             }
             return result;
         }
