@@ -253,8 +253,8 @@ namespace SollaVex.Prots.ViewModels
                 {
                     // The dialog returns one user under "selectedItem". AddUser turns it into the
                     // prot's user entry, and that entry becomes the selection.
-                    var users = r.Parameters.GetValue<user>("selectedItem");
-                    SelectedUser = _selectedProt.AddUser(users);
+                    var user = r.Parameters.GetValue<user>("selectedItem");
+                    SelectedUser = _selectedProt.AddUser(user);
                 }
             });
         }
