@@ -223,8 +223,7 @@ namespace SollaVex.Meters.Fluke
         {
             string message = string.Empty;
 
-            double val = 1.234;
-            val = number;
+            double val = number;
             int dc = dec & 0x03;
             val /= Math.Pow(10, dc);
             if ((dec & 0x80) != 0)
