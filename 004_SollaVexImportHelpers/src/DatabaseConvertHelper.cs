@@ -749,8 +749,7 @@ namespace SollaVex.Import.Helpers
             try
             {
                 sql = String.Format("SELECT description FROM p_type WHERE id={0}", prot.type_id);
-                var rr = await accessContext.Database.SqlQuery<string>(sql).SingleOrDefaultAsync();
-                var description = rr;
+                var description = await accessContext.Database.SqlQuery<string>(sql).SingleOrDefaultAsync();
                 var foundItem = protonContext.p_type.Where(e => e.description == description);
                 var i = foundItem != null ? await foundItem.FirstOrDefaultAsync() : null;
                 result = i?.id;
@@ -787,8 +786,7 @@ namespace SollaVex.Import.Helpers
             try
             {
                 sql = String.Format("SELECT description FROM p_status WHERE id={0}", prot.status_id);
-                var rr = await accessContext.Database.SqlQuery<string>(sql).SingleOrDefaultAsync();
-                var description = rr;
+                var description = await accessContext.Database.SqlQuery<string>(sql).SingleOrDefaultAsync();
                 var foundItem = protonContext.p_status.Where(e => e.description == description);
                 var i = foundItem != null ? await foundItem.FirstOrDefaultAsync() : null;
                 result = i?.id;
@@ -808,8 +806,7 @@ namespace SollaVex.Import.Helpers
             try
             {
                 sql = String.Format("SELECT description FROM p_weather WHERE id={0}", prot.meas_weather_id);
-                var rr = await accessContext.Database.SqlQuery<string>(sql).SingleOrDefaultAsync();
-                var description = rr;
+                var description = await accessContext.Database.SqlQuery<string>(sql).SingleOrDefaultAsync();
                 var foundItem = protonContext.p_weather.Where(e => e.description == description);
                 var i = foundItem != null ? await foundItem.FirstOrDefaultAsync() : null;
                 result = i?.id;
@@ -835,8 +832,7 @@ namespace SollaVex.Import.Helpers
                 if (customer == null)
                 {
                     var foundMdbCustomer = accessContext.customers.Where(e => e.id == customer_id);
-                    var mdbCustomer = await foundMdbCustomer.FirstOrDefaultAsync();
-                    customer = mdbCustomer;
+                    customer = await foundMdbCustomer.FirstOrDefaultAsync();
                 }
 
                 if (customer == null)
@@ -868,8 +864,7 @@ namespace SollaVex.Import.Helpers
                 if (customer == null)
                 {
                     var foundMdbCustomer = accessContext.customers.Where(e => e.id == customer_id);
-                    var mdbCustomer = await foundMdbCustomer.FirstOrDefaultAsync();
-                    customer = mdbCustomer;
+                    customer = await foundMdbCustomer.FirstOrDefaultAsync();
                 }
 
                 if (customer == null)
@@ -880,8 +875,7 @@ namespace SollaVex.Import.Helpers
                 if (_object == null)
                 {
                     var foundObject = accessContext.objects.Where(e => e.customer_id == customer.id && e.id == object_id);
-                    var o = await foundObject.FirstOrDefaultAsync();
-                    _object = o;
+                    _object = await foundObject.FirstOrDefaultAsync();
                 }
 
                 if (_object == null)
@@ -913,8 +907,7 @@ namespace SollaVex.Import.Helpers
                 if (user == null)
                 {
                     var foundMdbUser = accessContext.users.Where(e => e.id == user_id);
-                    var mdbUser = await foundMdbUser.FirstOrDefaultAsync();
-                    user = mdbUser;
+                    user = await foundMdbUser.FirstOrDefaultAsync();
                 }
 
                 var foundUser = protonContext.users.Where(e => e.firstname == user.firstname && e.leg_name == user.leg_name && e.leg_name2 == user.leg_name2 && e.notactive == user.notactive);
