@@ -265,7 +265,7 @@ namespace SollaVex.Meters.Fluke
             {
                 prot_id = prot.id,
                 prot = prot,
-                type = 1000,
+                type = (int)ProtKind.StructTypeRoot,
                 description = Resources.string_prots_results
             };
             prot.prot_struct.Add(prot_structRoot);
@@ -349,7 +349,7 @@ namespace SollaVex.Meters.Fluke
                         parent_node_id = parent.id,
                         prot_id = parent.prot_id,
                         prot = parent.prot,
-                        type = 1005,
+                        type = (int)ProtKind.StructTypeObject,
                         description = levelDescription,
                     };
 
