@@ -412,9 +412,9 @@ namespace SollaVex.Prots.ViewModels
             foreach (ProtKind kind in Enum.GetValues(typeof(ProtKind)))
             {
                 var text = ProtKindLang.GetDescription((int)kind);
-                if (string.IsNullOrEmpty(text) || (int)kind == (int)ProtKind.StructTypeRoot || (int)kind >= (int)ProtKind.odbiorczy_rsuodc)
+                if (string.IsNullOrEmpty(text) || kind == ProtKind.StructTypeRoot || kind >= ProtKind.odbiorczy_rsuodc)
                     continue;
-                if ((int)kind > (int)ProtKind.StructTypeRoot)
+                if (kind > ProtKind.StructTypeRoot)
                     structures.Items.Add(new ProtMenuItem { Text = text, Kind = ProtMenuItemKind.PeripheralType, Type = (int)kind });
                 else
                     tables.Items.Add(new ProtMenuItem { Text = text, Kind = ProtMenuItemKind.Peripheral, Type = (int)kind });

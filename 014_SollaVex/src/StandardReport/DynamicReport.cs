@@ -321,7 +321,7 @@ namespace StandardReport
             InstanceReportSource subReportSource = new InstanceReportSource();
             // The first-page report is given the report width in centimetres so that its content
             // matches the main layout.
-            FirstDocReport f = new FirstDocReport(PrintPlaceType.FirstPage, (double)Width.Value);
+            FirstDocReport f = new FirstDocReport(PrintPlaceType.FirstPage, Width.Value);
             subReportSource.ReportDocument = f;
             subReport.ReportSource = subReportSource;
             subReport.Size = new Telerik.Reporting.Drawing.SizeU(Width, Unit.Cm(0.5));
@@ -345,7 +345,7 @@ namespace StandardReport
             SubReport subReport = new SubReport() { Name = $"SubReport_LastPages" };
 
             InstanceReportSource subReportSource = new InstanceReportSource();
-            DocReport doc = new DocReport(PrintPlaceType.LastPage, (double)Width.Value);
+            DocReport doc = new DocReport(PrintPlaceType.LastPage, Width.Value);
             subReportSource.ReportDocument = doc;
             subReport.ReportSource = subReportSource;
             subReport.Size = new Telerik.Reporting.Drawing.SizeU(Width, Unit.Cm(0.5));
@@ -464,7 +464,7 @@ namespace StandardReport
                         }
 
                         InstanceReportSource subReportSource = new InstanceReportSource();
-                        BaseReport r = new BaseReport((double)Width.Value);
+                        BaseReport r = new BaseReport(Width.Value);
                         subReportSource.ReportDocument = r;
                         subReport.ReportSource = subReportSource;
                         subReport.Size = new Telerik.Reporting.Drawing.SizeU(Width, Unit.Cm(0.5));
@@ -499,7 +499,7 @@ namespace StandardReport
                         }
 
                         InstanceReportSource subReportSource = new InstanceReportSource();
-                        DocReport r = new DocReport(PrintPlaceType.MiddlePage, (double)Width.Value);
+                        DocReport r = new DocReport(PrintPlaceType.MiddlePage, Width.Value);
 
                         // Parameters are set only when the document report defines them. A missing
                         // parameter is skipped and does not raise an error.

@@ -33,7 +33,7 @@ namespace SollaVex.ReportsLibrary.SubReports
         {
             _selectedProt = selectedProt;
             _netId = _selectedProt?.net_id ?? 2;
-            _protKind = (ProtKind)(int)protStruct.type;
+            _protKind = (ProtKind)protStruct.type;
 
             DataSource = dataSource;
 
