@@ -69,6 +69,26 @@ namespace SollaVex.Tests.Business
             Assert.Equal($"{Resources.string_conditions_voltage_prob}: 500[V]", ConditonsHelper.GetStandardCondition(report));
         }
 
+        /// <summary>
+        /// An ODBRCD table gives the network and Uo lines, and the earthing factor only in a TT
+        /// network, as ConditionIsUsed names them for that kind; no weather line.
+        /// </summary>
+        [Theory]
+        [InlineData(NetKindType.TT, "TT", true)]
+        [InlineData(NetKindType.TNS, "TN-S", false)]
+        public void GetStandardCondition_OdbrcdWritesTheNetworkAndUoLines(NetKindType net, string netText, bool earthKr)
+        {
+            Tree.Make((int)SollaVex.Business.ProtDefinition.ProtKind.ProtKindODBRCD, out var report);
+            report.net_id = (int)net;
+
+            var text = ConditonsHelper.GetStandardCondition(report);
+
+            Assert.Equal(string.Join("\n",
+                $"{Resources.string_conditions_net_system}: {netText}",
+                $"{Resources.string_conditions_voltage_uo} Uo=230[V]")
+                + (earthKr ? $"\n{Resources.string_conditions_earthing_factor}: kr=2" : ""), text);
+        }
+
         [Theory]
         [InlineData(null, true)]
         [InlineData("Dodatkowe", false)]

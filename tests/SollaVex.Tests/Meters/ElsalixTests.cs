@@ -132,6 +132,29 @@ namespace SollaVex.Tests.Meters
         }
 
         [Fact]
+        public async Task AutoItMeasurementGivesOneRowWithItsInsulationMonitorAndLineImpedance()
+        {
+            var settings = new AppSettings(string.Empty);
+            var region = new Region(1000u, 2u);
+            var workspace = new Workspace("Pomiary", region);
+            var root = new EmptyStructureObject(0, region) { Name = "Root" };
+            var obj = new EmptyStructureObject(1, region) { Name = "Obiekt" };
+            var auto = new Measurement("AUTO_IT_INST") { Status = GeneralStatus.Finished };
+            auto.Results.Add(new MeasurementResult("IMD_R1", "2.5 kOhm"));
+            auto.Results.Add(new MeasurementResult("IMD_I1", "3 mA"));
+            auto.Results.Add(new MeasurementResult("ZLN_Auto", "0.5 Ohm"));
+            obj.Tests.Add(new SingleTest(auto));
+            root.Children.Add(obj);
+            workspace.StructureObjects.Add(root);
+
+            var prot = Assert.Single(await new ElsalixSdk(null, settings).GetProtList(workspace, settings));
+
+            // IMD_R1 in ohms, IMD_I1 and ZLN_Auto fill the columns of the one row.
+            var row = prot.prot_struct.Single().Child((int)ProtKind.ProtKindSWZ).m_values.Single();
+            Assert.Equal(new double?[] { 0.5, 3, 2500 }, new[] { row.value3, row.value8, row.value9 });
+        }
+
+        [Fact]
         public async Task WithoutAnInstrumentNoMeterIsFoundAndTheTransfersFailOnOpeningThePort()
         {
             var settings = new AppSettings(string.Empty);

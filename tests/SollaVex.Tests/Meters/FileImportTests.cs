@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -94,6 +95,36 @@ namespace SollaVex.Tests.Meters
                     new[] { first.value1, first.value2, first.value3, first.value4, first.value5, first.value6, first.value7 });
                 Assert.Null(rows[1].value1);
                 Assert.Equal(610, rows[1].value3);
+            }
+        }
+
+        /// <summary>A reading with a decimal comma and one with a decimal point give the same value, whatever the machine's culture.</summary>
+        [Theory]
+        [InlineData("en-US")]
+        [InlineData("pl-PL")]
+        public async Task BenningCsvReadsADecimalCommaOrPointInAnyCulture(string culture)
+        {
+            var settings = new AppSettings(string.Empty);
+            var current = CultureInfo.CurrentCulture;
+            using (var folder = new TempFolder())
+            {
+                var file = folder.File("pv.csv", "Serial no;12345",
+                    "Index;TestType;Rpe (Ohm);Voc (VDC);Isc (ADC);Riso (MOhm);Viso (V);Iclamp (Amp);ac/dc;Irr (W/m2);Ta (C);Tpv (C);HH:MM:SS;DD/MM/YYYY;FF;Vmpp (V);Impp(A);IVCurve",
+                    "1;PV;0,35;;;;;;dc;;;;10:00:00;02/01/2024;;;;;",
+                    "2;PV;0.35;;;;;;dc;;;;10:01:00;02/01/2024;;;;;");
+                try
+                {
+                    CultureInfo.CurrentCulture = new CultureInfo(culture);
+
+                    var prots = await new MeterBenning(settings).GetDataFromFile(settings, file);
+
+                    var rows = Assert.Single(prots).prot_struct.Single().Child((int)ProtKind.ProtKindPV).m_values;
+                    Assert.Equal(new double?[] { 0.35, 0.35 }, rows.Select(e => e.value1));
+                }
+                finally
+                {
+                    CultureInfo.CurrentCulture = current;
+                }
             }
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using Prism.Events;
 using Prism.Regions;
@@ -84,6 +85,18 @@ namespace SollaVex.Tests.Prots
                 Assert.Equal(2, nodes.Count);
                 Assert.Single(context.m_values.Where(e => nodes.Contains(e.struct_id ?? 0)));
             }
+        }
+
+        [Fact]
+        public void GeneratedMeasurementNotes_AreAppendedToTheNotesTheProtocolHas()
+        {
+            var summary = new EditorSummaryViewModel(null, new EventAggregator(), new AppSettings());
+            // the notes command shows WPF's message box, which Mono lacks: its merge step is called as the command calls it
+            var notes = (string)typeof(EditorSummaryViewModel).GetMethod("MergeTxt2Rtf", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(summary, new object[] { @"{\rtf1\ansi Bez uwag}", "Uwagi do pomiarów:" + Environment.NewLine + " - 1.  Gniazdo, wynik: negatywny " });
+
+            Assert.Contains("Bez uwag", notes);
+            Assert.Contains("Gniazdo, wynik: negatywny", notes);
         }
     }
 }

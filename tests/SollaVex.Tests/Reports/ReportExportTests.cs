@@ -160,6 +160,19 @@ namespace SollaVex.Tests.Reports
             Assert.Empty(viewModel.LogList);
         }
 
+        [Fact]
+        public async Task Export_ToAFolderThatDoesNotExist_LogsTheError()
+        {
+            var prot = await StoredProt();
+            var viewModel = new ReportPrintViewModel(Settings(), new EventAggregator());
+            var file = Path.Combine(_folder, "brak", "report.pdf");
+
+            PrintHelper.Export(new ContentRegion(viewModel), prot, Licence, "PDF", file);
+
+            Assert.False(File.Exists(file));
+            Assert.Contains("report.pdf", Assert.Single(viewModel.LogList));
+        }
+
         /// <summary>
         /// Classic prints the results before the decision block, extended moves the decision block up
         /// before them, result-only leaves out the protocol's head and the decision block.
