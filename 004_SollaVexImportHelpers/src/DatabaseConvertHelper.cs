@@ -142,34 +142,44 @@ namespace SollaVex.Import.Helpers
                         progress.Report(new ProgressReportModel { PercentageComplete = 0, StatusText = "Importowanie kartoteki mierników..." });
 
                         await ImportMeters(protonContext, accessContext);
+                        cancellationToken.ThrowIfCancellationRequested();
 
                         progress.Report(new ProgressReportModel { PercentageComplete = 0, StatusText = "Importowanie kartoteki użytkowników..." });
                         await ImportUsers(protonContext, accessContext);
+                        cancellationToken.ThrowIfCancellationRequested();
 
                         progress.Report(new ProgressReportModel { PercentageComplete = 0, StatusText = "Importowanie kartoteki orzeczeń..." });
                         await ImportDecisions(protonContext, accessContext);
+                        cancellationToken.ThrowIfCancellationRequested();
 
                         progress.Report(new ProgressReportModel { PercentageComplete = 0, StatusText = "Importowanie kartoteki obowdów..." });
                         await ImportCircuits(protonContext, accessContext);
+                        cancellationToken.ThrowIfCancellationRequested();
 
                         progress.Report(new ProgressReportModel { PercentageComplete = 0, StatusText = "Importowanie kartoteki szablonów..." });
                         await ImportNotes(protonContext, accessContext);
+                        cancellationToken.ThrowIfCancellationRequested();
 
                         progress.Report(new ProgressReportModel { PercentageComplete = 0, StatusText = "Importowanie kartoteki zabezpieczeń..." });
                         await ImportProtections(protonContext, accessContext);
+                        cancellationToken.ThrowIfCancellationRequested();
 
                         progress.Report(new ProgressReportModel { PercentageComplete = 0, StatusText = "Importowanie kartoteki statusów..." });
                         await ImportStatuses(protonContext, accessContext);
+                        cancellationToken.ThrowIfCancellationRequested();
 
                         progress.Report(new ProgressReportModel { PercentageComplete = 0, StatusText = "Importowanie kartoteki typów..." });
                         await ImportKinds(protonContext, accessContext);
+                        cancellationToken.ThrowIfCancellationRequested();
 
                         progress.Report(new ProgressReportModel { PercentageComplete = 0, StatusText = "Importowanie kartoteki zleceniodawców..." });
                         await ImportCustomers(protonContext, accessContext);
+                        cancellationToken.ThrowIfCancellationRequested();
 
                         progress.Report(new ProgressReportModel { PercentageComplete = 0, StatusText = "Importowanie kartoteki norm..." });
 
                         await ImportStandards(protonContext, accessContext);
+                        cancellationToken.ThrowIfCancellationRequested();
                     }
                     catch (OperationCanceledException)
                     {
@@ -278,6 +288,7 @@ namespace SollaVex.Import.Helpers
             catch (Exception)
             {
                 result = false;
+                throw;
             }
 
             return result;
@@ -310,6 +321,7 @@ namespace SollaVex.Import.Helpers
             catch (Exception)
             {
                 result = false;
+                throw;
             }
 
             return result;
@@ -339,6 +351,7 @@ namespace SollaVex.Import.Helpers
             catch (Exception)
             {
                 result = false;
+                throw;
             }
 
             return result;
@@ -368,6 +381,7 @@ namespace SollaVex.Import.Helpers
             catch (Exception)
             {
                 result = false;
+                throw;
             }
 
             return result;
@@ -397,6 +411,7 @@ namespace SollaVex.Import.Helpers
             catch (Exception)
             {
                 result = false;
+                throw;
             }
 
             return result;
@@ -435,6 +450,7 @@ namespace SollaVex.Import.Helpers
             catch (Exception)
             {
                 result = false;
+                throw;
             }
 
             return result;
@@ -464,6 +480,7 @@ namespace SollaVex.Import.Helpers
             catch (Exception)
             {
                 result = false;
+                throw;
             }
 
             return result;
@@ -493,6 +510,7 @@ namespace SollaVex.Import.Helpers
             catch (Exception)
             {
                 result = false;
+                throw;
             }
 
             return result;
@@ -548,6 +566,7 @@ namespace SollaVex.Import.Helpers
             catch (Exception)
             {
                 result = false;
+                throw;
             }
 
             return result;
@@ -599,6 +618,7 @@ namespace SollaVex.Import.Helpers
             catch (Exception)
             {
                 result = false;
+                throw;
             }
 
             return result;
@@ -729,8 +749,7 @@ namespace SollaVex.Import.Helpers
             try
             {
                 sql = String.Format("SELECT description FROM p_type WHERE id={0}", prot.type_id);
-                var rr = await accessContext.Database.SqlQuery<string>(sql).SingleOrDefaultAsync();
-                var description = rr;
+                var description = await accessContext.Database.SqlQuery<string>(sql).SingleOrDefaultAsync();
                 var foundItem = protonContext.p_type.Where(e => e.description == description);
                 var i = foundItem != null ? await foundItem.FirstOrDefaultAsync() : null;
                 result = i?.id;
@@ -767,8 +786,7 @@ namespace SollaVex.Import.Helpers
             try
             {
                 sql = String.Format("SELECT description FROM p_status WHERE id={0}", prot.status_id);
-                var rr = await accessContext.Database.SqlQuery<string>(sql).SingleOrDefaultAsync();
-                var description = rr;
+                var description = await accessContext.Database.SqlQuery<string>(sql).SingleOrDefaultAsync();
                 var foundItem = protonContext.p_status.Where(e => e.description == description);
                 var i = foundItem != null ? await foundItem.FirstOrDefaultAsync() : null;
                 result = i?.id;
@@ -788,8 +806,7 @@ namespace SollaVex.Import.Helpers
             try
             {
                 sql = String.Format("SELECT description FROM p_weather WHERE id={0}", prot.meas_weather_id);
-                var rr = await accessContext.Database.SqlQuery<string>(sql).SingleOrDefaultAsync();
-                var description = rr;
+                var description = await accessContext.Database.SqlQuery<string>(sql).SingleOrDefaultAsync();
                 var foundItem = protonContext.p_weather.Where(e => e.description == description);
                 var i = foundItem != null ? await foundItem.FirstOrDefaultAsync() : null;
                 result = i?.id;
@@ -815,8 +832,7 @@ namespace SollaVex.Import.Helpers
                 if (customer == null)
                 {
                     var foundMdbCustomer = accessContext.customers.Where(e => e.id == customer_id);
-                    var mdbCustomer = await foundMdbCustomer.FirstOrDefaultAsync();
-                    customer = mdbCustomer;
+                    customer = await foundMdbCustomer.FirstOrDefaultAsync();
                 }
 
                 if (customer == null)
@@ -848,8 +864,7 @@ namespace SollaVex.Import.Helpers
                 if (customer == null)
                 {
                     var foundMdbCustomer = accessContext.customers.Where(e => e.id == customer_id);
-                    var mdbCustomer = await foundMdbCustomer.FirstOrDefaultAsync();
-                    customer = mdbCustomer;
+                    customer = await foundMdbCustomer.FirstOrDefaultAsync();
                 }
 
                 if (customer == null)
@@ -860,8 +875,7 @@ namespace SollaVex.Import.Helpers
                 if (_object == null)
                 {
                     var foundObject = accessContext.objects.Where(e => e.customer_id == customer.id && e.id == object_id);
-                    var o = await foundObject.FirstOrDefaultAsync();
-                    _object = o;
+                    _object = await foundObject.FirstOrDefaultAsync();
                 }
 
                 if (_object == null)
@@ -893,8 +907,7 @@ namespace SollaVex.Import.Helpers
                 if (user == null)
                 {
                     var foundMdbUser = accessContext.users.Where(e => e.id == user_id);
-                    var mdbUser = await foundMdbUser.FirstOrDefaultAsync();
-                    user = mdbUser;
+                    user = await foundMdbUser.FirstOrDefaultAsync();
                 }
 
                 var foundUser = protonContext.users.Where(e => e.firstname == user.firstname && e.leg_name == user.leg_name && e.leg_name2 == user.leg_name2 && e.notactive == user.notactive);

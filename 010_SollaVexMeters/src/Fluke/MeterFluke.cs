@@ -44,6 +44,8 @@ namespace SollaVex.Meters.Fluke
 
             if (OpenPort(_portName, false))
             {
+                try
+                {
                 answer = await SerialHelper.SendCommand(_serialPort, command, 5000);
 
                 if (string.IsNullOrEmpty(answer) == false)
@@ -123,6 +125,9 @@ namespace SollaVex.Meters.Fluke
                     }
                 }
 
+                }
+                finally
+                {
                 // The port is closed and disposed after each read, so this instance cannot read
                 // again without a new serial port.
                 if (_serialPort.IsOpen)
@@ -131,6 +136,7 @@ namespace SollaVex.Meters.Fluke
                 }
 
                 _serialPort.Dispose();
+                }
             }
 
             return protList;
@@ -259,7 +265,7 @@ namespace SollaVex.Meters.Fluke
             {
                 prot_id = prot.id,
                 prot = prot,
-                type = 1000,
+                type = (int)ProtKind.StructTypeRoot,
                 description = Resources.string_prots_results
             };
             prot.prot_struct.Add(prot_structRoot);
@@ -343,7 +349,7 @@ namespace SollaVex.Meters.Fluke
                         parent_node_id = parent.id,
                         prot_id = parent.prot_id,
                         prot = parent.prot,
-                        type = 1005,
+                        type = (int)ProtKind.StructTypeObject,
                         description = levelDescription,
                     };
 

@@ -253,8 +253,8 @@ namespace SollaVex.Prots.ViewModels
                 {
                     // The dialog returns one user under "selectedItem". AddUser turns it into the
                     // prot's user entry, and that entry becomes the selection.
-                    var users = r.Parameters.GetValue<user>("selectedItem");
-                    SelectedUser = _selectedProt.AddUser(users);
+                    var user = r.Parameters.GetValue<user>("selectedItem");
+                    SelectedUser = _selectedProt.AddUser(user);
                 }
             });
         }
@@ -590,7 +590,7 @@ namespace SollaVex.Prots.ViewModels
                     // Each section is deep-copied before it goes into the other document. A
                     // section belongs to one document, so it cannot be added to a second one
                     // directly.
-                    foreach (Section section in txtForImport.Sections)
+                    foreach (Section section in txtForImport.Sections.Cast<Section>().ToList())
                     {
                         Section cloned = section.CreateDeepCopy() as Section;
                         txtForImport.Sections.Remove(section);
