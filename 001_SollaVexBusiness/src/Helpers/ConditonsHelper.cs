@@ -140,9 +140,9 @@ namespace SollaVex.Business.Helpers
         {
             string condition = string.Empty;
             List<ConditionType> typeList = new List<ConditionType>();
-            // Single throws when there is no measurement struct or more than one. Null is returned
-            // only when p or prot_struct is null.
-            List<int?> types = p?.prot_struct?.Where(e => e.type == (int)ProtStructType.TypeMeasurement)?.Single()?.Flatten()?.Select(ps => ps.type)?.ToList();
+            // The first measurement struct is used, as the reports print only the first root. Null
+            // is returned when p or prot_struct is null or there is no measurement struct.
+            List<int?> types = p?.prot_struct?.Where(e => e.type == (int)ProtStructType.TypeMeasurement)?.FirstOrDefault()?.Flatten()?.Select(ps => ps.type)?.ToList();
             if (types == null)
             {
                 return condition;

@@ -99,11 +99,17 @@ namespace SollaVex.Tests.Business
             Assert.Equal(noConditionText ? $"{Resources.string_conditions_no_condition}." : "", ConditonsHelper.GetStandardCondition(report));
         }
 
+        /// <summary>A second measurement root is left out, as the reports print only the first; with none there is no text.</summary>
         [Fact]
-        public void GetStandardCondition_ThrowsWithoutAMeasurementRoot()
+        public void GetStandardCondition_TakesTheFirstMeasurementRoot_AndNoneGivesNoText()
         {
-            var report = new prot();
-            Assert.Throws<InvalidOperationException>(() => ConditonsHelper.GetStandardCondition(report));
+            Tree.Make((int)SollaVex.Business.ProtDefinition.ProtKind.ProtKindTNS, out var report);
+            var second = new prot_struct { id = 3, type = 1000, prot = report };
+            second.prot_struct_childs.Add(new prot_struct { id = 4, type = (int)SollaVex.Business.ProtDefinition.ProtKind.ProtKindKABLE, prot_struct_parent = second, prot = report });
+            report.prot_struct.Add(second);
+
+            Assert.Equal($"{Resources.string_conditions_voltage_prob}: 500[V]", ConditonsHelper.GetStandardCondition(report));
+            Assert.Equal("", ConditonsHelper.GetStandardCondition(new prot()));
             Assert.Equal("", ConditonsHelper.GetStandardCondition(null));
         }
     }

@@ -75,10 +75,14 @@ namespace SollaVex.Tests.Reports
             Assert.True(File.Exists(docs[0].link));
         }
 
+        /// <summary>Of two measurement roots only the first, which the report prints, is checked.</summary>
         [Fact]
         public void ValidateProtAttachments_ListsOnlyTheFilesFoundNowhere()
         {
-            var errors = AttachmentsHelper.ValidateProtAttachments(Prot(), _attachments);
+            var p = Prot();
+            p.prot_struct.Add(new prot_struct { type = 1000, link = Path.Combine(_folder, "unprinted.jpg") });
+
+            var errors = AttachmentsHelper.ValidateProtAttachments(p, _attachments);
 
             Assert.Equal($"\n{Path.Combine(_folder, "missing.jpg")}", errors);
         }

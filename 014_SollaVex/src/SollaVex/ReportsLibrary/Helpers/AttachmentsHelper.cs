@@ -92,7 +92,7 @@ namespace SollaVex.ReportsLibrary.Helpers
             }
             #endregion
             #region Instrukcje
-            foreach (var ins in p.prot_struct.Where(e => e.type == 1000).Single().Flatten().Where(e => !string.IsNullOrEmpty(e.link)))
+            foreach (var ins in p.prot_struct.Where(e => e.type == 1000).Take(1).SelectMany(e => e.Flatten()).Where(e => !string.IsNullOrEmpty(e.link)))
             {
                 if (!string.IsNullOrEmpty(ins.link))
                 {
