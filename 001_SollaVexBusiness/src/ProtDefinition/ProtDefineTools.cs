@@ -99,8 +99,8 @@ namespace SollaVex.Business.ProtDefinition
 			// zero.
 			string s =
 				@"=Format(""<B>{0}</B>"",Fields.circuit)";
-			s += $@"+ ""<BR/>&nbsp;{Resources.string_prots_tools_ogl_zew_legend}""";
 			s += $@"+ ""<BR/>&nbsp;{Resources.string_prots_tools_ogl_wew_legend}""";
+			s += $@"+ ""<BR/>&nbsp;{Resources.string_prots_tools_ogl_zew_legend}""";
 			s += $@"+ ""<BR/>&nbsp;{Resources.string_prots_tools_jalowy_legend}""";
 			// These IIf conditions must stay identical to the ones in the measured and required
 			// formulas. If they differ, the labels and values print on different lines.

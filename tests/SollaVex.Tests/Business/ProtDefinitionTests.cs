@@ -50,6 +50,19 @@ namespace SollaVex.Tests.Business
             Assert.Null(ProtDefinition.Define(null, 2, 0, appSettings));
         }
 
+        /// <summary>The tools report prints each visual check's label in the circuit column on the line of its result in the measured column.</summary>
+        [Fact]
+        public void Tools_CheckLabelsStandInTheOrderOfTheirResults()
+        {
+            var columns = ProtDefinition.Define((int)ProtKind.ProtKindTOOLS, 2, 0, new AppSettings()).Columns;
+            var labels = columns.Single(c => c.FieldName == "circuit").ColumnFormula;
+
+            Assert.Contains("Fields.string2, Fields.string3, Fields.string4", columns.Single(c => c.FieldName == "value1").ColumnFormula);
+            var lines = new[] { "string2", "string3", "string4" }.Select(f => labels.IndexOf(columns.Single(c => c.FieldName == f).LegendText)).ToList();
+            Assert.DoesNotContain(-1, lines);
+            Assert.Equal(lines.OrderBy(i => i), lines);
+        }
+
         [Fact]
         public void RuntimeOverrideIsUsedForItsKindAndNetOnly()
         {
