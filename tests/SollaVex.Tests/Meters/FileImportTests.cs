@@ -134,28 +134,18 @@ namespace SollaVex.Tests.Meters
             var settings = new AppSettings(string.Empty);
             using (var folder = new TempFolder())
             {
-                var workbook = new HSSFWorkbook();
-                var results = workbook.CreateSheet("Report Misure");
-                Row(results, 0, "Name", "M1", "M2", "M3", "Num", "Type");
-                Row(results, 1, "Gniazdo 1", "1", "0", "0", "1", "0");
-                results.GetRow(1).CreateCell(19).SetCellValue("230");
-                results.GetRow(1).CreateCell(20).SetCellValue("V");
-                Row(results, 2, "Obwód 2", "1", "0", "0", "2", "83");
-                results.GetRow(2).CreateCell(19).SetCellValue(2);
-                results.GetRow(2).CreateCell(20).SetCellValue("Ω");
-                results.GetRow(2).CreateCell(25).SetCellValue(3);
-                results.GetRow(2).CreateCell(26).SetCellValue("Ω");
-                Row(results, 3, "Inne", "1", "0", "0", "3", "999");
-                var groups = workbook.CreateSheet("Anagrafica Impianto");
-                Row(groups, 0, "Name", "Level", "", "Id");
-                Row(groups, 1, "Budynek", "0", "", "1");
-                var content = Directory.CreateDirectory(Path.Combine(folder.Path, "zst")).FullName;
-                using (var stream = File.Create(Path.Combine(content, "Data")))
+                var file = Zst(folder, results =>
                 {
-                    workbook.Write(stream);
-                }
-                var file = Path.Combine(folder.Path, "test.zst");
-                ZipFile.CreateFromDirectory(content, file);
+                    Row(results, 1, "Gniazdo 1", "1", "0", "0", "1", "0");
+                    results.GetRow(1).CreateCell(19).SetCellValue("230");
+                    results.GetRow(1).CreateCell(20).SetCellValue("V");
+                    Row(results, 2, "Obwód 2", "1", "0", "0", "2", "83");
+                    results.GetRow(2).CreateCell(19).SetCellValue(2);
+                    results.GetRow(2).CreateCell(20).SetCellValue("Ω");
+                    results.GetRow(2).CreateCell(25).SetCellValue(3);
+                    results.GetRow(2).CreateCell(26).SetCellValue("Ω");
+                    Row(results, 3, "Inne", "1", "0", "0", "3", "999");
+                });
 
                 var prots = await new MeterHtitalia(settings).GetDataFromFile(settings, file);
 
@@ -169,6 +159,69 @@ namespace SollaVex.Tests.Meters
                 Assert.Equal(new[] { "Obwód 2 L/N", "Obwód 2 L/PE" }, cont.Select(e => e.circuit));
                 Assert.Equal(new double?[] { 2, 3 }, cont.Select(e => e.value3));
             }
+        }
+
+        /// <summary>
+        /// A decimal point in any culture, all four readings of a type 45 insulation row, and a VE
+        /// row's 999 and unreadable cells, which stay empty.
+        /// </summary>
+        [Theory]
+        [InlineData("en-US")]
+        [InlineData("pl-PL")]
+        public async Task HtZstKeepsEveryReadingInItsColumn(string culture)
+        {
+            var settings = new AppSettings(string.Empty);
+            var current = CultureInfo.CurrentCulture;
+            using (var folder = new TempFolder())
+            {
+                var file = Zst(folder, results =>
+                {
+                    Row(results, 1, "Gniazdo 1", "1", "0", "0", "1", "0");
+                    results.GetRow(1).CreateCell(19).SetCellValue("229.5");
+                    Row(results, 2, "Silnik", "1", "0", "0", "2", "45");
+                    foreach (var (cell, text) in new[] { (19, "550"), (25, "600"), (31, "650"), (67, "700") })
+                        results.GetRow(2).CreateCell(cell).SetCellValue(text);
+                    Row(results, 3, "Panele", "1", "0", "0", "3", "201");
+                    foreach (var (cell, text) in new[] { (19, "999"), (25, "brak"), (43, "12.34") })
+                        results.GetRow(3).CreateCell(cell).SetCellValue(text);
+                });
+                try
+                {
+                    CultureInfo.CurrentCulture = new CultureInfo(culture);
+
+                    var root = Assert.Single(await new MeterHtitalia(settings).GetDataFromFile(settings, file)).prot_struct.Single();
+
+                    Assert.Equal(229.5, root.Child((int)ProtKind.ProtKindPOCHR).m_values.Single().value4);
+                    var insulation = root.Child((int)ProtKind.ProtKindRIURZ).m_values.Single();
+                    Assert.Equal(new double?[] { 600, 700, 550, 650 }, new[] { insulation.value1, insulation.value2, insulation.value3, insulation.value4 });
+                    var ve = root.Child((int)ProtKind.ProtKindPV).m_values.Single();
+                    Assert.Equal(new double?[] { null, 12.3, null }, new[] { ve.value2, ve.value3, ve.value6 });
+                }
+                finally
+                {
+                    CultureInfo.CurrentCulture = current;
+                }
+            }
+        }
+
+        /// <summary>An HT export: its workbook, with the results the test writes and one group, zipped as a .zst.</summary>
+        private static string Zst(TempFolder folder, System.Action<NPOI.SS.UserModel.ISheet> writeResults)
+        {
+            var workbook = new HSSFWorkbook();
+            var results = workbook.CreateSheet("Report Misure");
+            Row(results, 0, "Name", "M1", "M2", "M3", "Num", "Type");
+            writeResults(results);
+            var groups = workbook.CreateSheet("Anagrafica Impianto");
+            Row(groups, 0, "Name", "Level", "", "Id");
+            Row(groups, 1, "Budynek", "0", "", "1");
+            var content = Directory.CreateDirectory(Path.Combine(folder.Path, "zst")).FullName;
+            using (var stream = File.Create(Path.Combine(content, "Data")))
+            {
+                workbook.Write(stream);
+            }
+            var file = Path.Combine(folder.Path, "test.zst");
+            ZipFile.CreateFromDirectory(content, file);
+            return file;
         }
 
         private static void Row(NPOI.SS.UserModel.ISheet sheet, int index, params string[] cells)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -356,7 +357,7 @@ namespace SollaVex.Meters.Meters.Htitalia
                     {
                         m_value.value3 = DecodeValue(r.ColT + r.ColU, ProtKind.ProtKindRIURZ.ToString());
                         m_value.value2 = DecodeValue(r.ColBP + r.ColBQ, ProtKind.ProtKindRIURZ.ToString());
-                        m_value.value2 = DecodeValue(r.ColZ + r.ColAA, ProtKind.ProtKindRIURZ.ToString());
+                        m_value.value1 = DecodeValue(r.ColZ + r.ColAA, ProtKind.ProtKindRIURZ.ToString());
                         m_value.value4 = DecodeValue(r.ColAF + r.ColAG, ProtKind.ProtKindRIURZ.ToString());
                         m_value.circuit = string.Format("{0} Faza:{1}", r.Name, r.ColCB);
                         m_value.Calculate();
@@ -591,30 +592,30 @@ namespace SollaVex.Meters.Meters.Htitalia
                     m_value.circuit = string.Format("{0}", r.Name);
                     // get first value
                     double? val1 = DecodeValue(r.ColT + r.ColU, ProtKind.ProtKindPV.ToString());
-                    // The cast cannot fail because DecodeValue never returns null. Rounding to one
-                    // decimal keeps markers negative, for example -0.003 becomes -0.0, and then
-                    // the "< 0" check is false, so a marker can be stored as 0.
-                    val1 = Math.Round((double)val1, 1);
+                    // The cast cannot fail because DecodeValue never returns null. A marker is
+                    // left unrounded, because rounding -0.003 to one decimal gives -0.0, which the
+                    // "< 0" check would store as 0.
+                    val1 = val1 < 0 ? val1 : Math.Round((double)val1, 1);
                     m_value.value2 = (val1 < 0) ? null : val1;
 
                     val1 = DecodeValue(r.ColZ + r.ColAA, ProtKind.ProtKindPV.ToString());
-                    val1 = Math.Round((double)val1, 1);
+                    val1 = val1 < 0 ? val1 : Math.Round((double)val1, 1);
                     m_value.value6 = (val1 < 0) ? null : val1;
 
                     val1 = DecodeValue(r.ColAR + r.ColAS, ProtKind.ProtKindPV.ToString());
-                    val1 = Math.Round((double)val1, 1);
+                    val1 = val1 < 0 ? val1 : Math.Round((double)val1, 1);
                     m_value.value3 = (val1 < 0) ? null : val1;
 
                     val1 = DecodeValue(r.ColAX + r.ColAY, ProtKind.ProtKindPV.ToString());
-                    val1 = Math.Round((double)val1, 1);
+                    val1 = val1 < 0 ? val1 : Math.Round((double)val1, 1);
                     m_value.value4 = (val1 < 0) ? null : val1;
 
                     val1 = DecodeValue(r.ColDX + r.ColDY, ProtKind.ProtKindPV.ToString());
-                    val1 = Math.Round((double)val1, 1);
+                    val1 = val1 < 0 ? val1 : Math.Round((double)val1, 1);
                     m_value.value5 =  (val1 < 0) ? null : val1;
 
                     val1 = DecodeValue(r.ColFB + r.ColFC, ProtKind.ProtKindPV.ToString());
-                    val1 = Math.Round((double)val1, 1);
+                    val1 = val1 < 0 ? val1 : Math.Round((double)val1, 1);
                     m_value.value1 = (val1 < 0) ? null : val1;
 
                     m_value.Calculate();
@@ -687,7 +688,7 @@ namespace SollaVex.Meters.Meters.Htitalia
             value = value?.Replace("Ω", "ohm");
             
             // "Mohm" has to be tested before "ohm" because it contains "ohm". Example: "1.5MΩ" for
-            // INSULATION becomes "1,5", which gives 1.5 × 1e-6 = 1.5e-6. RCD and VE keep the
+            // INSULATION becomes "1.5", which gives 1.5 × 1e-6 = 1.5e-6. RCD and VE keep the
             // megohm figure unscaled.
             if (value.Contains("Mohm"))
             {
@@ -740,13 +741,13 @@ namespace SollaVex.Meters.Meters.Htitalia
             value = value?.Replace("_", string.Empty);
             value = value?.Replace("!", string.Empty);
             value = value?.Replace("?", string.Empty);
-            // The dot becomes a comma, and parsing uses the current culture. Example: "0.25"
-            // parses as 0.25 only where the comma is the decimal separator.
-            value = value?.Replace(".", ",");
+            // A comma becomes a dot, and parsing uses the invariant culture, so "0,25" and "0.25"
+            // both parse as 0.25 whatever the machine's culture.
+            value = value?.Replace(",", ".");
 
-            if (double.TryParse(value, out protedValue))
+            if (double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out protedValue))
             {
-                protedValue = double.TryParse(value, out protedValue) ? protedValue : -0.003;
+                protedValue = double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out protedValue) ? protedValue : -0.003;
 
                 // 999 is checked after parsing but before scaling, so a raw 999 always becomes
                 // -0.004 whatever the unit.
