@@ -91,7 +91,7 @@ namespace SollaVex.Prots.Helpers
                 result.Add(new m_values() { circuit = Resources.string_wizard_inspstandard_4 });
                 result.Add(new m_values() { circuit = Resources.string_wizard_inspstandard_5 });
                 result.Add(new m_values() { circuit = Resources.string_wizard_inspstandard_6 });
-                result.Add(new m_values() { circuit = Resources.string_wizard_inspstandard_1 });
+                result.Add(new m_values() { circuit = Resources.string_wizard_inspstandard_7 });
             }
             else if (wizard == WizardType.INSPTest)
             {

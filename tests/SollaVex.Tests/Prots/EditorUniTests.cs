@@ -175,6 +175,16 @@ namespace SollaVex.Tests.Prots
             Assert.All(rows, e => Assert.NotNull(e.value1));
         }
 
+        /// <summary>The standard inspection checklist, whose rows the grid's wizard appends, asks each of its seven items once.</summary>
+        [Fact]
+        public void StandardInspectionChecklist_AsksEachOfItsSevenItemsOnce()
+        {
+            var items = SollaVex.Prots.Helpers.WizardHelper.GetValues(WizardType.INSPStandard).Select(e => e.circuit).ToList();
+
+            Assert.Equal(7, items.Distinct().Count());
+            Assert.Equal(Resources.string_wizard_inspstandard_7, items.Last());
+        }
+
         [Fact]
         public async Task SwzRow_TheCircuitsAndProtectionsDialogsFillItsCircuitNameInIaAndTa()
         {
