@@ -639,7 +639,7 @@ namespace SollaVex.Prots.ViewModels
             // The selection is kept across a refresh by id rather than by object, because loading
             // replaces every row object.
             var id = _selectedProt?.id ?? -1;
-            LoadAsyncCommand.ExecuteAsync().GetAwaiter();
+            await LoadAsyncCommand.ExecuteAsync();
             SelectedProt = _prots?.Where(e => e.id == id).FirstOrDefault();
         }
         #endregion
@@ -2301,16 +2301,23 @@ namespace SollaVex.Prots.ViewModels
 
                     // The status menu is rebuilt on each load. Each item sends its status id to
                     // SetStatusProtAcyncCommand.
-                    _statusItems = new List<MenuItem>();
-                    foreach (var status in statuses)
+                    BuildStatusItems();
+
+                    // A method of its own, so that where WPF is missing (Mono) only the menu fails
+                    // and the load goes on.
+                    void BuildStatusItems()
                     {
-                        var menu = new MenuItem()
+                        _statusItems = new List<MenuItem>();
+                        foreach (var status in statuses)
                         {
-                            Header = status.description,
-                            Command = SetStatusProtAcyncCommand,
-                            CommandParameter = status.id
-                        };
-                        _statusItems.Add(menu);
+                            var menu = new MenuItem()
+                            {
+                                Header = status.description,
+                                Command = SetStatusProtAcyncCommand,
+                                CommandParameter = status.id
+                            };
+                            _statusItems.Add(menu);
+                        }
                     }
                 }
             }
