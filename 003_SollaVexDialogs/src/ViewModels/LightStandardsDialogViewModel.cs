@@ -346,7 +346,7 @@ namespace SollaVex.Dialogs.ViewModels
                             // ToArray forces the lazy Select to run. The state assignment inside
                             // it is what marks each standard as Deleted.
                             deletedLightStandards.Select(e => context.Entry(e).State = EntityState.Deleted).ToArray();
-                            _lightStandards.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Modified).ToList().ForEach(e => context.osw_norms.Add(e));
+                            _lightStandards.Where(e_upd => e_upd.DirtyFlag == DirtyFlagType.Modified && e_upd.id > 0).ToList().ForEach(e => UpdateStored(context, e));
                             _lightStandards.Where(e_upd => context.osw_norms.ToList().All(e => e.id != e_upd.id)).ToList().ForEach(e => context.osw_norms.Add(e));
 
                             context.SaveChanges();
@@ -359,14 +359,17 @@ namespace SollaVex.Dialogs.ViewModels
                         catch (DbUpdateException dbEx)
                         {
                             // On failure the transaction is rolled back and the flags keep their
-                            // values, so the changes still count as unsaved.
+                            // values, so the changes still count as unsaved and the dialog stays
+                            // open.
                             trans.Rollback();
                             Logger.Error(dbEx);
+                            return false;
                         }
                         catch (Exception ex)
                         {
                             trans.Rollback();
                             Logger.Error(ex);
+                            return false;
                         }
                     }
 
@@ -405,7 +408,9 @@ namespace SollaVex.Dialogs.ViewModels
             // This removes the standard only from the list. The database row is deleted at save
             // time by the id comparison.
             _lightStandards?.Remove(_selectedLightStandard);
+            _isDirty = true;
             RaisePropertyChanged("LightStandards");
+            RaisePropertyChanged("IsDirty");
         }
         #endregion
 
@@ -452,7 +457,9 @@ namespace SollaVex.Dialogs.ViewModels
                 return;
             }
 
-            _selectedLightStandard.osw_groups?.Remove(_selectedLightGroup);
+            _selectedLightStandard?.osw_groups?.Remove(_selectedLightGroup);
+            // The save writes a stored standard's groups back only when it is marked Modified.
+            if (_selectedLightStandard != null) _selectedLightStandard.DirtyFlag = DirtyFlagType.Modified;
             _isDirty = true;
             RaisePropertyChanged("IsDirty");
         }
@@ -510,6 +517,7 @@ namespace SollaVex.Dialogs.ViewModels
             }
 
             _selectedLightGroup?.osw_values?.Remove(_selectedLightValue);
+            if (_selectedLightStandard != null) _selectedLightStandard.DirtyFlag = DirtyFlagType.Modified;
             _isDirty = true;
             RaisePropertyChanged("IsDirty");
         }
@@ -549,6 +557,46 @@ namespace SollaVex.Dialogs.ViewModels
         #endregion
 
         #region Helpers
+
+        /// <summary>
+        /// The stored standard takes the edited values, and its groups and their values the edited
+        /// rows: new ones added, removed ones deleted. Their ids stay, so the protocols that name a
+        /// group keep finding it.
+        /// </summary>
+        private static void UpdateStored(ProtonContext context, osw_norms edited)
+        {
+            context.Entry(context.osw_norms.Find(edited.id)).CurrentValues.SetValues(edited);
+            foreach (var group in context.osw_groups.Where(e => e.norm_id == edited.id).ToList())
+            {
+                var editedGroup = edited.osw_groups.FirstOrDefault(e => e.id == group.id);
+                context.osw_values.Where(e => e.group_id == group.id).ToList()
+                    .Where(e => editedGroup?.osw_values.All(v => v.id != e.id) ?? true).ToList().ForEach(e => context.Entry(e).State = EntityState.Deleted);
+                if (editedGroup == null)
+                    context.Entry(group).State = EntityState.Deleted;
+            }
+            foreach (var group in edited.osw_groups)
+            {
+                if (group.id <= 0)
+                {
+                    group.norm_id = edited.id;
+                    context.osw_groups.Add(group);
+                    continue;
+                }
+                context.Entry(context.osw_groups.Find(group.id)).CurrentValues.SetValues(group);
+                foreach (var value in group.osw_values)
+                {
+                    if (value.id <= 0)
+                    {
+                        value.group_id = group.id;
+                        context.osw_values.Add(value);
+                    }
+                    else
+                    {
+                        context.Entry(context.osw_values.Find(value.id)).CurrentValues.SetValues(value);
+                    }
+                }
+            }
+        }
 
         /// <summary>
         /// Marks a standard Modified when any of its groups, or any value of an unchanged group,

@@ -98,6 +98,98 @@ namespace SollaVex.Tests.Dialogs
             }
         }
 
+        private static async Task<SollaVex.Business.Core.ProtonConnection> StoredStandard()
+        {
+            var connection = await DataDb.Seeded();
+            using (var context = connection.CreateProtonContext())
+            {
+                var office = new osw_groups { description = "Biura" };
+                office.osw_values.Add(new osw_values { description = "Pisanie", value_E = 500 });
+                office.osw_values.Add(new osw_values { description = "Archiwum", value_E = 200 });
+                var standard = new osw_norms { description = "Zapisana" };
+                standard.osw_groups.Add(office);
+                standard.osw_groups.Add(new osw_groups { description = "Magazyny" });
+                context.osw_norms.Add(standard);
+                await context.SaveChangesAsync();
+            }
+            return connection;
+        }
+
+        /// <summary>
+        /// A stored standard's group and value deleted, then a value edited and one added: each
+        /// save updates the standard's own rows, none doubled.
+        /// </summary>
+        [Fact]
+        public async Task LightStandards_EditsOfAStoredStandard_UpdateItsRows()
+        {
+            var connection = await StoredStandard();
+            IDialogResult closed = null;
+            using (DialogsDb.RunAs(connection, "Admin"))
+            {
+                var vm = new LightStandardsDialogViewModel(DialogsDb.Settings(connection), new EventAggregator());
+                vm.RequestClose += r => closed = r;
+                await DialogsDb.Loaded(vm.LoadAsyncCommand);
+                vm.SelectedLightStandard = vm.LightStandards.Single(e => e.description == "Zapisana");
+                vm.SelectedLightGroup = vm.SelectedLightStandard.osw_groups.Single(e => e.description == "Magazyny");
+                vm.GroupDeleteCommand.Execute();
+                vm.SelectedLightGroup = vm.SelectedLightStandard.osw_groups.Single();
+                vm.SelectedLightValue = vm.SelectedLightGroup.osw_values.Single(e => e.description == "Archiwum");
+                vm.ValueDeleteCommand.Execute();
+                await vm.SaveAsyncCommand.ExecuteAsync();
+
+                using (var context = connection.CreateProtonContext())
+                {
+                    Assert.Equal("Biura", (await context.osw_groups.SingleAsync()).description);
+                    Assert.Equal("Pisanie", (await context.osw_values.SingleAsync()).description);
+                }
+
+                vm.SelectedLightGroup.osw_values.Single().value_E = 750;
+                vm.ValueAddCommand.Execute();
+                await vm.SaveAsyncCommand.ExecuteAsync();
+            }
+
+            Assert.Equal(ButtonResult.OK, closed.Result);
+            using (var context = connection.CreateProtonContext())
+            {
+                var standard = await context.osw_norms.Include("osw_groups.osw_values").SingleAsync(e => e.description == "Zapisana");
+                var office = Assert.Single(standard.osw_groups);
+                Assert.Equal(new double?[] { 750, null }, office.osw_values.OrderBy(e => e.id).Select(e => e.value_E));
+                Assert.Equal(2, await context.osw_values.CountAsync());
+            }
+        }
+
+        /// <summary>
+        /// Deleting a standard is a change; group delete with no standard selected does nothing; a
+        /// save the database refuses keeps the dialog open and stores nothing.
+        /// </summary>
+        [Fact]
+        public async Task LightStandards_DeletingIsAChange_AndARefusedSaveKeepsTheDialogOpen()
+        {
+            var connection = await StoredStandard();
+            IDialogResult closed = null;
+            using (DialogsDb.RunAs(connection, "Admin"))
+            {
+                var vm = new LightStandardsDialogViewModel(DialogsDb.Settings(connection), new EventAggregator());
+                vm.RequestClose += r => closed = r;
+                await DialogsDb.Loaded(vm.LoadAsyncCommand);
+                vm.SelectedLightStandard = vm.LightStandards.Single();
+                vm.StandardDeleteCommand.Execute();
+                Assert.True(vm.IsDirty);
+                vm.SelectedLightStandard = null;
+                vm.GroupDeleteCommand.Execute();
+
+                vm.StandardAddCommand.Execute();
+                vm.SelectedLightStandard.description = new string('x', 256);
+                await vm.SaveAsyncCommand.ExecuteAsync();
+            }
+
+            Assert.Null(closed);
+            using (var context = connection.CreateProtonContext())
+            {
+                Assert.Equal("Zapisana", (await context.osw_norms.SingleAsync()).description);
+            }
+        }
+
         [Fact]
         public async Task UsersMetersAndNotePhrases_AddDeleteSave_AndPickForAProtocol()
         {
