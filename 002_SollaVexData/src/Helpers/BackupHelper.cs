@@ -227,10 +227,10 @@ namespace SollaVex.Data.Helpers
                     throw new Exception("Backup directory not exist");
                 }
 
-                // Unlike the LocalDb path, this name is not combined with the backup folder. SQL
-                // Server resolves the relative name on the server, and the result is never
-                // compressed.
+                // As for LocalDb, the name is combined with the backup folder, which the server
+                // must be able to reach; unlike LocalDb, the result is never compressed.
                 backupFile = $"{DateTime.Now.ToString("yyyy-MM-dd")} {"kopia bazy"} [{protonConnection.DbName}].bak";
+                backupFile = Path.Combine(appSettings.Settings.ProgramSettings.FoldersSettings.BackupFolder, backupFile);
                 string backupCommand = "BACKUP DATABASE @dbName TO DISK = @backupFile";
 
                 using (var context = ProtonContextHelper.CreateProtonContext(protonConnection))

@@ -78,16 +78,17 @@ namespace SollaVex.Tests.Data
         }
 
         [Fact]
-        public async Task CreateBackup_Server_WritesTheBackupFileOnTheServer()
+        public async Task CreateBackup_Server_WritesTheBackupFileInTheBackupFolder()
         {
             var connection = DataDb.Server();
             using (var context = connection.CreateProtonContext())
             {
                 await SollaVex.Data.DataSeeder.SeedDefaultData(context);
             }
+            var folder = Directory.CreateDirectory(Path.Combine(DataDb.Folder, Guid.NewGuid().ToString("N"))).FullName;
 
-            Assert.True(await BackupHelper.CreateBackup(connection, Settings(connection, DataDb.Folder)));
-            Assert.True(File.Exists(Path.Combine(DataDb.Folder, BackupName(connection.DbName))));
+            Assert.True(await BackupHelper.CreateBackup(connection, Settings(connection, folder)));
+            Assert.True(File.Exists(Path.Combine(folder, BackupName(connection.DbName))));
         }
 
         [Fact]
