@@ -94,17 +94,20 @@ namespace SollaVex.Meters.Elsalix
                     // Only the short-date pattern is forced to "dd/MM/yyyy", and only when the
                     // current culture differs, so parsing inside the workspace download sees
                     // day-first dates. The clone is needed because the culture object in use may
-                    // be read-only.
+                    // be read-only, and the caller's culture must not keep these patterns.
                     if (culture.DateTimeFormat.ShortDatePattern != "dd/MM/yyyy")
                     {
                         var customCulture = (CultureInfo)culture.Clone();
                         customCulture.DateTimeFormat.ShortDatePattern = "dd/MM/yyyy";
                         Thread.CurrentThread.CurrentCulture = customCulture;
                     }
+                    else
+                    {
+                        Thread.CurrentThread.CurrentCulture = (CultureInfo)culture.Clone();
+                    }
 
-                    // This writes to the thread's culture after the swap above; when no clone was
-                    // made, it changes the original culture object, which the finally block puts
-                    // back unchanged.
+                    // This writes to the clone swapped in above, which the finally block replaces
+                    // with the caller's culture.
                     Thread.CurrentThread.CurrentCulture.DateTimeFormat.ShortTimePattern = "dd/MM/rrrr";
 
                     var instrumentData = await instrument.GetInstrumentInfo(false);
@@ -472,10 +475,12 @@ namespace SollaVex.Meters.Elsalix
             foreach(var instrument in workspace.Instruments)
             {
                 var meter = new SollaVex.Business.Domain.meter();
-                // The meter objects built here are not attached to the record.
                 meter.description = "Miernik Elsalix " + instrument.ElsalixInstrumentName;
                 meter.type = instrument.ElsalixInstrumentName;
                 meter.serial = instrument.SerialNumber;
+                // The record keeps a copy of the meter's description, type and serial, as a meter
+                // picked for a protocol does; no dictionary meter is stored.
+                p.p_meters.Add(new p_meters { prot = p, p_description = meter.description, p_type = meter.type, p_serial = meter.serial });
             }
         }
 

@@ -54,6 +54,7 @@ namespace SollaVex.Tests.Meters
             obj.Children.Add(board);
             root.Children.Add(obj);
             workspace.StructureObjects.Add(root);
+            workspace.Instruments.Add(new WorkspaceInstrument { ElsalixInstrumentName = "MI 3155", SerialNumber = "21450123" });
             return workspace;
         }
 
@@ -75,6 +76,8 @@ namespace SollaVex.Tests.Meters
                 Assert.Equal("Firma Jan", prot.customer_firm);
                 Assert.Equal("Hala", prot.object_description);
                 Assert.Equal("Kraków", prot.object_address);
+                var meter = Assert.Single(prot.p_meters);
+                Assert.Equal(("Miernik Elsalix MI 3155", "MI 3155", "21450123"), (meter.p_description, meter.p_type, meter.p_serial));
                 var root = prot.prot_struct.Single();
                 Assert.Equal(1000, root.type);
 
