@@ -414,6 +414,8 @@ namespace SollaVex.Dialogs.ViewModels
                 var item = GetNewObject(objectType, _selectedCustomer);
                 item.customer_id = _selectedCustomer.id;
                 _selectedCustomer.objects.Add(item);
+                // The save inserts a stored customer's new objects only when it is flagged.
+                if (_selectedCustomer.DirtyFlag != DirtyFlagType.Added) _selectedCustomer.DirtyFlag = DirtyFlagType.Modified;
                 _lastSelectedObjectId = -1;
                 _lastSelectedObjectIdTxt = item?.id_txt;
                 _isDirty = true;
@@ -458,11 +460,13 @@ namespace SollaVex.Dialogs.ViewModels
                 ObjectHelper.CopyProperties(_selectedObject, item);
                 item.description = $"{_selectedObject.description} (Kopia)";
                 // An id of -1 keeps the copy from matching a saved row when the selection is
-                // restored, so it is found by id_txt.
+                // restored, so it is found by its own id_txt.
                 item.id = -1;
+                item.id_txt = GetNewObjectReference();
                 item.DirtyFlag = DirtyFlagType.Added;
                 item.customer_id = _selectedCustomer.id;
                 _selectedCustomer.objects.Add(item);
+                if (_selectedCustomer.DirtyFlag != DirtyFlagType.Added) _selectedCustomer.DirtyFlag = DirtyFlagType.Modified;
                 _lastSelectedObjectId = -1;
                 _lastSelectedObjectIdTxt = item?.id_txt;
                 _isDirty = true;

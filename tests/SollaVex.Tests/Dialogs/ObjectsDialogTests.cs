@@ -60,6 +60,36 @@ namespace SollaVex.Tests.Dialogs
             }
         }
 
+        /// <summary>A copy and a new object of a stored customer, each with its edit cancelled, are stored under references of their own.</summary>
+        [Fact]
+        public async Task CopyAndAddToAStoredCustomer_EditsCancelled_AreStoredWithTheirOwnReferences()
+        {
+            var connection = await DataDb.Seeded();
+            var dialogs = new AnsweringDialogService();
+            dialogs.Answers["SelectDialog"] = p => AnsweringDialogService.Through(new SelectDialogViewModel(), p, d => d.SaveCommand.Execute(null));
+            dialogs.Answers["ObjectEditDialog"] = p => AnsweringDialogService.Through(new ObjectEditDialogViewModel(), p, d => d.CancelCommand.Execute());
+            var vm = new ObjectsDialogViewModel(DialogsDb.Settings(connection), dialogs, new EventAggregator());
+
+            await vm.LoadAsyncCommand.ExecuteAsync();
+            vm.SelectedCustomer = vm.Customers.Single();
+            vm.SelectedObject = vm.Objects.Single();
+            vm.ObjectAddCommand.Execute();
+            await vm.ApplyAsyncCommand.ExecuteAsync();
+            using (var context = connection.CreateProtonContext())
+            {
+                Assert.Equal(2, await context.objects.CountAsync());
+            }
+            vm.ObjectCopyCommand.Execute();
+            await vm.ApplyAsyncCommand.ExecuteAsync();
+
+            using (var context = connection.CreateProtonContext())
+            {
+                var stored = await context.objects.ToListAsync();
+                Assert.Equal(3, stored.Count);
+                Assert.Equal(3, stored.Select(o => o.id_txt).Distinct().Count());
+            }
+        }
+
         [Fact]
         public async Task EditAnObjectOfAStoredCustomer_AndSave_UpdatesTheStoredObject()
         {
