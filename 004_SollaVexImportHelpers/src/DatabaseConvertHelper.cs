@@ -735,6 +735,9 @@ namespace SollaVex.Import.Helpers
             }
             catch (Exception)
             {
+                // A tree that can't be built fails the protocol's import, so it is not stored
+                // incomplete.
+                throw;
             }
         }
 

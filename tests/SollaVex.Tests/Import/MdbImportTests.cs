@@ -127,5 +127,28 @@ namespace SollaVex.Tests.Import
                 Assert.Equal(3, prot.prot_struct.Count);
             }
         }
+
+        /// <summary>A protocol whose tree has lost its root can't be built: the import fails and stores no protocol.</summary>
+        [Fact]
+        public async Task ImportProtocol_ATreeWithoutItsRoot_FailsAndStoresNoProtocol()
+        {
+            var (connection, fileName) = await SeededAndOldFile();
+            using (var file = new System.Data.SQLite.SQLiteConnection("Data Source=" + fileName))
+            {
+                file.Open();
+                new System.Data.SQLite.SQLiteCommand("DELETE FROM prot_struct WHERE type = 1000", file).ExecuteNonQuery();
+            }
+            var import = new MdbImport(fileName);
+            using (var context = connection.CreateProtonContext())
+            {
+                await import.ImportRepositories(context, new Progress<ProgressReportModel>(), CancellationToken.None);
+                await Assert.ThrowsAnyAsync<Exception>(() => import.ImportProtocol(context, new SelectionItem { Id = MdbFile.ProtId }, CancellationToken.None, null));
+            }
+
+            using (var context = connection.CreateProtonContext())
+            {
+                Assert.Empty(context.prots.Where(e => e.number_text == "12"));
+            }
+        }
     }
 }
