@@ -12,6 +12,7 @@ using RestSharp;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 
@@ -45,19 +46,21 @@ namespace SollaVex.Internet
             var templates = await pelrivik.GetTemplates();
 
             this.PrepareTemplates(templates);
-            await this.SaveTemplatesAsync();
+            // A dictionary the service doesn't give, or one that isn't saved, fails the update;
+            // the others are still fetched and saved.
+            var result = await this.SaveTemplatesAsync() && templates != null;
 
             var oswItems = await pelrivik.GetOsw();
 
             this.PrepareOsw(oswItems);
-            await this.SaveOswAsync();
+            result = await this.SaveOswAsync() && oswItems != null && result;
 
             var protections = await pelrivik.GetProtections();
 
             this.PrepareProtections(protections);
-            await this.SaveProtectionsAsync();
+            result = await this.SaveProtectionsAsync() && protections != null && result;
 
-            return true;
+            return result;
         }
 
         public async Task<int> IsCurrentVersion()
@@ -113,31 +116,31 @@ namespace SollaVex.Internet
                         {
                             var p2 = new protections_ia();
 
-                            if (double.TryParse(protectionIa.@in?.Replace(".", ","), out var @val))
+                            if (double.TryParse(protectionIa.@in?.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out var @val))
                             {
                                 p2._in = val;
                             }
-                            if (double.TryParse(protectionIa.t_01?.Replace(".", ","), out @val))
+                            if (double.TryParse(protectionIa.t_01?.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out @val))
                             {
                                 p2.t_01 = val;
                             }
-                            if (double.TryParse(protectionIa.t_02?.Replace(".", ","), out @val))
+                            if (double.TryParse(protectionIa.t_02?.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out @val))
                             {
                                 p2.t_02 = val;
                             }
-                            if (double.TryParse(protectionIa.t_04?.Replace(".", ","), out @val))
+                            if (double.TryParse(protectionIa.t_04?.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out @val))
                             {
                                 p2.t_04 = val;
                             }
-                            if (double.TryParse(protectionIa.t_1?.Replace(".", ","), out @val))
+                            if (double.TryParse(protectionIa.t_1?.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out @val))
                             {
                                 p2.t_1 = val;
                             }
-                            if (double.TryParse(protectionIa.t_4?.Replace(".", ","), out @val))
+                            if (double.TryParse(protectionIa.t_4?.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out @val))
                             {
                                 p2.t_4 = val;
                             }
-                            if (double.TryParse(protectionIa.t_5?.Replace(".", ","), out @val))
+                            if (double.TryParse(protectionIa.t_5?.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out @val))
                             {
                                 p2.t_5 = val;
                             }

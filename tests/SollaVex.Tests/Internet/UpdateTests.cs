@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Prism.Events;
@@ -20,21 +21,19 @@ namespace SollaVex.Tests.Internet
         private readonly LocalService _local = new LocalService();
         private readonly CultureInfo _culture = CultureInfo.CurrentCulture;
 
-        public UpdateTests()
-        {
-            // the program runs in Polish; UpdateProgram reads the service's decimals in that culture
-            CultureInfo.CurrentCulture = new CultureInfo("pl-PL");
-        }
-
         public void Dispose()
         {
             CultureInfo.CurrentCulture = _culture;
             _local.Dispose();
         }
 
-        [Fact]
-        public async Task Update_StoresStandardsProtectionsAndTemplates_ASecondRunAddsNone()
+        /// <summary>The service's decimal points are read as such in any culture.</summary>
+        [Theory]
+        [InlineData("pl-PL")]
+        [InlineData("en-US")]
+        public async Task Update_StoresStandardsProtectionsAndTemplates_ASecondRunAddsNone(string culture)
         {
+            CultureInfo.CurrentCulture = new CultureInfo(culture);
             var connection = await DataDb.Seeded();
             var appSettings = _local.Settings();
             appSettings.Settings.LastConnections.Add(connection);
@@ -68,6 +67,23 @@ namespace SollaVex.Tests.Internet
             Assert.True(await new UpdateProgram(eventAggregator, appSettings).Update());
             Assert.Equal(afterFirst, Counts());
             Assert.Empty(alerts);
+        }
+
+        /// <summary>A dictionary the service doesn't give fails the update; the others are still stored.</summary>
+        [Fact]
+        public async Task Update_ADictionaryTheServiceDoesNotGive_FailsTheUpdate()
+        {
+            var connection = await DataDb.Seeded();
+            File.WriteAllText(Path.Combine(_local.Folder, "templates.json"), "{\"status\":\"error\"}");
+            var appSettings = _local.Settings();
+            appSettings.Settings.LastConnections.Add(connection);
+
+            Assert.False(await new UpdateProgram(new EventAggregator(), appSettings).Update());
+
+            using (var context = connection.CreateProtonContext())
+            {
+                Assert.Single(context.osw_norms.Where(e => e.reference == "PN-EN 12464-1:2022-01"));
+            }
         }
     }
 }
