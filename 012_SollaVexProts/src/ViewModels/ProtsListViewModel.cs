@@ -2126,11 +2126,13 @@ namespace SollaVex.Prots.ViewModels
                         {
                             importRepositories = r.Parameters.GetValue<bool>("yesNoEnabled") && r.Parameters.GetValue<bool>("yesNoAnswer");
                         }
-                        await Task.Run(() => DoProcessingGetDataFromMdbFile(token, progress, mdbImport, selectedItems,
+                        result = await Task.Run(() => DoProcessingGetDataFromMdbFile(token, progress, mdbImport, selectedItems,
                             importRepositories));
                         _eventAggregator.GetEvent<CommonInfoEvent>().Publish(CommandEventType.DbRefresh.ToString());
                         if (result)
                             EventHelper.ShowInfo(_eventAggregator, "Import został zakończony", Title);
+                        else
+                            EventHelper.ShowError(_eventAggregator, "Nie wszystkie wybrane protokoły zostały zaimportowane", Title);
                     }
                     catch (Exception ex)
                     {
@@ -2149,10 +2151,11 @@ namespace SollaVex.Prots.ViewModels
             return result;
         }
 
-        private async Task DoProcessingGetDataFromMdbFile(CancellationToken token, IProgress<ProgressReportModel> progress, 
+        private async Task<bool> DoProcessingGetDataFromMdbFile(CancellationToken token, IProgress<ProgressReportModel> progress, 
             MdbImport mdbImport, List<SelectionItem> items, bool importRepositories = false)
         {
             bool importRepository = true;
+            bool imported = true;
             using (var context = ProtonContextHelper.CreateProtonContext(_protonConnection))
             {
                 try
@@ -2180,7 +2183,7 @@ namespace SollaVex.Prots.ViewModels
                         {
                             try
                             {
-                                await mdbImport.ImportProtocol(context, items[i], token, _appSettings);
+                                imported &= await mdbImport.ImportProtocol(context, items[i], token, _appSettings);
                                 //Żeby bylo możliwe zatrzynaie importu łapiemy cancelationtoken i pytamy
                                 if (token.IsCancellationRequested)
                                 {
@@ -2203,9 +2206,10 @@ namespace SollaVex.Prots.ViewModels
                                     StatusText = statusText
                                 });
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
-
+                                imported = false;
+                                Logger.Error(ex);
                             }
                         }
                     }
@@ -2217,6 +2221,7 @@ namespace SollaVex.Prots.ViewModels
             }
             IsBusy = false;
             _cancellationTokenSource.Dispose();
+            return imported;
         }
         //From file
         private async Task<List<prot>> GetDataFromPadfxFile(AppSettings appSettings, string fileName)
