@@ -2,7 +2,7 @@ namespace SollaVex.Data.Migrations {
     using System;
     using System.Data.Entity.Migrations;
     
-    public partial class Initial : DbMigration {
+    public partial class Initial10 : DbMigration {
         public override void Up() {
             // Every column except id is nullable, so a session row can be inserted with only the
             // identity value generated. String columns have fixed limits; configuration, for

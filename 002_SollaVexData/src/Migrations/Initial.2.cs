@@ -3,7 +3,7 @@ namespace SollaVex.Data.Migrations
     using System;
     using System.Data.Entity.Migrations;
     
-    public partial class Initial : DbMigration
+    public partial class Initial2 : DbMigration
     {
         /// <summary>
         /// The tables have no foreign keys between them, so their creation order carries no

@@ -6,7 +6,7 @@ namespace SollaVex.Data.Migrations {
     using System.Data.Entity.Migrations.Model;
     
     /// Represents an Entity Framework 6 database migration.
-    public partial class Initial : DbMigration {
+    public partial class Initial3 : DbMigration {
         
         /// Builds the target model using the supplied ColumnBuilder.
         /// The ColumnBuilder used for building the model.

@@ -3,7 +3,7 @@ namespace SollaVex.Data.Migrations
     using System;
     using System.Data.Entity.Migrations;
     
-    public partial class Initial : DbMigration
+    public partial class Initial3 : DbMigration
     {
         public override void Up()
         {

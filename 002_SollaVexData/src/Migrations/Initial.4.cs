@@ -3,7 +3,7 @@ namespace SollaVex.Data.Migrations
     using System;
     using System.Data.Entity.Migrations;
     
-    public partial class Initial : DbMigration
+    public partial class Initial4 : DbMigration
     {
         /// <summary>
         /// Creates every table. A table that holds a foreign key is created only after the table it

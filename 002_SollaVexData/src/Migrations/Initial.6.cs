@@ -2,7 +2,7 @@ using System.Data.Entity.Migrations;
 
 namespace SollaVex.Data.Migrations
 {
-    public partial class Initial : DbMigration
+    public partial class Initial6 : DbMigration
     {
         public override void Up()
         {

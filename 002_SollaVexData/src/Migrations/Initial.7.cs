@@ -2,7 +2,7 @@ using System.Data.Entity.Migrations;
 
 namespace SollaVex.Data.Migrations
 {
-    public partial class Initial : DbMigration
+    public partial class Initial7 : DbMigration
     {
         /// <summary>
         /// Up runs when the database is moved to this migration. No table here refers to another by
@@ -14,7 +14,7 @@ namespace SollaVex.Data.Migrations
             // may hold null or an id that matches no project or team.
             CreateTable(
                     name: "dbo.project_teams",
-                    columns: c => new
+                    columnsAction: c => new
                     {
                         PKid = c.Int(nullable: false, identity: true),
                         FKprojectId = c.Int(),
@@ -24,7 +24,7 @@ namespace SollaVex.Data.Migrations
             // value. Each maxLength sets the column size, and a longer string fails when saved.
             CreateTable(
                     name: "dbo.activities",
-                    columns: c => new
+                    columnsAction: c => new
                     {
                         PKid = c.Int(nullable: false, identity: true),
                         name = c.String(maxLength: 255),
@@ -57,7 +57,7 @@ namespace SollaVex.Data.Migrations
             // name in activities.
             CreateTable(
                     name: "dbo.activity_items",
-                    columns: c => new
+                    columnsAction: c => new
                         {
                             PKid = c.Int(nullable: false, identity: true),
                             FKactivityId = c.Int(),
@@ -93,7 +93,7 @@ namespace SollaVex.Data.Migrations
             // PKid is declared as the primary key of this table.
             CreateTable(
                     name: "dbo.program_description",
-                    columns: c => new
+                    columnsAction: c => new
                         {
                             PKid = c.Int(nullable: false, identity: true),
                             veneerId = c.String(maxLength: 128),

@@ -2,7 +2,7 @@ namespace SollaVex.Data.Migrations {
     using System;
     using System.Data.Entity.Migrations;
     
-    public partial class Initial : DbMigration {
+    public partial class Initial9 : DbMigration {
         /// <summary>
         /// Tables are created parent first, since a foreign key can only point at a table that
         /// already exists.
